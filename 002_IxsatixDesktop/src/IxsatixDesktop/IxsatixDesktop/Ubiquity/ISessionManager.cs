@@ -1,0 +1,16 @@
+using System;
+
+internal interface IEventSource
+{
+	void Subscribe(EventHandler<VpnEndpointEventArgs> handler);
+
+	void Unsubscribe(EventHandler<VpnEndpointEventArgs> handler);
+
+	void Subscribe(EventHandler<SessionEventArgs> handler);
+
+	void Unsubscribe(EventHandler<SessionEventArgs> handler);
+
+	void Subscribe(ChunkSource source, object state);
+
+	void Subscribe(bool enabled, int value);
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct FeatureFlag
+{
+	[Order(0)]
+	public bool IsEnabled;
+}

@@ -1,0 +1,4 @@
+internal interface IReadinessProbe
+{
+	bool IsReady();
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct Sequence
+{
+	[Order(0)]
+	public int Number;
+}

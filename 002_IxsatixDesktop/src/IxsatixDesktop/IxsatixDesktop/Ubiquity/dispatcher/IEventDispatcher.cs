@@ -1,0 +1,4 @@
+internal interface IEventDispatcher
+{
+	void Dispatch(object sender, ResultEventArgs e);
+}

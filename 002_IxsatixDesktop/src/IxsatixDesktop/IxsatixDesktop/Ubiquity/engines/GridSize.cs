@@ -1,0 +1,9 @@
+[InternalUse]
+internal struct GridSize
+{
+	[Order(0)]
+	public int Rows;
+
+	[Order(1)]
+	public int Columns;
+}

@@ -1,0 +1,12 @@
+[InternalUse]
+internal struct LinkPair
+{
+	[Order(0)]
+	public int Kind;
+
+	[Order(1)]
+	public ItemRef Source;
+
+	[Order(2)]
+	public ItemRef Target;
+}

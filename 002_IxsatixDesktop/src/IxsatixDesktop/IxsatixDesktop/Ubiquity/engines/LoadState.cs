@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct LoadState
+{
+	[Order(0)]
+	public bool IsLoaded;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct CommentText
+{
+	[Order(0)]
+	public string Comment;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct CountState
+{
+	[Order(0)]
+	public int Count;
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+[InternalUse]
+internal struct IndexList
+{
+	[Order(0)]
+	public List<int> Indices;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct NoteText
+{
+	[Order(0)]
+	public string Note;
+}

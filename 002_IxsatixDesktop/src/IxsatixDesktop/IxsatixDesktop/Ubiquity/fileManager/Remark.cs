@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct Remark
+{
+	[Order(0)]
+	public string Remark2;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct StepCounter
+{
+	[Order(0)]
+	public int Step;
+}

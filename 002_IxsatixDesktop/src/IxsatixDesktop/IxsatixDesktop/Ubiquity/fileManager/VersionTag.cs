@@ -1,0 +1,12 @@
+[InternalUse]
+internal struct VersionTag
+{
+	[Order(0)]
+	public int Major;
+
+	[Order(1)]
+	public int Minor;
+
+	[Order(2)]
+	public string Tag;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct ActiveFlag
+{
+	[Order(0)]
+	public bool IsActive;
+}

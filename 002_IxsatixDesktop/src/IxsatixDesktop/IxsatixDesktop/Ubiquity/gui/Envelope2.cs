@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct Envelope2
+{
+	[Order(0)]
+	public BodyPayload Body;
+}

@@ -1,0 +1,6 @@
+internal interface IToggleable
+{
+	bool IsEnabled();
+
+	void IsEnabled(bool value);
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct ItemKey
+{
+	[Order(0)]
+	public string Key;
+}

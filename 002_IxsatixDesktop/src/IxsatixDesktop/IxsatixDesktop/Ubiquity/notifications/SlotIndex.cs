@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct SlotIndex
+{
+	[Order(0)]
+	public int Slot;
+}

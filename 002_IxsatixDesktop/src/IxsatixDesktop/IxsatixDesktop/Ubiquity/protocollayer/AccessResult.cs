@@ -1,0 +1,5 @@
+internal enum AccessResult
+{
+	Ok,
+	Unauthorized
+}

@@ -1,0 +1,5 @@
+internal enum AuthResult
+{
+	Ok,
+	Unauthorized
+}

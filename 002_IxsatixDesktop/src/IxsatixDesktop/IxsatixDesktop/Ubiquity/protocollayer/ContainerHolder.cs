@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct ContainerHolder
+{
+	[Order(0)]
+	public ContainerItem Container;
+}

@@ -1,0 +1,9 @@
+[InternalUse]
+internal struct ContextEntry
+{
+	[Order(0)]
+	public ConnectionContext Context;
+
+	[Order(1)]
+	public string Name;
+}

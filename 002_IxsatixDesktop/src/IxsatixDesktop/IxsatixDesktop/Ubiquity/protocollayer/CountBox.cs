@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct CountBox
+{
+	[Order(0)]
+	public int Count;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct CountValue
+{
+	[Order(0)]
+	public int Count;
+}

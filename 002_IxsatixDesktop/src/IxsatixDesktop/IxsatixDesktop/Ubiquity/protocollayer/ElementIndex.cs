@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct ElementIndex
+{
+	[Order(0)]
+	public int Index;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct ErrorDetail
+{
+	[Order(0)]
+	public string Message;
+}

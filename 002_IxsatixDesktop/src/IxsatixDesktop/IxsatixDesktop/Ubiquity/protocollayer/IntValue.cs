@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct IntValue
+{
+	[Order(0)]
+	public int Value;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct NameHolder
+{
+	[Order(0)]
+	public string Name;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct NonceBox
+{
+	[Order(0)]
+	public byte[] Nonce;
+}

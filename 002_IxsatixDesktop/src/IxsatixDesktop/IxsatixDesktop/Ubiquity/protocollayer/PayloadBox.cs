@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct PayloadBox
+{
+	[Order(0)]
+	public byte[] Payload;
+}

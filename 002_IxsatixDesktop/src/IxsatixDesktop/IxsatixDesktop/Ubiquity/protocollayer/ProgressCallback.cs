@@ -1,0 +1,1 @@
+internal delegate void ProgressCallback(int current, int total);

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct ProtocolOwner
+{
+	[Order(0)]
+	public OwnerHandle Owner;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct RevisionInfo
+{
+	[Order(0)]
+	public int Revision;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct Tally
+{
+	[Order(0)]
+	public int Total;
+}

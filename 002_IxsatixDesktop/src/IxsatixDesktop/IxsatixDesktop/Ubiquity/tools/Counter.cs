@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct Counter
+{
+	[Order(0)]
+	public int Count;
+}

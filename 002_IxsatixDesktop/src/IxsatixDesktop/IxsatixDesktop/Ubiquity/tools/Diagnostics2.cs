@@ -1,0 +1,11 @@
+internal static class Diagnostics2
+{
+	public struct Sample
+	{
+		public long StartTicks;
+
+		public long EndTicks;
+
+		public string Label;
+	}
+}

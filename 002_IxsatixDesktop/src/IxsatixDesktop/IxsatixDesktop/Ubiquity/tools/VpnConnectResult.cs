@@ -1,0 +1,12 @@
+internal enum VpnConnectResult
+{
+	None,
+	SameBridgedNetwork,
+	NoIPAssignableToVPN,
+	NoValidIPAddress,
+	AdapterNotFound,
+	AdapterAlreadyInUse,
+	DeviceNeedsRestart,
+	RetryConnection,
+	TunAdapterConfigFailed
+}

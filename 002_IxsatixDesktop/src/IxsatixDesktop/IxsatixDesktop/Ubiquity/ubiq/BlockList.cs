@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+[InternalUse]
+internal struct BlockList
+{
+	[Order(0)]
+	public List<ByteChunk> Blocks;
+}

@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct SourceHolder
+{
+	[Order(0)]
+	public ResourceSource Source;
+}

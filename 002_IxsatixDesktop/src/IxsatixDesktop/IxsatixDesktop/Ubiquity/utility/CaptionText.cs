@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct CaptionText
+{
+	[Order(0)]
+	public string Caption;
+}

@@ -1,0 +1,11 @@
+using System.Collections;
+
+[InternalUse]
+internal struct LegacyList
+{
+	[Order(0)]
+	public int Count;
+
+	[Order(1)]
+	public ArrayList Items;
+}

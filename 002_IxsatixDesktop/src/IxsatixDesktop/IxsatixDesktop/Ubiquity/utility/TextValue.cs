@@ -1,0 +1,6 @@
+[InternalUse]
+internal struct TextValue
+{
+	[Order(0)]
+	public string Text;
+}

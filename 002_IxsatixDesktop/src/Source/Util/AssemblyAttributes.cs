@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Marks classes and structs for internal use.
+/// </summary>
+[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = false)]
+sealed class InternalUseAttribute : Attribute
+{
+	public InternalUseAttribute() {
+	}
+}

@@ -1,0 +1,5 @@
+internal sealed class RoutePair
+{
+    public RemoteDevice origin;
+    public IStream target;
+}

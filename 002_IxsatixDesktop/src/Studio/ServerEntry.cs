@@ -1,0 +1,8 @@
+internal sealed class ServerEntry
+{
+    private HostAddress _Address;
+    private string _Version;
+    private int _BuildNumber;
+    private string _CultureInfoName;
+    private string _Environment;
+}

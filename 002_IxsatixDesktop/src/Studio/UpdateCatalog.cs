@@ -1,0 +1,12 @@
+internal sealed class UpdateCatalog
+{
+    public enum UpdateState
+    {
+        UpToDate,
+        Available,
+        Scheduled,
+        Running,
+        Failed,
+        ManuallyUpdatable,
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+internal sealed class ConnectionEventArgs : EventArgs
+{
+    public iq connection;
+
+    public ConnectionEventArgs() { }
+}

@@ -1,0 +1,7 @@
+using System.Buffers;
+using System.Buffers.Binary;
+
+internal sealed class DefaultPayloadHandler : IPolicyService
+{
+    public DefaultPayloadHandler() { }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+internal sealed partial class ReachabilityMonitor : IDisposable
+{
+    private readonly List<Session> sessions;
+    private StatusChangedHandler statusChanged;
+
+    private bool stopRequested;
+
+    public int pollInterval = 10;
+
+    public int port = 443;
+
+    private bool isChecking;
+    private bool restartPending;
+
+    public ReachabilityMonitor(List<string> hosts, int targetPort)
+    {
+        port = targetPort;
+        sessions = new List<Session>();
+        foreach (string host in hosts)
+        {
+            sessions.Add(new Session(host, this));
+        }
+    }
+
+    ~ReachabilityMonitor()
+    {
+        __n7442cc865ae6510199dfab8e(false);
+    }
+
+    private async void MonitorLoop()
+    {
+        try
+        {
+            isChecking = true;
+            foreach (Session item in sessions)
+            {
+                Task.Run(delegate { item.__nbd8d4cf8a876f4a0836121e5(); });
+            }
+
+            while (!stopRequested)
+            {
+                int now = wa.hbg();
+                bool allDone = true;
+                foreach (Session item2 in sessions)
+                {
+                    if (!item2.bfl(now))
+                    {
+                        allDone = false;
+                    }
+                }
+
+                if (allDone)
+                {
+                    break;
+                }
+
+                await Task.Delay(10);
+            }
+
+            if (statusChanged != null && !stopRequested)
+            {
+                List<ConnectionDetails> results = new();
+                foreach (Session item3 in sessions)
+                {
+                    item3.gxt();
+                    results.Add(item3.bfl());
+                }
+
+                isChecking = false;
+                statusChanged(this, results);
+            }
+        }
+        catch (Exception)
+        {
+        }
+        finally
+        {
+            isChecking = false;
+        }
+    }
+
+    public void Dispose()
+    {
+        __n7442cc865ae6510199dfab8e(true);
+        GC.SuppressFinalize(this);
+    }
+
+    internal delegate void StatusChangedHandler(ReachabilityMonitor sender, List<ConnectionDetails> results);
+}

@@ -1,0 +1,4 @@
+internal sealed class SimpleHandler : IRequestDispatcher
+{
+    public SimpleHandler() { }
+}

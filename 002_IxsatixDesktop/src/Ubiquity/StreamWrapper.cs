@@ -1,0 +1,17 @@
+using System;
+using System.IO;
+
+internal sealed class StreamWrapper : IDisposable
+{
+    private readonly Stream baseStream;
+
+    public StreamWrapper(Stream stream)
+    {
+        baseStream = stream ?? throw new ArgumentNullException(TextLookup.gae(-380261385));
+    }
+
+    public void Dispose()
+    {
+        baseStream.Dispose();
+    }
+}

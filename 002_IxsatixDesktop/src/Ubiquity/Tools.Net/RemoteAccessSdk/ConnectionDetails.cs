@@ -1,0 +1,11 @@
+/// <summary>
+/// Settings of a connection.
+/// </summary>
+internal sealed class ConnectionDetails
+{
+	public string Address;
+	public int Port;
+	public int Timeout;
+	public int RetryCount;
+	public int Mtu;
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Google.Protobuf;
+using Serilog;
+
+internal sealed partial class TunnelConnection : VpnConnectionBase
+{
+    public TrafficMonitor statistics
+    {
+        get => trafficMonitor;
+        set => trafficMonitor = value;
+    }
+
+    public override int ConnectionProgress
+    {
+        get => (int)fpx() * 100 / 6;
+        set { }
+    }
+
+    public override VpnConnectResult ErrorCode => errorCode;
+
+    public override HostEndpoint VpnDisconnection => disconnection;
+
+    public TunnelConnection(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor device, IEventSource source, IRecordCodec codec)
+        : base(session, publisher, device, codec)
+    {
+        syncRoot = new object();
+        eventSource = source;
+        eventSource.Subscribe(new EventHandler<VpnEndpointEventArgs>(fpx));
+        eventSource.Subscribe(new EventHandler<SessionEventArgs>(fpx));
+        batchQueue = new BatchQueue();
+        inboundChannels = new ChannelRegistry();
+        outboundChannels = new ChannelRegistry();
+        statistics = new TrafficMonitor(session.PlatformContext.__n53b3d5b02896eb612f25022b());
+        sessionSeed = wa.hbh();
+        workerThread = new Thread(fpz)
+        {
+            IsBackground = true,
+        };
+        workerThread.Start();
+    }
+
+    private MessageHandler messageHandler;
+    private iq transport;
+    private System.Net.IPEndPoint? remoteEndPoint;
+    private int retryCount;
+    private Thread receiveThread;
+    private int sessionSeed;
+    private byte[] keyMaterial = new byte[8] { 0, 0, 0, 0, 0, 0, 0, 0 };
+    private Thread workerThread;
+    private bool stopRequested;
+    private rt status;
+    private ags routingInfo;
+    private uint[] localRoutes;
+    private uint[] remoteRoutes;
+    private IEventSource? eventSource;
+    private VpnConnectResult errorCode;
+    private bool errorReported;
+    private BatchQueue? batchQueue;
+    private ChannelRegistry? inboundChannels;
+    private ChannelRegistry? outboundChannels;
+    private TrafficMonitor? trafficMonitor;
+    private uint[] firewallRules;
+    private bool routingRulesApplied;
+    private bool hasRoutingRules;
+    private bool ipAssigned;
+    private bool isStarted;
+    private List<MeasureEntry> measurements = [];
+    private ConnectionState connectionState = ConnectionState.CS0_Stopped;
+    private readonly HostEndpoint disconnection;
+    private bool isDisposed;
+    private readonly object syncRoot;
+
+    public enum ConnectionState
+    {
+        CS_Failed,
+        CS0_Stopped,
+        CS1_ConnectingP2P,
+        CS2_ObtainingRoutingRules,
+        CS31_ExchangingFirewallRules,
+        CS32_SetIP,
+        CS33_StartingUp,
+        CS4_Connected,
+    }
+}

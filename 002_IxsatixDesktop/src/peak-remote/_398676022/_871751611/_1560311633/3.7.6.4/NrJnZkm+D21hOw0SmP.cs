@@ -1,0 +1,15 @@
+internal sealed record ProfileKey
+{
+    private string name;
+
+    private bool enable;
+
+    private long frequency;
+}
+
+
+
+internal sealed class EmptyPlaceholder
+{
+
+}

@@ -1,0 +1,816 @@
+public sealed partial class ClearArpCacheResponse : Google.Protobuf.IMessage<ClearArpCacheResponse>, Google.Protobuf.IMessage, System.IEquatable<ClearArpCacheResponse>, Google.Protobuf.IDeepCloneable<ClearArpCacheResponse>, Google.Protobuf.IBufferMessage
+{
+    private Google.Protobuf.UnknownFieldSet _unknownFields;
+    private PayloadHolder.PayloadValue _payload;
+
+    /// <summary>
+    /// Creates a new instance of <see cref="ClearArpCacheResponse" />
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public ClearArpCacheResponse()
+    {
+    }
+
+    /// <summary>
+    /// Creates a deep clone of <see cref="ClearArpCacheResponse" />
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public ClearArpCacheResponse(ClearArpCacheResponse odata)
+        : this()
+    {
+        _payload = odata._payload;
+        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(odata._unknownFields);
+    }
+
+    private static readonly Google.Protobuf.MessageParser<ClearArpCacheResponse> _parser = new Google.Protobuf.MessageParser<ClearArpCacheResponse>(ParserSingleton.Instance.Create);
+
+    /// <summary>
+    /// Creates a deep clone of this object.
+    /// </summary>
+    /// <returns>A deep clone of this object.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public ClearArpCacheResponse Clone()
+    {
+        return new ClearArpCacheResponse(this);
+    }
+
+    /// <summary>
+    /// Returns true if <paramref name="other" /> refers to the same message as this object.
+    /// </summary>
+    /// <returns>true if <paramref name="other" /> refers to the same message as this object; otherwise, false.</returns>
+    /// <param name="other">The other message to compare this object to.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other)
+    {
+        return Equals(other as ClearArpCacheResponse);
+    }
+
+    /// <summary>
+    /// Returns true if <paramref name="other" /> refers to the same message as this object.
+    /// </summary>
+    /// <returns>true if <paramref name="other" /> refers to the same message as this object; otherwise, false.</returns>
+    /// <param name="other">The other message to compare this object to.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(ClearArpCacheResponse other)
+    {
+        if (other == null)
+        {
+            return false;
+        }
+        if ((object)other == this)
+        {
+            return true;
+        }
+        if (Payload != other.Payload)
+        {
+            return false;
+        }
+        return object.Equals(_unknownFields, other._unknownFields);
+    }
+
+    /// <summary>
+    /// Returns a hash code for this object. Two objects which are equal must return
+    /// the same value
+    /// </summary>
+    /// <returns>An integer hash code representing this object</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode()
+    {
+        int num = 1;
+        if ((int)Payload != 0)
+        {
+            num ^= Payload.GetHashCode();
+        }
+
+        if (_unknownFields != null)
+        {
+            num ^= _unknownFields.GetHashCode();
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Returns a string representation of this object, for diagnostic purposes.
+    /// </summary>
+    /// <returns>A string representation of this object.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString()
+    {
+        return Google.Protobuf.JsonFormatter.ToDiagnosticString(this);
+    }
+
+    /// <summary>
+    /// Writes the data to the given coded output stream.
+    /// </summary>
+    /// <param name="output">Coded output stream to write the data to. Must not be null.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(Google.Protobuf.CodedOutputStream output)
+    {
+        output.WriteRawMessage(this);
+    }
+
+    /// <summary>
+    /// Calculates the size of this object for the purpose of serialization.
+    /// </summary>
+    /// <returns>The number of bytes required to write this object to a coded output stream.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize()
+    {
+        int num = 0;
+        if ((int)Payload != 0)
+        {
+            num += 1 + Google.Protobuf.CodedOutputStream.ComputeEnumSize((int)Payload);
+        }
+
+        if (_unknownFields != null)
+        {
+            num += _unknownFields.CalculateSize();
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Merges the given message into this one.
+    /// </summary>
+    /// <param name="other">The message to merge into this one.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(ClearArpCacheResponse other)
+    {
+        if (other == null)
+        {
+            return;
+        }
+
+        if ((int)other.Payload != 0)
+        {
+            Payload = other.Payload;
+        }
+
+        _unknownFields = Google.Protobuf.UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    /// <summary>
+    /// Merges data from the given <paramref name="input" /> into this message.
+    /// </summary>
+    /// <param name="input">The input to merge data from. This must not be null.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(Google.Protobuf.CodedInputStream input)
+    {
+        input.ReadRawMessage(this);
+    }
+
+    [global::System.Serializable]
+    private sealed partial class ParserSingleton
+    {
+        public static readonly ParserSingleton Instance = new ParserSingleton();
+
+        public ParserSingleton() { }
+    }
+}
+
+public sealed class EmptyMessage
+{
+    public EmptyMessage() { }
+}
+
+public sealed partial class DeleteWinsAddressesResponse : Google.Protobuf.IMessage<DeleteWinsAddressesResponse>, Google.Protobuf.IMessage, System.IEquatable<DeleteWinsAddressesResponse>, Google.Protobuf.IDeepCloneable<DeleteWinsAddressesResponse>, Google.Protobuf.IBufferMessage
+{
+    private Google.Protobuf.UnknownFieldSet _unknownFields;
+    private ResultHolder.ResultValue _result;
+
+    /// <summary>
+    /// Creates a new instance of <see cref="DeleteWinsAddressesResponse" />
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DeleteWinsAddressesResponse()
+    {
+    }
+
+    /// <summary>
+    /// Creates a deep clone of <see cref="DeleteWinsAddressesResponse" />
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DeleteWinsAddressesResponse(DeleteWinsAddressesResponse odata)
+        : this()
+    {
+        _result = odata._result;
+        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(odata._unknownFields);
+    }
+
+    private static readonly Google.Protobuf.MessageParser<DeleteWinsAddressesResponse> _parser = new Google.Protobuf.MessageParser<DeleteWinsAddressesResponse>(DeleteWinsParserSingleton.Instance.Create);
+
+    /// <summary>
+    /// Creates a deep clone of this object.
+    /// </summary>
+    /// <returns>A deep clone of this object.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public DeleteWinsAddressesResponse Clone()
+    {
+        return new DeleteWinsAddressesResponse(this);
+    }
+
+    /// <summary>
+    /// Returns true if <paramref name="other" /> refers to the same message as this object.
+    /// </summary>
+    /// <returns>true if <paramref name="other" /> refers to the same message as this object; otherwise, false.</returns>
+    /// <param name="other">The other message to compare this object to.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other)
+    {
+        return Equals(other as DeleteWinsAddressesResponse);
+    }
+
+    /// <summary>
+    /// Returns true if <paramref name="other" /> refers to the same message as this object.
+    /// </summary>
+    /// <returns>true if <paramref name="other" /> refers to the same message as this object; otherwise, false.</returns>
+    /// <param name="other">The other message to compare this object to.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(DeleteWinsAddressesResponse other)
+    {
+        if (other == null)
+        {
+            return false;
+        }
+        if ((object)other == this)
+        {
+            return true;
+        }
+        if (Result != other.Result)
+        {
+            return false;
+        }
+        return object.Equals(_unknownFields, other._unknownFields);
+    }
+
+    /// <summary>
+    /// Returns a hash code for this object. Two objects which are equal must return
+    /// the same value
+    /// </summary>
+    /// <returns>An integer hash code representing this object</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode()
+    {
+        int num = 1;
+        if ((int)Result != 0)
+        {
+            num ^= Result.GetHashCode();
+        }
+
+        if (_unknownFields != null)
+        {
+            num ^= _unknownFields.GetHashCode();
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Returns a string representation of this object, for diagnostic purposes.
+    /// </summary>
+    /// <returns>A string representation of this object.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString()
+    {
+        return Google.Protobuf.JsonFormatter.ToDiagnosticString(this);
+    }
+
+    /// <summary>
+    /// Writes the data to the given coded output stream.
+    /// </summary>
+    /// <param name="output">Coded output stream to write the data to. Must not be null.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(Google.Protobuf.CodedOutputStream output)
+    {
+        output.WriteRawMessage(this);
+    }
+
+    /// <summary>
+    /// Calculates the size of this object for the purpose of serialization.
+    /// </summary>
+    /// <returns>The number of bytes required to write this object to a coded output stream.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize()
+    {
+        int num = 0;
+        if ((int)Result != 0)
+        {
+            num += 1 + Google.Protobuf.CodedOutputStream.ComputeEnumSize((int)Result);
+        }
+
+        if (_unknownFields != null)
+        {
+            num += _unknownFields.CalculateSize();
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Merges the given message into this one.
+    /// </summary>
+    /// <param name="other">The message to merge into this one.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(DeleteWinsAddressesResponse other)
+    {
+        if (other == null)
+        {
+            return;
+        }
+
+        if ((int)other.Result != 0)
+        {
+            Result = other.Result;
+        }
+
+        _unknownFields = Google.Protobuf.UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    /// <summary>
+    /// Merges data from the given <paramref name="input" /> into this message.
+    /// </summary>
+    /// <param name="input">The input to merge data from. This must not be null.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(Google.Protobuf.CodedInputStream input)
+    {
+        input.ReadRawMessage(this);
+    }
+
+    [global::System.Serializable]
+    private sealed partial class DeleteWinsParserSingleton
+    {
+        public static readonly DeleteWinsParserSingleton Instance = new DeleteWinsParserSingleton();
+
+        public DeleteWinsParserSingleton() { }
+    }
+}
+public sealed class DefaultService : CacheBase
+{
+    public DefaultService() { }
+}
+
+public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
+{
+    private AdapterSettings _settings;
+    private readonly global::Microsoft.Extensions.Logging.ILogger<VirtualAdapterHandler> _logger;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="VirtualAdapterHandler"/> class
+    /// </summary>
+    public VirtualAdapterHandler(AdapterSettings contextManager, global::Microsoft.Extensions.Logging.ILogger<VirtualAdapterHandler> logger)
+    {
+        _settings = contextManager;
+        _logger = logger;
+    }
+}
+
+public sealed partial class AddIpAddressesRequest : Google.Protobuf.IMessage<AddIpAddressesRequest>, Google.Protobuf.IMessage, System.IEquatable<AddIpAddressesRequest>, Google.Protobuf.IDeepCloneable<AddIpAddressesRequest>, Google.Protobuf.IBufferMessage
+{
+    private Google.Protobuf.UnknownFieldSet _unknownFields;
+    private readonly Google.Protobuf.Collections.RepeatedField<string> _addresses = new Google.Protobuf.Collections.RepeatedField<string>();
+    private readonly Google.Protobuf.Collections.RepeatedField<string> _masks = new Google.Protobuf.Collections.RepeatedField<string>();
+    private string _adapterName = string.Empty;
+
+    /// <summary>
+    /// Creates a new instance of <see cref="AddIpAddressesRequest" />
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public AddIpAddressesRequest()
+    {
+    }
+
+    /// <summary>
+    /// Creates a deep clone of <see cref="AddIpAddressesRequest" />
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public AddIpAddressesRequest(AddIpAddressesRequest odata)
+        : this()
+    {
+        _addresses = odata._addresses.Clone();
+        _masks = odata._masks.Clone();
+        _adapterName = odata._adapterName;
+        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(odata._unknownFields);
+    }
+
+    private static readonly Google.Protobuf.MessageParser<AddIpAddressesRequest> _parser = new Google.Protobuf.MessageParser<AddIpAddressesRequest>(AddIpParserSingleton.Instance.Create);
+
+    private static readonly Google.Protobuf.FieldCodec<string> _addressesCodec = Google.Protobuf.FieldCodec.ForString(10u);
+
+    private static readonly Google.Protobuf.FieldCodec<string> _masksCodec = Google.Protobuf.FieldCodec.ForString(18u);
+
+    /// <summary>
+    /// Creates a deep clone of this object.
+    /// </summary>
+    /// <returns>A deep clone of this object.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public AddIpAddressesRequest Clone()
+    {
+        return new AddIpAddressesRequest(this);
+    }
+
+    /// <summary>
+    /// Returns true if <paramref name="other" /> refers to the same message as this object.
+    /// </summary>
+    /// <returns>true if <paramref name="other" /> refers to the same message as this object; otherwise, false.</returns>
+    /// <param name="other">The other message to compare this object to.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override bool Equals(object other)
+    {
+        return Equals(other as AddIpAddressesRequest);
+    }
+
+    /// <summary>
+    /// Returns true if <paramref name="other" /> refers to the same message as this object.
+    /// </summary>
+    /// <returns>true if <paramref name="other" /> refers to the same message as this object; otherwise, false.</returns>
+    /// <param name="other">The other message to compare this object to.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public bool Equals(AddIpAddressesRequest other)
+    {
+        if (other == null)
+        {
+            return false;
+        }
+
+        if ((object)other == this)
+        {
+            return true;
+        }
+
+        if (!_addresses.Equals(other._addresses))
+        {
+            return false;
+        }
+
+        if (!_masks.Equals(other._masks))
+        {
+            return false;
+        }
+
+        if (AdapterName != other.AdapterName)
+        {
+            return false;
+        }
+
+        return object.Equals(_unknownFields, other._unknownFields);
+    }
+
+    /// <summary>
+    /// Returns a hash code for this object. Two objects which are equal must return
+    /// the same value
+    /// </summary>
+    /// <returns>An integer hash code representing this object</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override int GetHashCode()
+    {
+        int num = 1;
+        num ^= _addresses.GetHashCode();
+        num ^= _masks.GetHashCode();
+        if (AdapterName.Length != 0)
+        {
+            num ^= AdapterName.GetHashCode();
+        }
+
+        if (_unknownFields != null)
+        {
+            num ^= _unknownFields.GetHashCode();
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Returns a string representation of this object, for diagnostic purposes.
+    /// </summary>
+    /// <returns>A string representation of this object.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public override string ToString()
+    {
+        return Google.Protobuf.JsonFormatter.ToDiagnosticString(this);
+    }
+
+    /// <summary>
+    /// Writes the data to the given coded output stream.
+    /// </summary>
+    /// <param name="output">Coded output stream to write the data to. Must not be null.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void WriteTo(Google.Protobuf.CodedOutputStream output)
+    {
+        output.WriteRawMessage(this);
+    }
+
+    /// <summary>
+    /// Calculates the size of this object for the purpose of serialization.
+    /// </summary>
+    /// <returns>The number of bytes required to write this object to a coded output stream.</returns>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public int CalculateSize()
+    {
+        int num = 0;
+        num += _addresses.CalculateSize(_addressesCodec);
+        num += _masks.CalculateSize(_masksCodec);
+        if (AdapterName.Length != 0)
+        {
+            num += 1 + Google.Protobuf.CodedOutputStream.ComputeStringSize(AdapterName);
+        }
+
+        if (_unknownFields != null)
+        {
+            num += _unknownFields.CalculateSize();
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Merges the given message into this one.
+    /// </summary>
+    /// <param name="other">The message to merge into this one.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(AddIpAddressesRequest other)
+    {
+        if (other == null)
+        {
+            return;
+        }
+
+        _addresses.Add(other._addresses);
+        _masks.Add(other._masks);
+        if (other.AdapterName.Length != 0)
+        {
+            AdapterName = other.AdapterName;
+        }
+
+        _unknownFields = Google.Protobuf.UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+    }
+
+    /// <summary>
+    /// Merges data from the given <paramref name="input" /> into this message.
+    /// </summary>
+    /// <param name="input">The input to merge data from. This must not be null.</param>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public void MergeFrom(Google.Protobuf.CodedInputStream input)
+    {
+        input.ReadRawMessage(this);
+    }
+
+    [global::System.Serializable]
+    private sealed partial class AddIpParserSingleton
+    {
+        public static readonly AddIpParserSingleton Instance = new AddIpParserSingleton();
+
+        public AddIpParserSingleton() { }
+    }
+}
+public static partial class VirtualAdapterGrpc
+{
+    static VirtualAdapterGrpc()
+    {
+        ServiceName = StringCache.Get(2100631304);
+        EmptyMessage2Marshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeEmptyMessage2);
+        ClearArpCacheResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeClearArpCacheResponse);
+        PrimaryRecordMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializePrimaryRecord);
+        LevelMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeLevelMessage);
+        TokenMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeToken);
+        KindMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeKindMessage);
+        NameMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeNameMessage);
+        DeleteWinsAddressesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteWinsAddressesResponse);
+        StringMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStringMessage);
+        StatusMessage2Marshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStatusMessage2);
+        AddIpAddressesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeAddIpAddressesRequest);
+        StatusMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStatusMessage);
+        PageGroupMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializePageGroup);
+        ModeMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeModeMessage);
+        PageBatchMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializePageBatch);
+        EnumMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeEnumMessage);
+        TextMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeTextMessage);
+        ScopeMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeScopeMessage);
+        StatusFlagsMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStatusFlags);
+        ClearARPCacheMethod = new Grpc.Core.Method<EmptyMessage2, ClearArpCacheResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630637), EmptyMessage2Marshaller, ClearArpCacheResponseMarshaller);
+        SetVirtualAdapterIPMethod = new Grpc.Core.Method<PrimaryRecord, LevelMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630929), PrimaryRecordMarshaller, LevelMessageMarshaller);
+        DeleteVirtualAdapterAllDnsAddressesMethod = new Grpc.Core.Method<Token, KindMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630971), TokenMarshaller, KindMessageMarshaller);
+        DeleteVirtualAdapterAllWinsAddressesMethod = new Grpc.Core.Method<NameMessage, DeleteWinsAddressesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630997), NameMessageMarshaller, DeleteWinsAddressesResponseMarshaller);
+        ClearVirtualAdapterIPAddressesMethod = new Grpc.Core.Method<StringMessage, StatusMessage2>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631008), StringMessageMarshaller, StatusMessage2Marshaller);
+        AddIPAddressesToVirtualAdapterMethod = new Grpc.Core.Method<AddIpAddressesRequest, StatusMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630789), AddIpAddressesRequestMarshaller, StatusMessageMarshaller);
+        AddRoutingRulesMethod = new Grpc.Core.Method<PageGroup, ModeMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630874), PageGroupMarshaller, ModeMessageMarshaller);
+        DeleteRoutingRulesMethod = new Grpc.Core.Method<PageBatch, EnumMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630848), PageBatchMarshaller, EnumMessageMarshaller);
+        StartSECServiceMethod = new Grpc.Core.Method<EmptyMessage2, TextMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631337), EmptyMessage2Marshaller, TextMessageMarshaller);
+        StartUSBServiceMethod = new Grpc.Core.Method<EmptyMessage2, ScopeMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631391), EmptyMessage2Marshaller, ScopeMessageMarshaller);
+        GetServiceCapabilitiesMethod = new Grpc.Core.Method<EmptyMessage2, StatusFlags>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631365), EmptyMessage2Marshaller, StatusFlagsMarshaller);
+    }
+
+    private static readonly string ServiceName;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<EmptyMessage2> EmptyMessage2Marshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<ClearArpCacheResponse> ClearArpCacheResponseMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<PrimaryRecord> PrimaryRecordMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<LevelMessage> LevelMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<Token> TokenMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<KindMessage> KindMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<NameMessage> NameMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<DeleteWinsAddressesResponse> DeleteWinsAddressesResponseMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<StringMessage> StringMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<StatusMessage2> StatusMessage2Marshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<AddIpAddressesRequest> AddIpAddressesRequestMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<StatusMessage> StatusMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<PageGroup> PageGroupMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<ModeMessage> ModeMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<PageBatch> PageBatchMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<EnumMessage> EnumMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<TextMessage> TextMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<ScopeMessage> ScopeMessageMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Marshaller<StatusFlags> StatusFlagsMarshaller;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<EmptyMessage2, ClearArpCacheResponse> ClearARPCacheMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<PrimaryRecord, LevelMessage> SetVirtualAdapterIPMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<Token, KindMessage> DeleteVirtualAdapterAllDnsAddressesMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<NameMessage, DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddressesMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<StringMessage, StatusMessage2> ClearVirtualAdapterIPAddressesMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<AddIpAddressesRequest, StatusMessage> AddIPAddressesToVirtualAdapterMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<PageGroup, ModeMessage> AddRoutingRulesMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<PageBatch, EnumMessage> DeleteRoutingRulesMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<EmptyMessage2, TextMessage> StartSECServiceMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<EmptyMessage2, ScopeMessage> StartUSBServiceMethod;
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static readonly Grpc.Core.Method<EmptyMessage2, StatusFlags> GetServiceCapabilitiesMethod;
+
+    [global::System.Serializable]
+    private sealed partial class MarshallerSingleton
+    {
+        public static readonly MarshallerSingleton Instance = new MarshallerSingleton();
+
+        public MarshallerSingleton() { }
+    }
+
+    [global::Grpc.Core.BindServiceMethod(typeof(VirtualAdapterGrpc), "\u0005")]
+    public abstract class VirtualAdapterServiceBase
+    {
+        protected VirtualAdapterServiceBase()
+        {
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<ClearArpCacheResponse> ClearARPCache(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<LevelMessage> SetVirtualAdapterIP(PrimaryRecord request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<KindMessage> DeleteVirtualAdapterAllDnsAddresses(Token request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddresses(NameMessage request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<StatusMessage2> ClearVirtualAdapterIPAddresses(StringMessage request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<StatusMessage> AddIPAddressesToVirtualAdapter(AddIpAddressesRequest request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<ModeMessage> AddRoutingRules(PageGroup request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<EnumMessage> DeleteRoutingRules(PageBatch request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<TextMessage> StartSECService(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<ScopeMessage> StartUSBService(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+        public virtual global::System.Threading.Tasks.Task<StatusFlags> GetServiceCapabilities(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        {
+            throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
+        }
+    }
+
+    [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
+    private static class BufferMessageCache<T>
+    {
+        public static readonly bool isBufferMessage = System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(Google.Protobuf.IBufferMessage)).IsAssignableFrom(typeof(T));
+    }
+}
