@@ -154,6 +154,7 @@ namespace Bootstrapper.Models
                 else // for silent modes: exit bootstrapper application
                 {
                     Pages.Close();
+                    return;
                 }
             }
 

@@ -17,6 +17,7 @@ namespace Bootstrapper.ViewModels
         public MainWindowViewModel()
         {
             pages.BindLoadingPage(this);
+            Languages.CultureChanged += (sender, e) => OnPropertyChanged(string.Empty); // GlobalFontFamily
         }
 
         public FontFamily GlobalFontFamily

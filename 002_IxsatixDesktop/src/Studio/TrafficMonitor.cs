@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Timers;
+using Timer = System.Timers.Timer;
 
 internal sealed partial class TrafficMonitor : INotifyPropertyChanged, IDisposable
 {

@@ -9,4 +9,8 @@ internal sealed class UpdateCatalog
         Failed,
         ManuallyUpdatable,
     }
+
+    public enum CpuArchitecture
+    {
+    }
 }

@@ -18,7 +18,7 @@ internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPro
     }
 
     public VpnConnectResult ErrorCode => VpnConnectResult.None;
-    public HostEndpoint VpnDisconnection => new HostEndpoint(default(rp), string.Empty);
+    public HostEndpoint VpnDisconnection => new HostEndpoint(default(HostAddress), string.Empty);
 
     public string CurrentTapIP
     {
@@ -80,6 +80,14 @@ internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPro
     private bool useVPNPromiscuousMode;
     private ResultCallback resultCallback;
     private MessageHandler messageHandler;
+
+    public void Connect()
+    {
+    }
+
+    public void Stop(bool interactive)
+    {
+    }
 
     public void Dispose()
     {

@@ -21,8 +21,8 @@ internal sealed partial class WebSocketConnection : iq, IDisposable
     private EventHandler errorHandler;
 
     private string url;
-    private readonly System.Net.IPEndPoint localEndPoint;
-    private readonly System.Net.IPEndPoint remoteEndPoint;
+    private System.Net.IPEndPoint localEndPoint;
+    private System.Net.IPEndPoint remoteEndPoint;
     private bool isDisposed;
     private readonly CancellationTokenSource cancellation = new();
     private wk options = wk.ContinuousReceive;

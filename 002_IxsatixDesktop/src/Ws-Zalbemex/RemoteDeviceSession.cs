@@ -109,8 +109,8 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private bool isTransferingDeviceLogs;
     private bool isExportingDeviceLogs;
     private string transferTargetPath;
-    internal AsyncResultSource<bool> boolCompletion = new AsyncResultSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-    internal AsyncResultSource<ValidationResult> transferCompletion = new AsyncResultSource<ValidationResult>(TaskCreationOptions.RunContinuationsAsynchronously);
+    internal CompletionSource<bool> boolCompletion = new CompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+    internal CompletionSource<ValidationResult> transferCompletion = new CompletionSource<ValidationResult>(TaskCreationOptions.RunContinuationsAsynchronously);
     private int currentFileTransferProgress;
     private string lastReceivedFilePath;
     private string currentFileTransferName;

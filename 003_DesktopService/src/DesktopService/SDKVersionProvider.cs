@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Logging;
+
 public sealed partial class ClearArpCacheResponse : Google.Protobuf.IMessage<ClearArpCacheResponse>, Google.Protobuf.IMessage, System.IEquatable<ClearArpCacheResponse>, Google.Protobuf.IDeepCloneable<ClearArpCacheResponse>, Google.Protobuf.IBufferMessage
 {
     private Google.Protobuf.UnknownFieldSet _unknownFields;
@@ -385,6 +387,62 @@ public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
     {
         _settings = contextManager;
         _logger = logger;
+    }
+
+    public override Task<LevelMessage> SetVirtualAdapterIP(PrimaryRecord request, Grpc.Core.ServerCallContext context)
+    {
+        _logger.LogInformation("SetVirtualAdapterIP {Address}/{Mask} on {Adapter}", request.Address, request.Mask, request.AdapterName);
+        bool done = _settings.RoutingService.SetAdapterAddress(request.AdapterName, request.Address, request.Mask, out int errorCode);
+        return Task.FromResult(new LevelMessage { Result = ToResult(done, errorCode) });
+    }
+
+    public override Task<StatusMessage2> ClearVirtualAdapterIPAddresses(StringMessage request, Grpc.Core.ServerCallContext context)
+    {
+        _logger.LogInformation("ClearVirtualAdapterIPAddresses on {Adapter}", request.AdapterName);
+        bool done = _settings.RoutingService.SetAdapterAddress(request.AdapterName, "0.0.0.0", "0.0.0.0", out int errorCode);
+        return Task.FromResult(new StatusMessage2 { Result = ToResult(done, errorCode) });
+    }
+
+    public override Task<ModeMessage> AddRoutingRules(PageGroup request, Grpc.Core.ServerCallContext context)
+    {
+        _logger.LogInformation("AddRoutingRules: {Count} on {Adapter}", request.Destinations.Count, request.AdapterName);
+        bool done = true;
+        int errorCode = 0;
+        for (int i = 0; done && i < request.Destinations.Count; i++)
+        {
+            done = _settings.RoutingService.AddRoute(request.AdapterName, request.Destinations[i], request.Masks[i], request.Gateways[i], out errorCode);
+        }
+
+        return Task.FromResult(new ModeMessage { Result = ToResult(done, errorCode) });
+    }
+
+    public override Task<EnumMessage> DeleteRoutingRules(PageBatch request, Grpc.Core.ServerCallContext context)
+    {
+        _logger.LogInformation("DeleteRoutingRules: {Count} on {Adapter}", request.Destinations.Count, request.AdapterName);
+        bool done = true;
+        int errorCode = 0;
+        foreach (string destination in request.Destinations)
+        {
+            if (!_settings.RoutingService.DeleteRoute(request.AdapterName, destination, out int error))
+            {
+                done = false;
+                errorCode = error;
+            }
+        }
+
+        return Task.FromResult(new EnumMessage { Result = ToResult(done, errorCode) });
+    }
+
+    private const int ENODEV = 19;
+
+    private static ResultHolder.ResultValue ToResult(bool done, int errorCode)
+    {
+        if (done)
+        {
+            return ResultHolder.ResultValue.Success;
+        }
+
+        return errorCode == ENODEV ? ResultHolder.ResultValue.AdapterNotFound : ResultHolder.ResultValue.Error;
     }
 }
 

@@ -24,7 +24,7 @@ public partial class RemoteAccess
             ProxySettings = GetProxyOptions(_remoteAccessSettings.ProxySettings)
         };
 
-        var plugin = new DefaultPlugin();
+        var plugin = new DefaultPayloadHandler();
         var proxy = new ServiceContext(proxyOptions, new SimpleHandler());
         var proxyClient = proxy.CreateSessionClient(ConnectFlags.DeviceConnection, channelOptions, plugin);
 

@@ -47,17 +47,17 @@ public partial class RemoteAccess
     }
 
 
-    private ClientEntry GetProxyOptions(IProxySettings proxySettings)
+    private ServerEntry GetProxyOptions(IProxySettings proxySettings)
     {
         if (proxySettings == null)
-            return new ClientEntry { ProxyType = HostAddress.None };
+            return new ServerEntry { ProxyType = HostAddress.None };
 
         switch (proxySettings)
         {
             case NoProxySettings:
-                return new ClientEntry { ProxyType = HostAddress.None };
+                return new ServerEntry { ProxyType = HostAddress.None };
             case HttpProxySettings httpProxySettings:
-                return new ClientEntry
+                return new ServerEntry
                 {
                     ProxyType = HostAddress.HTTP,
                     UserName = httpProxySettings.Username,
@@ -66,7 +66,7 @@ public partial class RemoteAccess
                     Port = httpProxySettings.Port
                 };
             case Socks5ProxySettings socks5ProxySettings:
-                return new ClientEntry
+                return new ServerEntry
                 {
                     ProxyType = HostAddress.SOCKS5,
                     Address = socks5ProxySettings.Address,

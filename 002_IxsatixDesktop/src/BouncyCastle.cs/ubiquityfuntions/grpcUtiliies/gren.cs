@@ -186,14 +186,9 @@ internal struct ChunkHeader
 
 internal interface IMessageSink2
 {
-   fy Open(ResultCode code);
-   void OnResult(object sender, ResultEventArgs e);
-   void Send(string text);
-   void Close();
-   void Apply(ProfileSettings2 settings, int value);
-   void Send(og message);
-   void Attach(RemoteDeviceSession session);
-   void Detach(RemoteDeviceSession session);
+   ConnectFlags GetConnectFlags();
+   void OnResult(JwtSessionClient.LoginResult result);
+   void OnResult(JwtSessionClient.AuthState state);
 }
 
 [InternalUse]
@@ -207,11 +202,11 @@ internal struct SlotInfo
 [InternalUse]
 internal struct ShareEntry
 {
-   [Order(0)] public string Text0;
-   [Order(1)] public string Text1;
-   [Order(2)] public int Number2;
-   [Order(3)] public CopyResult CopyResult;
-   [Order(4)] public long LongValue4;
+   [Order(0)] public string Name;
+   [Order(1)] public string Folder;
+   [Order(2)] public int Sequence;
+   [Order(3)] public CopyResult Result;
+   [Order(4)] public long Length;
 }
 
 [InternalUse]
@@ -280,19 +275,7 @@ internal struct LabelHolder
 
 internal interface IEventPublisher
 {
-   void Publish(RemoteDeviceSession session);
-   void Publish(string text, bool flag);
-   void Publish(ErrorCode2 error);
-   void Publish(RemoteDeviceSession.TransferReportKind kind, CopyResult result, string source, string target);
-   void Publish(gw item);
-   void Publish(OwnedItem item);
-   void Publish(ErrorDetail error);
-   void Publish(NameHolder name);
-   void Reset();
-   void Flush();
-   void Publish(string text);
-   void Publish(IReadOnlyCollection<LicenseRecord> licenses);
-   void Reset(string reason);
+   void Register(RemoteDeviceSession session);
 }
 
 [InternalUse]
@@ -489,18 +472,18 @@ internal struct LinkRecord
 
 internal interface IDocumentService2
 {
-   internal void Handle(afk item);
-   internal void Handle(int value);
-   internal void Handle(IStream stream);
+   internal Task CreateFolderAsync(string path);
+   internal Task<FileSyncService.DeleteResultCode> DeleteAsync(string path);
+   internal Task<bool> ExistsAsync(string path);
+   internal Task<IReadOnlyCollection<ProfileKey>> GetFolderContentAsync(string path);
+   internal Task<string> GetTemporaryFolderAsync();
+   internal Task<int> GetAvailableSpaceOnOSDiskAsync();
+   internal Task<FileSyncService.OperationResult> DownloadFileAsync(string source, string target, OverwriteDecision item);
+   internal Task<FileSyncService.OperationResult> UploadFileAsync(string source, string target, OverwriteDecision item);
+   internal Task<FileSyncService.RenameResultCode> RenameAsync(string source, string target);
    internal void Handle(RemoteDeviceSession session);
-   internal void Handle(IDataSource source);
-   internal Task<FileSyncService.xy> Handle(uint id);
-   internal Task<FileSyncService.OperationResult> Handle(string source, string target, afk item);
-   internal Task<FileSyncService.OperationResult> Submit(string source, string target, afk item);
    internal void Handle(RemoteDeviceSession.TransferReportKind kind, CopyResult result, string source, string target);
    internal void Handle(IReadOnlyCollection<LicenseRecord> licenses);
-   internal void Notify(string text);
-   internal void Handle(DeviceConnectErrorCode error);
 }
 
 [InternalUse]
@@ -947,8 +930,9 @@ internal struct CwWrapper
 
 internal interface IConnection : IDisposable
 {
-   void Update(bool value);
-   void Update(string text);
+   void SetTransferActive(bool value);
+   void RefreshDirectory(string text);
+   string GetCurrentDirectory();
 }
 
 [InternalUse]
@@ -989,10 +973,8 @@ internal struct Availability
 
 internal interface IRemoteStore : IDisposable, IAsyncDisposable
 {
-   Task Request(string first, string second, bool flag);
-   Task<JwtSessionClient.LoginResult> Request(string text, bool flag);
-   Task<JwtSessionClient.AuthState> Request(Guid id);
-   void Request(IStream stream);
+   Task<JwtSessionClient.LoginResult> LoginAsync(string text, bool flag);
+   Task<JwtSessionClient.AuthState> ConnectDeviceAsync(Guid id);
 }
 
 [InternalUse]
@@ -1057,7 +1039,6 @@ internal struct Note
 internal interface IWatcher
 {
    void Watch(Action callback);
-   bool IsWatching();
 }
 
 [InternalUse]
@@ -1171,6 +1152,7 @@ internal interface IStream : IDisposable, IAsyncDisposable
    void AttachClosed(EventHandler handler);
    void DetachClosed(EventHandler handler);
    internal void Attach(RemoteDeviceSession session);
+   IProtocolSink CreateClient();
 }
 
 internal interface IBlobReader

@@ -70,7 +70,7 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
             Configure(new System.TimeoutException(TextLookup.GetString(-380271191)));
         }
     }
-    private async System.Threading.Tasks.Task<LoginResult> LoginAsync(string jwt, bool refreshing) {
+    public async System.Threading.Tasks.Task<LoginResult> LoginAsync(string jwt, bool refreshing) {
         isRefreshing = refreshing;
         if (model == null) {
             throw new System.ObjectDisposedException(TextLookup.GetString(-380271117));
@@ -92,9 +92,9 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     }
     public abstract record LoginResult {
         public sealed record SuccessResult : LoginResult;
-        public sealed record FailureResult(LoginError Error, string Message) : LoginResult;
+        public sealed record FailureResult(LoginError Error, string Message) : LoginResult { public LoginError GetError() => Error; public string GetMessage() => Message; }
     }
-    public abstract record AuthState;
+    public abstract partial record AuthState;
     public enum LoginError {
         InvalidJwt = 0,
         InvalidLogin = 1,
@@ -138,7 +138,7 @@ internal sealed class OperationFailedException2 : System.Exception {
     public OperationFailedException2(string message, System.Exception innerException) : base(message, innerException) {
     }
 }
-internal sealed class RequestException : IWatcher {
+internal sealed partial class RequestException : IWatcher {
     public RequestException() {
     }
 }
@@ -160,7 +160,7 @@ internal static class RequestQueue {
         }
     }
 }
-internal sealed class PlatformInfo {
+internal sealed partial class PlatformInfo {
     public PlatformInfo() {
     }
 }
@@ -175,7 +175,7 @@ internal sealed class InterfaceStatistics {
     public InterfaceStatistics() {
     }
 }
-internal sealed class AddressPair {
+internal sealed partial class AddressPair {
     private readonly System.Net.IPAddress firstAddress;
     private readonly System.Net.IPAddress secondAddress;
     public AddressPair(string first, string second) {
@@ -318,7 +318,7 @@ internal sealed class ProtocolMessage {
     public ProtocolMessage() {
     }
 }
-internal sealed class NoopHandler {
+internal sealed partial class NoopHandler {
     public NoopHandler() {
     }
 }

@@ -26,13 +26,33 @@ internal sealed class PeerConnection
 
 internal sealed class LicenseRecord
 {
-    private DateTime? lastKeepaliveSent;
-    private bool shouldKeepalive;
+    private DateTime? lastWriteTime;
+    private bool isDirectory;
 
 
 
-    private string? mostRecentBatteryLevel;
+    private string? name;
     private string? mostRecentNetworkQualityLevel;
-    private long lastScreenShot;
+    private long size;
     private bool lastScreenShotIsInputLocked;
+    private DateTime? creationTime;
+
+    public LicenseRecord(string name, bool isDirectory, long size, DateTime? creationTime, DateTime? lastWriteTime)
+    {
+        this.name = name;
+        this.isDirectory = isDirectory;
+        this.size = size;
+        this.creationTime = creationTime;
+        this.lastWriteTime = lastWriteTime;
+    }
+
+    public string GetName() => name;
+
+    public bool IsDirectory() => isDirectory;
+
+    public long GetSize() => size;
+
+    public DateTime? GetCreationTime() => creationTime;
+
+    public DateTime? GetLastWriteTime() => lastWriteTime;
 }

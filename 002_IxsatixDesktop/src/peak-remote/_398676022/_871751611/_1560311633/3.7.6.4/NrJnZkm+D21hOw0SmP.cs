@@ -1,10 +1,14 @@
 internal sealed record ProfileKey
 {
-    private string name;
+    public string Name { get; init; }
 
-    private bool enable;
+    public bool IsFolder { get; init; }
 
-    private long frequency;
+    public long Size { get; init; }
+
+    public Google.Protobuf.WellKnownTypes.Timestamp CreationTimeUTC { get; init; }
+
+    public Google.Protobuf.WellKnownTypes.Timestamp LastWriteTimeUTC { get; init; }
 }
 
 

@@ -1,0 +1,6 @@
+internal enum ErrorCode2
+{
+   ServiceUnreachable,
+   SetVirtualAdapterIPError,
+   VirtualAdapterNotInstalled
+}

@@ -1,0 +1,4 @@
+[InternalUse]
+internal sealed class Permissions
+{
+}

@@ -1,0 +1,7 @@
+internal enum ChecksumKind
+{
+	Pro,
+	Business,
+	Enterprise,
+	ProTrial
+}

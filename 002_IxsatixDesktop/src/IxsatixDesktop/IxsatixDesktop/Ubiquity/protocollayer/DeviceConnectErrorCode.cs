@@ -1,0 +1,8 @@
+internal enum DeviceConnectErrorCode
+{
+	DeviceNotFound,
+	Unlicensed,
+	DomainUnlicensed,
+	DomainConnectionsExceeded,
+	VersionMismatch
+}

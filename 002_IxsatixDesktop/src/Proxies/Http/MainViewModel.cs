@@ -1,0 +1,111 @@
+/// <summary>
+/// The host of the library's device connections: a host without a user interface.
+/// It names the VPN adapter and builds the VPN parts of each device session.
+/// </summary>
+internal sealed class MainViewModel : IMessageHandler, IRecordCodec
+{
+    private readonly IWatcher watcher;
+    private readonly PlatformInfo settings = new PlatformInfo();
+    private readonly NoopHandler hostFeatures = new NoopHandler();
+    private string adapterName;
+
+    public MainViewModel(IWatcher watcher)
+    {
+        this.watcher = watcher;
+    }
+
+    public void SetAdapterName(string name)
+    {
+        adapterName = name;
+    }
+
+    public PlatformInfo GetSettings()
+    {
+        return settings;
+    }
+
+    public IUpdateHandler GetUpdateHandler()
+    {
+        return settings;
+    }
+
+    public IRecordCodec GetVpnFactory()
+    {
+        return this;
+    }
+
+    public IDocumentService GetDocumentService()
+    {
+        return new ServerProfile();
+    }
+
+    public ITransferService GetTransferService()
+    {
+        return hostFeatures;
+    }
+
+    public IUIFeatures CreateUIFeatures(RemoteDeviceSession session)
+    {
+        return hostFeatures;
+    }
+
+    public IMessageSink CreateMessageSink(RemoteDeviceSession session)
+    {
+        return hostFeatures;
+    }
+
+    public IConnection CreateConnection(RemoteDeviceSession session)
+    {
+        return hostFeatures;
+    }
+
+    public IWatcher __n53b3d5b02896eb612f25022b()
+    {
+        return watcher;
+    }
+
+    public bool IsRemoteSupportOnly()
+    {
+        return false;
+    }
+
+    public bool IsInteractive()
+    {
+        return false;
+    }
+
+    public bool IsHeadless()
+    {
+        return true;
+    }
+
+    public bool AreHardwareFeaturesEnabled()
+    {
+        return false;
+    }
+
+    public bool IsVirtualSerialAvailable()
+    {
+        return false;
+    }
+
+    public IVpnInitiator CreateVpnInitiator(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor adapter, IEventSource source, IRecordCodec factory)
+    {
+        return new TunnelConnection(session, publisher, adapter, source, factory);
+    }
+
+    public DeviceDescriptor CreateAdapter(IRecordCodec factory)
+    {
+        return new NamedResource(adapterName);
+    }
+
+    public IEventSource CreateSettings(RemoteDeviceSession session, ClientModel model, IRecordCodec factory)
+    {
+        return new PlatformConnection(session, model, adapterName);
+    }
+
+    public IEventSource CreateSettings(RemoteDeviceSession session, IDataSource2 source, IRecordCodec factory)
+    {
+        return new PlatformConnection(session, null, adapterName);
+    }
+}

@@ -1,0 +1,21 @@
+/// <summary>
+/// Creates the session clients that log into the remote-access server with the given connection options.
+/// </summary>
+internal sealed class ServiceContext
+{
+    private readonly ConnectionOptions2 options;
+    private readonly IRequestDispatcher dispatcher;
+
+    public ServiceContext(ConnectionOptions2 options, IRequestDispatcher dispatcher)
+    {
+        this.options = options;
+        this.dispatcher = dispatcher;
+    }
+
+    public JwtSessionClient CreateSessionClient(ConnectFlags flags, IMessageHandler handler, IPolicyService policies)
+    {
+        var client = new JwtSessionClient(options.ProxyAddress, handler, dispatcher, policies, (flags & ConnectFlags.DeviceConnection) != 0);
+        client.Configure(options);
+        return client;
+    }
+}

@@ -1,0 +1,4 @@
+internal static class SDKResources
+{
+    public const string UnknownFileSystemErrorCode = "Unknown file system error code";
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Resolves the addresses a connection uses.
+/// </summary>
+internal interface IResolver
+{
+}

@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel;
+
+/// <summary>
+/// Starts and stops the VPN tunnel of a remote device session.
+/// </summary>
+internal interface IVpnInitiator : INotifyPropertyChanged, IDisposable
+{
+    rt vpnStatus { get; }
+
+    string CurrentTapIP { get; }
+
+    string CurrentTapMask { get; }
+
+    bool IsVPNReady { get; set; }
+
+    bool UseVPNPromiscuousMode { get; set; }
+
+    void Connect();
+
+    void Stop(bool interactive);
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+internal sealed partial class SortKeyComparer
+{
+    /// <summary>Folders first, then by the selected key, ascending for a positive order, descending for a negative one.</summary>
+    public int Compare(LicenseRecord x, LicenseRecord y)
+    {
+        if (x.IsDirectory() != y.IsDirectory())
+        {
+            return x.IsDirectory() ? -1 : 1;
+        }
+        return sortOrder * Comparer<IComparable>.Default.Compare(keySelector(x), keySelector(y));
+    }
+}

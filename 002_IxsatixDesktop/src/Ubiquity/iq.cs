@@ -1,0 +1,46 @@
+using System;
+using System.Threading.Tasks;
+
+/// <summary>
+/// A message connection: sends whole messages and reports the messages it receives.
+/// </summary>
+internal interface iq
+{
+    event bk DataReceived;
+
+    event EventHandler Closed;
+
+    bool IsConnected { get; }
+
+    Task SendAsync(byte[] data, int offset, int count);
+
+    void StartReceive();
+
+    void Close();
+}
+
+/// <summary>
+/// Handles a message a connection received.
+/// </summary>
+internal delegate void bk(object sender, lx e);
+
+/// <summary>
+/// A message a connection received: <see cref="chu"/> bytes of <see cref="chs"/> from <see cref="cht"/>.
+/// </summary>
+internal sealed class lx : EventArgs
+{
+    public byte[] chs;
+    public int cht;
+    public int chu;
+}
+
+/// <summary>
+/// Options of a connection.
+/// </summary>
+[Flags]
+internal enum wk
+{
+    None = 0,
+    ContinuousReceive = 1,
+    VerboseLogs = 2,
+}

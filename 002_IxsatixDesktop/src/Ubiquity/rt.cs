@@ -1,0 +1,13 @@
+/// <summary>
+/// The status of a VPN tunnel, in the order of its connection steps.
+/// </summary>
+internal enum rt
+{
+    Stopped,
+    ConnectingP2P,
+    ObtainingRoutingRules,
+    ExchangingFirewallRules,
+    SettingIP,
+    StartingUp,
+    Connected,
+}

@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Serilog;
+
+/// <summary>
+/// The connection of the client model to the server and the protocol it speaks there:
+/// login (<see cref="ExpiringToken"/> answered by <see cref="Bundle2"/>), device connection
+/// (<see cref="Blob2"/> with the device id, answered by <see cref="Message"/>) and the messages
+/// of the device sessions (<see cref="Chunk3"/>: payload, message kind, connection id).
+/// </summary>
+internal sealed partial class ClientModel : IEventPublisher
+{
+	const int ConnectTimeoutMilliseconds = 30000;
+	Task connectTask;
+	Guid requestedDevice;
+
+	/// <summary>
+	/// Adds a device session to the sessions of this model.
+	/// </summary>
+	public void Register(RemoteDeviceSession session)
+	{
+		sessions[session.DeviceID] = session;
+	}
+
+	/// <summary>
+	/// Adds a dispatcher that receives the result events of this model.
+	/// </summary>
+	public void Apply(IEventDispatcher dispatcher)
+	{
+		lock (syncRoot)
+		{
+			eventDispatchers.Add(dispatcher);
+		}
+	}
+
+	/// <summary>
+	/// Connects to the server if needed and sends the login with the given JWT.
+	/// </summary>
+	public void Apply(string jwt, bool refreshing)
+	{
+		isLastConnectionInteractive = !refreshing;
+		_ = LoginAsync(jwt, refreshing);
+	}
+
+	/// <summary>
+	/// Asks the server to connect to the device with the given id.
+	/// </summary>
+	public void Apply(Guid deviceId)
+	{
+		requestedDevice = deviceId;
+		connection?.Send(new Blob2 { Value = deviceId.ToByteArray() });
+	}
+
+	/// <summary>
+	/// Closes the connection to the server and ends the device sessions.
+	/// </summary>
+	public void Apply(bool interactive)
+	{
+		ConnectionEnums current;
+		lock (syncRoot)
+		{
+			isLastDisconnectionInteractive = interactive;
+			isLoggedIn = false;
+			current = connection;
+			connection = null;
+			connectTask = null;
+		}
+		current?.Dispose();
+		foreach (KeyValuePair<byte[], RemoteDeviceSession> pair in sessions.ToList())
+		{
+			sessions.Remove(pair.Key);
+		}
+		NotifyOfPropertyChange(nameof(IsConnected));
+	}
+
+	/// <summary>
+	/// Sends a message of a device session to its device.
+	/// </summary>
+	public void Send(RemoteDeviceSession session, ChunkSource source, byte[] payload)
+	{
+		connection?.Send(new Chunk3 { Data0 = payload, Number1 = (int)source, Number2 = session.ConnectionID });
+	}
+
+	async Task LoginAsync(string jwt, bool refreshing)
+	{
+		IsSendingMessagesBeforeLogin = true;
+		try
+		{
+			await EnsureConnectedAsync();
+			connection?.Send(new ExpiringToken { Text0 = jwt, Flag1 = refreshing, Time3 = DateTime.UtcNow });
+		}
+		catch (Exception ex)
+		{
+			lastError = ex.Message;
+			Log.Logger.Error(ex, "Connection to {Server} failed", serverAddress);
+		}
+	}
+
+	Task EnsureConnectedAsync()
+	{
+		lock (syncRoot)
+		{
+			if (connectTask == null || connectTask.IsFaulted || connectTask.IsCanceled)
+			{
+				ConnectionEnums created = new ConnectionEnums(GetServerUri(), proxySettings);
+				created.PacketReceived += OnPacketReceived;
+				created.Closed += OnConnectionClosed;
+				connection = created;
+				connectTask = created.ConnectAsync(new CancellationTokenSource(ConnectTimeoutMilliseconds).Token);
+			}
+			return connectTask;
+		}
+	}
+
+	/// <summary>
+	/// The server's address: wss on port 443 (the default when no port is given), ws on any other port.
+	/// </summary>
+	Uri GetServerUri()
+	{
+		bool secure = forcePort == 0 || forcePort == 443;
+		return new UriBuilder(secure ? Uri.UriSchemeWss : Uri.UriSchemeWs, serverAddress, forcePort == 0 ? -1 : forcePort).Uri;
+	}
+
+	void OnPacketReceived(object packet)
+	{
+		try
+		{
+			switch (packet)
+			{
+				case Bundle2 login:
+					OnLogin(login);
+					break;
+				case Message reply:
+					OnDeviceConnect(reply);
+					break;
+				case Chunk3 chunk:
+					OnDeviceMessage(chunk);
+					break;
+			}
+		}
+		catch (Exception ex)
+		{
+			Log.Logger.Error(ex, "Packet {Packet} failed", packet.GetType().Name);
+		}
+	}
+
+	void OnLogin(Bundle2 reply)
+	{
+		isLoggedIn = reply.AuthResult == AuthResult.Ok;
+		IsSendingMessagesBeforeLogin = false;
+		messageSink.OnResult(isLoggedIn
+			? new JwtSessionClient.LoginResult.SuccessResult()
+			: new JwtSessionClient.LoginResult.FailureResult(JwtSessionClient.LoginError.InvalidLogin, reply.Text0));
+		List<IEventDispatcher> dispatchers;
+		lock (syncRoot)
+		{
+			dispatchers = eventDispatchers.ToList();
+		}
+		foreach (IEventDispatcher dispatcher in dispatchers)
+		{
+			dispatcher.Dispatch(this, new ResultEventArgs());
+		}
+	}
+
+	/// <summary>
+	/// Creates the device and its session when the server connected the device; else reports the server's error.
+	/// </summary>
+	void OnDeviceConnect(Message reply)
+	{
+		if (!reply.Flag12)
+		{
+			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError(reply.ErrorCode, reply.Text13));
+			return;
+		}
+		RemoteDeviceSession session;
+		try
+		{
+			RemoteDevice device = new RemoteDevice(this, messageHandler.GetSettings())
+			{
+				GUID = reply.Data1 ?? requestedDevice.ToByteArray(),
+				Name = reply.Text2,
+				ProtocolVersion = reply.UnsignedNumber3,
+				ProtocolFlags = reply.UnsignedNumber4,
+				ClientVersion = reply.UnsignedNumber5,
+				PublicIP = reply.Text6,
+				PrivateIP = reply.Text7,
+				PrivateBridgeIP = reply.Text8,
+				PrivateWANIP = reply.Text9,
+				PositivePermissionMask = reply.ItemRef,
+				OSPlatformID = reply.Number16,
+				IsOwn = reply.Flag17,
+				IsOnline = reply.Flag18,
+			};
+			session = new RemoteDeviceSession(device, this, this, reply.Number11, messageHandler);
+			session.DeviceConnectionStatus = global::ConnectionStatus.Connected;
+		}
+		catch (Exception ex)
+		{
+			Log.Logger.Error(ex, "Session for device {Device} failed", reply.Text2);
+			// Not one of the server's codes: reported as a generic error.
+			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError((DeviceConnectErrorCode)(-1), ex.Message));
+			return;
+		}
+		messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectSuccess(session));
+	}
+
+	/// <summary>
+	/// Hands a message from a device to the session with its connection id.
+	/// </summary>
+	void OnDeviceMessage(Chunk3 chunk)
+	{
+		foreach (RemoteDeviceSession session in sessions.Values)
+		{
+			if (session.ConnectionID == chunk.Number2)
+			{
+				session.MessageRouter.Read((ChunkSource)chunk.Number1, chunk.Data0);
+				return;
+			}
+		}
+	}
+
+	void OnConnectionClosed(object sender, EventArgs e)
+	{
+		if (sender != connection)
+		{
+			return;
+		}
+		isLoggedIn = false;
+		foreach (RemoteDeviceSession session in sessions.Values.ToList())
+		{
+			session.DeviceConnectionStatus = global::ConnectionStatus.Disconnected;
+		}
+		NotifyOfPropertyChange(nameof(IsConnected));
+	}
+
+	/// <summary>
+	/// Ends the sessions removed from this model.
+	/// </summary>
+	void OnSessionsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+	{
+		if (e.Action != NotifyCollectionChangedAction.Remove && e.Action != NotifyCollectionChangedAction.Replace)
+		{
+			return;
+		}
+		foreach (KeyValuePair<byte[], RemoteDeviceSession> pair in e.OldItems)
+		{
+			if (!sessions.TryGetValue(pair.Key, out RemoteDeviceSession current) || current != pair.Value)
+			{
+				pair.Value.Dispose();
+			}
+		}
+	}
+
+	void NotifyOfPropertyChange(string propertyName)
+	{
+		PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+	}
+}

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using Grpc.Core;
+using Serilog;
+
+internal sealed partial class ConnectionMonitor
+{
+	IReadinessProbe readinessProbe;
+	AddressPair[] requestedAddresses = new AddressPair[0];
+	readonly List<string> addedRoutes = new List<string>();
+
+	/// <summary>
+	/// Gets the addresses the VPN put on the virtual adapter.
+	/// </summary>
+	public IEnumerable<AddressPair> ConnectedClients
+	{
+		get { return connectedClients; }
+		private set { connectedClients = value; }
+	}
+
+	public void Configure(ConfigHandler options)
+	{
+		config.Apply(options);
+		this.vpnAdapter.UseVPNPromiscuousMode = options.IsReady();
+		this.AttachReadinessProbe(options);
+	}
+
+	public void SetConnectionMode(ConnectionState2 mode)
+	{
+		protocolState = mode;
+	}
+
+	public void SetAddresses(AddressPair[] addresses)
+	{
+		requestedAddresses = addresses;
+	}
+
+	public Task<ValueObject2> ConnectRequestAsync()
+	{
+		return SendConnectionRequestAsync_InternalAsync();
+	}
+
+	public async Task DisconnectRequestAsync()
+	{
+		state = ConnectionState.Disconnected;
+		vpnAdapter.Stop(true);
+		if (connectedClients_Backing.Count > 0)
+		{
+			IExtendedHandler channel = config.GetChannel();
+			try
+			{
+				await Task.Run(() =>
+				{
+					foreach (string destination in addedRoutes)
+					{
+						channel.DeleteRoute(destination);
+					}
+					channel.ClearAdapterAddress();
+				});
+			}
+			catch (RpcException ex)
+			{
+				Log.Error(ex, "The helper service did not clear the VPN adapter");
+			}
+		}
+		addedRoutes.Clear();
+		ReplaceConnectedClients(new List<AddressPair>());
+	}
+
+	public bool IsInitialized()
+	{
+		return state == ConnectionState.Connected;
+	}
+
+	void ReplaceConnectedClients(List<AddressPair> clients)
+	{
+		connectedClients_Backing = clients;
+		ConnectedClients = clients;
+	}
+
+	void ApplyAdapterSettings()
+	{
+		vpnAdapter.IsVPNReady = false;
+	}
+
+	void AttachReadinessProbe(IReadinessProbe probe)
+	{
+		readinessProbe = probe;
+	}
+
+	void PrepareTunnel()
+	{
+		vpnAdapter.UseVPNPromiscuousMode = readinessProbe.IsReady();
+		ApplyAdapterSettings();
+	}
+
+	void ConnectionInitiatorPropertyChanged(object sender, PropertyChangedEventArgs e)
+	{
+		if (e.PropertyName != nameof(IVpnInitiator.vpnStatus))
+		{
+			return;
+		}
+
+		rt status = vpnAdapter.vpnStatus;
+		if (state == ConnectionState.Connected && status == rt.Stopped)
+		{
+			state = ConnectionState.Disconnected;
+			return;
+		}
+		if (state != ConnectionState.Connecting)
+		{
+			return;
+		}
+
+		switch (status)
+		{
+			case rt.SettingIP:
+				_ = Task.Run(AssignAdapterAddresses);
+				break;
+			case rt.Connected:
+				state = ConnectionState.Connected;
+				connectCompletion.TrySetResult(new ValueObject2.ListValue(connectedClients_Backing));
+				break;
+			case rt.Stopped:
+				state = ConnectionState.Disconnected;
+				connectCompletion.TrySetResult(new ValueObject2.ItemValue(ErrorCode2.ServiceUnreachable));
+				break;
+		}
+	}
+
+	void AssignAdapterAddresses()
+	{
+		IExtendedHandler channel = config.GetChannel();
+		string address = vpnAdapter.CurrentTapIP;
+		string mask = vpnAdapter.CurrentTapMask;
+		try
+		{
+			if (!channel.SetAdapterAddress(address, mask, out ErrorCode2 error))
+			{
+				RefuseConnection(error);
+				return;
+			}
+
+			var clients = new List<AddressPair> { new AddressPair(address, mask) };
+			if (protocolState == ConnectionState2.WithRoutes)
+			{
+				foreach (AddressPair route in requestedAddresses)
+				{
+					RemoteAccessSdk.AddressAndMask target = route.ToAddressAndMask();
+					if (!channel.AddRoute(target.Address.ToString(), target.Mask.ToString(), address))
+					{
+						RefuseConnection(ErrorCode2.SetVirtualAdapterIPError);
+						return;
+					}
+					addedRoutes.Add(target.Address.ToString());
+					clients.Add(route);
+				}
+			}
+
+			ReplaceConnectedClients(clients);
+			vpnAdapter.IsVPNReady = true;
+		}
+		catch (TimeoutException ex)
+		{
+			FailConnection(ex);
+		}
+		catch (RpcException ex)
+		{
+			Log.Error(ex, "The helper service did not set the VPN adapter's address");
+			RefuseConnection(ErrorCode2.ServiceUnreachable);
+		}
+	}
+
+	void RefuseConnection(ErrorCode2 error)
+	{
+		state = ConnectionState.Disconnected;
+		vpnAdapter.Stop(false);
+		connectCompletion.TrySetResult(new ValueObject2.ItemValue(error));
+	}
+
+	void FailConnection(Exception exception)
+	{
+		state = ConnectionState.Disconnected;
+		vpnAdapter.Stop(false);
+		connectCompletion.TrySetException(exception);
+	}
+}

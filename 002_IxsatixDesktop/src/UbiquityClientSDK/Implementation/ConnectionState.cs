@@ -1,0 +1,9 @@
+/// <summary>
+/// The state of a VPN connection attempt.
+/// </summary>
+internal enum ConnectionState
+{
+	Disconnected,
+	Connecting,
+	Connected,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// How a VPN connect request sets the addresses of the virtual adapter.
+/// </summary>
+internal enum ConnectionState2
+{
+	Default,
+	WithRoutes,
+}

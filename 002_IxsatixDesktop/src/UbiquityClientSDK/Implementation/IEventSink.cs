@@ -1,0 +1,6 @@
+/// <summary>
+/// Receives the events of a client.
+/// </summary>
+internal interface IEventSink
+{
+}

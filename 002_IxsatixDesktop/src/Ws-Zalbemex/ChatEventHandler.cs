@@ -1,0 +1,1 @@
+internal delegate void ChatEventHandler(object sender, SessionEventArgs e);

@@ -1,0 +1,13 @@
+/// <summary>
+/// The kind of a message exchanged with the device; received messages are routed by it.
+/// </summary>
+internal enum ChunkSource
+{
+	FileTransfer,
+	FileTransferAck,
+	FileTransferRequest,
+	FileTransferCancel,
+	FileTimestamps,
+	FolderContentRequest,
+	FolderContent,
+}

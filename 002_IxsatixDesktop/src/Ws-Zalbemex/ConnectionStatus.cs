@@ -1,0 +1,9 @@
+/// <summary>
+/// Connection state of a remote device session.
+/// </summary>
+internal enum ConnectionStatus
+{
+	Disconnected,
+	Waiting,
+	Connected,
+}

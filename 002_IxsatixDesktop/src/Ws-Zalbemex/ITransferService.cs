@@ -1,0 +1,6 @@
+/// <summary>
+/// The host's transfer service a session works with.
+/// </summary>
+internal interface ITransferService
+{
+}

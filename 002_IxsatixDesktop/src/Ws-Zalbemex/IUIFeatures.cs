@@ -1,0 +1,6 @@
+/// <summary>
+/// The user-interface features the host offers a session.
+/// </summary>
+internal interface IUIFeatures
+{
+}

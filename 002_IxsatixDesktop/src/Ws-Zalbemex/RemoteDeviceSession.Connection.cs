@@ -1,0 +1,202 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Serilog;
+
+internal sealed partial class RemoteDeviceSession : IStream
+{
+    private EventHandler connectedHandlers;
+    private EventHandler closedHandlers;
+    private ChatEventHandler sessionEventHandlers;
+
+    private void OnPropertyChanged(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
+
+    private static ChecksumKind GetLicenseType(RemoteDevice device)
+    {
+        return device.LicensesList.Count > 0 ? device.LicensesList[0].Kind : default;
+    }
+
+    private void OnDeviceInfoPropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+        OnPropertyChanged(e.PropertyName);
+    }
+
+    private void OnChatEvent(object sender, SessionEventArgs e)
+    {
+        sessionEventHandlers?.Invoke(this, e);
+    }
+
+    /// <summary>Calls <paramref name="handler"/> with the events of this session.</summary>
+    public void Subscribe(ChatEventHandler handler)
+    {
+        sessionEventHandlers += handler;
+    }
+
+    /// <summary>Drops the selected relay server once it has expired.</summary>
+    private void MonitorLoop()
+    {
+        while (isMonitorRunning)
+        {
+            lock (syncLock)
+            {
+                if (selectedRelayServerAddress != null && DateTime.UtcNow > selectedRelayServerExpiry)
+                {
+                    SelectedRelayServerAddress = null;
+                }
+            }
+            Thread.Sleep(1000);
+        }
+    }
+
+    private void StartConnecting()
+    {
+        stopwatch?.Restart();
+        messageRouter.ReadAll(ChunkSource.FileTransfer, data => OnTransferItem(Decode<MediaItem>(data)));
+        messageRouter.ReadAll(ChunkSource.FileTransferAck, data => OnTransferAcknowledged(Decode<ShareEntry>(data)));
+        messageRouter.ReadAll(ChunkSource.FileTransferCancel, data => OnTransferCancelled());
+        messageRouter.ReadAll(ChunkSource.FolderContent, data => OnFolderContent(data));
+    }
+
+    private void OnConnected()
+    {
+        stopwatch.Stop();
+        connectedAction?.Invoke();
+        connectCompletion?.Invoke();
+        connectedHandlers?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void OnDisconnected()
+    {
+        disconnectedAction?.Invoke();
+        disconnectCompletion?.Invoke();
+        closedHandlers?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void ReleaseResources()
+    {
+        isMonitorRunning = false;
+        if (deviceInfo is INotifyPropertyChanged device)
+        {
+            device.PropertyChanged -= OnDeviceInfoPropertyChanged;
+        }
+        receiveWriter?.Close();
+        receiveWriter = null;
+        vpnInitiator?.Dispose();
+        localSystemBehaviour?.Dispose();
+    }
+
+    public ValueTask DisposeAsync()
+    {
+        Dispose();
+        return ValueTask.CompletedTask;
+    }
+
+    /// <summary>Sends <paramref name="state"/> to the device as a message of kind <paramref name="source"/>.</summary>
+    public void Dispatch(ChunkSource source, object state, ConnectionState4 connectionState)
+    {
+        throw new NotImplementedException();
+    }
+
+    /// <summary>Reads a message the device sent.</summary>
+    private static T Decode<T>(byte[] data)
+    {
+        throw new NotImplementedException();
+    }
+
+    /// <summary>True while messages can be sent to the device.</summary>
+    public bool Dispatch()
+    {
+        return IsDeviceConnected;
+    }
+
+    public void Dispatch(Action action)
+    {
+        action();
+    }
+
+    public void OnConnectionLost(Action action)
+    {
+        disconnectedAction += action;
+    }
+
+    public void OnConnectionReady(Action action)
+    {
+        connectedAction += action;
+    }
+
+    public void OnShutdown(Action action)
+    {
+        disconnectCompletion += new CompletionCallback(action);
+    }
+
+    public void Attach(EventHandler handler)
+    {
+        connectedHandlers += handler;
+    }
+
+    public void Detach(EventHandler handler)
+    {
+        connectedHandlers -= handler;
+    }
+
+    public void AttachClosed(EventHandler handler)
+    {
+        closedHandlers += handler;
+    }
+
+    public void DetachClosed(EventHandler handler)
+    {
+        closedHandlers -= handler;
+    }
+
+    void IStream.Attach(RemoteDeviceSession session)
+    {
+        PartnerControl = session;
+    }
+
+    public bool IsRemoteProgramRunning()
+    {
+        return processManager.IsStartingProcess;
+    }
+
+    /// <summary>True when the device can run the file as a program.</summary>
+    public bool IsExecutable(string fileName)
+    {
+        string extension = Path.GetExtension(fileName ?? string.Empty).ToLowerInvariant();
+        if (DeviceInfo.IsLinux)
+        {
+            return extension == string.Empty || extension == ".sh";
+        }
+        return new[] { ".exe", ".com", ".bat", ".cmd" }.Contains(extension);
+    }
+
+    /// <summary>Sets the comment of this session on the device.</summary>
+    public Task SetSessionCommentAsync(string comment)
+    {
+        throw new NotImplementedException();
+    }
+
+    /// <summary>Restarts the device.</summary>
+    public Task RestartDeviceAsync()
+    {
+        throw new NotImplementedException();
+    }
+
+    /// <summary>Closes the connection to the device.</summary>
+    public Task DisconnectAsync()
+    {
+        throw new NotImplementedException();
+    }
+
+    /// <summary>Connects to the device again.</summary>
+    public Task ReconnectAsync()
+    {
+        throw new NotImplementedException();
+    }
+}

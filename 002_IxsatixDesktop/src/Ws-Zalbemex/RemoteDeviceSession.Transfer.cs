@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+
+internal sealed partial class RemoteDeviceSession
+{
+    private const int AcknowledgeTimeoutMilliseconds = 30000;
+
+    private Task receiveChain = Task.CompletedTask;
+    private int pendingAcknowledges;
+    private bool acknowledgeTimedOut;
+    private OverwriteDecision transferBehavior = OverwriteDecision.Cancel;
+
+    internal enum TransferReportKind
+    {
+        Started,
+        DirectoryCreated,
+        Completed,
+        Failed,
+    }
+
+    /// <summary>Copies a local file or folder into the remote folder; false when the transfer was cancelled.</summary>
+    internal async Task<bool> UploadAsync(string localPath, string remoteFolder, OverwriteDecision behavior)
+    {
+        string fullPath = Path.GetFullPath(localPath);
+        transferBehavior = behavior;
+        acknowledgeTimedOut = false;
+        pendingAcknowledges = 0;
+        transferTargetPath = remoteFolder;
+        transferQueue = new List<ProtocolMessage>
+        {
+            new ProtocolMessage
+            {
+                IsCompressed = Directory.Exists(fullPath),
+                Header = Path.GetDirectoryName(fullPath),
+                Signature = Path.GetFileName(fullPath),
+                Payload = remoteFolder
+            }
+        };
+        IsTransferingFiles = true;
+        await SendTransferQueueAsync();
+        SendTransferItem(new MediaItem { Format = FormatKind.End });
+        if (acknowledgeTimedOut)
+        {
+            throw new TimeoutException();
+        }
+        return overwriteDecision != OverwriteDecision.Cancel;
+    }
+
+    /// <summary>Copies a remote file or folder into the local folder; false when the transfer was cancelled.</summary>
+    internal async Task<bool> DownloadAsync(string remotePath, string localFolder, OverwriteDecision behavior)
+    {
+        int split = remotePath.TrimEnd('/', '\\').LastIndexOfAny(new[] { '/', '\\' });
+        transferBehavior = behavior;
+        overwriteDecision = OverwriteDecision.Ask;
+        transferTargetPath = localFolder;
+        boolCompletion.Start();
+        IsTransferingFiles = true;
+        Dispatch(ChunkSource.FileTransferRequest, new ProtocolMessage
+        {
+            IsCompressed = false,
+            Header = split > 0 ? remotePath.Substring(0, split) : remotePath.Substring(0, split + 1),
+            Signature = remotePath.TrimEnd('/', '\\').Substring(split + 1),
+            Payload = localFolder
+        }, ConnectionState4.Default);
+        return await boolCompletion.GetTask();
+    }
+
+    /// <summary>Handles the received transfer items one after the other, in the order they came.</summary>
+    private void OnTransferItem(MediaItem item)
+    {
+        lock (syncLock)
+        {
+            receiveChain = receiveChain.ContinueWith(_ => ReceiveTransferItemAsync(item), TaskScheduler.Default).Unwrap();
+        }
+    }
+
+    private void SendTransferItem(MediaItem item)
+    {
+        if (item.Track != 0)
+        {
+            Interlocked.Increment(ref pendingAcknowledges);
+        }
+        Dispatch(ChunkSource.FileTransfer, item, ConnectionState4.Default);
+    }
+
+    /// <summary>Waits until no more than <paramref name="window"/> sent items are unacknowledged; false when the transfer stops.</summary>
+    private bool WaitForAcknowledge(int window)
+    {
+        while (Volatile.Read(ref pendingAcknowledges) > window && overwriteDecision != OverwriteDecision.Cancel)
+        {
+            if (!transferSignal.WaitOne(AcknowledgeTimeoutMilliseconds))
+            {
+                acknowledgeTimedOut = true;
+                return false;
+            }
+        }
+        return overwriteDecision != OverwriteDecision.Cancel;
+    }
+
+    private void OnTransferAcknowledged(ShareEntry acknowledgement)
+    {
+        lastCopyResult = acknowledgement.Result;
+        resumeOffset = acknowledgement.Length;
+        Interlocked.Decrement(ref pendingAcknowledges);
+        transferSignal.Set();
+    }
+
+    private void OnTransferCancelled()
+    {
+        overwriteDecision = OverwriteDecision.Cancel;
+        transferSignal.Set();
+    }
+
+    /// <summary>Stops the transfer and tells the device.</summary>
+    private void CancelTransfer()
+    {
+        overwriteDecision = OverwriteDecision.Cancel;
+        Dispatch(ChunkSource.FileTransferCancel, null, ConnectionState4.Default);
+    }
+
+    /// <summary>Takes the decision the transfer was started with for a target that exists.</summary>
+    private void AskOverwrite(string path, bool isDirectory, long clientVersion)
+    {
+        overwriteDecision = transferBehavior;
+    }
+
+    private void ReportTransfer(TransferReportKind kind, CopyResult result, string name, string folder)
+    {
+        clipboardProvider?.Handle(kind, result, name, folder);
+        if (kind == TransferReportKind.Completed)
+        {
+            boolCompletion.TrySetResult(overwriteDecision != OverwriteDecision.Cancel);
+        }
+    }
+
+    public void Navigate(string path)
+    {
+        Dispatch(ChunkSource.FolderContentRequest, new NameItem { Value = path }, ConnectionState4.Default);
+    }
+
+    public void Navigate()
+    {
+        Navigate(FullPath);
+    }
+
+    public void Refresh()
+    {
+        Navigate(FullPath);
+    }
+
+    private void RefreshFolder(string path)
+    {
+        Navigate(path);
+    }
+
+    /// <summary>The device's answer to <see cref="ChunkSource.FolderContentRequest"/>.</summary>
+    private void OnFolderContent(byte[] data)
+    {
+        throw new NotImplementedException();
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The kind of VPN a device offers.
+/// </summary>
+internal enum VpnMode
+{
+	Unavailable,
+	Tap,
+	Bridge,
+}

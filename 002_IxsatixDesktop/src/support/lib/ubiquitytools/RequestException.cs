@@ -1,0 +1,10 @@
+/// <summary>
+/// Runs the callbacks of a host without a user-interface thread: at once, on the caller's thread.
+/// </summary>
+internal sealed partial class RequestException
+{
+    public void Watch(System.Action callback)
+    {
+        callback();
+    }
+}

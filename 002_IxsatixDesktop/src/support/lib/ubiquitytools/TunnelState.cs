@@ -1,0 +1,6 @@
+/// <summary>
+/// The state a tunnel reports with its events.
+/// </summary>
+internal enum TunnelState
+{
+}

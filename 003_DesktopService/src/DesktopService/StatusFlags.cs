@@ -1,0 +1,15 @@
+using Google.Protobuf;
+
+/// <summary>The service's capabilities as flags.</summary>
+public sealed class StatusFlags : SingleFieldMessage<StatusFlags, uint>
+{
+    private static readonly FieldCodec<uint> Codec = FieldCodec.ForUInt32(8);
+
+    public StatusFlags() : base(8, Codec, 0) { }
+
+    public uint Flags
+    {
+        get => Value;
+        set => Value = value;
+    }
+}
