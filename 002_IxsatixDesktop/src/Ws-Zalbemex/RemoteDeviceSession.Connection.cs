@@ -100,13 +100,13 @@ internal sealed partial class RemoteDeviceSession : IStream
     /// <summary>Sends <paramref name="state"/> to the device as a message of kind <paramref name="source"/>.</summary>
     public void Dispatch(ChunkSource source, object state, ConnectionState4 connectionState)
     {
-        throw new NotImplementedException();
+        serverProtocol.Send(this, source, state == null ? Array.Empty<byte>() : FieldInfoCache.Serialize(state));
     }
 
     /// <summary>Reads a message the device sent.</summary>
     private static T Decode<T>(byte[] data)
     {
-        throw new NotImplementedException();
+        return data == null || data.Length == 0 ? default : FieldInfoCache.Deserialize<T>(data);
     }
 
     /// <summary>True while messages can be sent to the device.</summary>

@@ -10,12 +10,14 @@ using Serilog;
 /// <summary>
 /// The connection of the client model to the server and the protocol it speaks there:
 /// login (<see cref="ExpiringToken"/> answered by <see cref="Bundle2"/>), device connection
-/// (<see cref="Blob2"/> with the device id, answered by <see cref="Message"/>) and the messages
+/// (<see cref="Blob2"/> with the device id, answered by <see cref="ResourceRecord"/>) and the messages
 /// of the device sessions (<see cref="Chunk3"/>: payload, message kind, connection id).
 /// </summary>
 internal sealed partial class ClientModel : IEventPublisher
 {
 	const int ConnectTimeoutMilliseconds = 30000;
+	// The session code speaks the agent protocols 1000 to 1999 (it checks 1007 to 1031).
+	const uint ProtocolGeneration = 1;
 	Task connectTask;
 	Guid requestedDevice;
 
@@ -135,7 +137,7 @@ internal sealed partial class ClientModel : IEventPublisher
 				case Bundle2 login:
 					OnLogin(login);
 					break;
-				case Message reply:
+				case ResourceRecord reply:
 					OnDeviceConnect(reply);
 					break;
 				case Chunk3 chunk:
@@ -152,6 +154,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	void OnLogin(Bundle2 reply)
 	{
 		isLoggedIn = reply.AuthResult == AuthResult.Ok;
+		Log.Logger.Information("Login to {Server}: {Result:l}", serverAddress, reply.Text0 ?? reply.AuthResult.ToString());
 		IsSendingMessagesBeforeLogin = false;
 		messageSink.OnResult(isLoggedIn
 			? new JwtSessionClient.LoginResult.SuccessResult()
@@ -168,13 +171,20 @@ internal sealed partial class ClientModel : IEventPublisher
 	}
 
 	/// <summary>
-	/// Creates the device and its session when the server connected the device; else reports the server's error.
+	/// Creates the device and its session when the server connected the device; else reports the server's error,
+	/// or a version mismatch when the device's agent speaks a protocol this client does not.
 	/// </summary>
-	void OnDeviceConnect(Message reply)
+	void OnDeviceConnect(ResourceRecord reply)
 	{
-		if (!reply.Flag12)
+		Log.Logger.Information("Device {Device}: {Result:l}", requestedDevice, reply.IsActive ? "connected to " + reply.Name : reply.Owner + ": " + reply.Alias);
+		if (!reply.IsActive)
 		{
-			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError(reply.ErrorCode, reply.Text13));
+			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError(reply.Owner, reply.Alias));
+			return;
+		}
+		if (reply.Flags / 1000 != ProtocolGeneration)
+		{
+			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError(DeviceConnectErrorCode.VersionMismatch, $"The device's agent speaks protocol {reply.Flags}"));
 			return;
 		}
 		RemoteDeviceSession session;
@@ -182,26 +192,26 @@ internal sealed partial class ClientModel : IEventPublisher
 		{
 			RemoteDevice device = new RemoteDevice(this, messageHandler.GetSettings())
 			{
-				GUID = reply.Data1 ?? requestedDevice.ToByteArray(),
-				Name = reply.Text2,
-				ProtocolVersion = reply.UnsignedNumber3,
-				ProtocolFlags = reply.UnsignedNumber4,
-				ClientVersion = reply.UnsignedNumber5,
-				PublicIP = reply.Text6,
-				PrivateIP = reply.Text7,
-				PrivateBridgeIP = reply.Text8,
-				PrivateWANIP = reply.Text9,
-				PositivePermissionMask = reply.ItemRef,
-				OSPlatformID = reply.Number16,
-				IsOwn = reply.Flag17,
-				IsOnline = reply.Flag18,
+				GUID = reply.Content ?? requestedDevice.ToByteArray(),
+				Name = reply.Name,
+				ProtocolVersion = reply.Flags,
+				ProtocolFlags = reply.Attributes,
+				ClientVersion = reply.Length,
+				PublicIP = reply.Host,
+				PrivateIP = reply.Path,
+				PrivateBridgeIP = reply.Query,
+				PrivateWANIP = reply.Fragment,
+				PositivePermissionMask = reply.Parent,
+				OSPlatformID = reply.Level,
+				IsOwn = reply.IsPinned,
+				IsOnline = reply.IsOpen,
 			};
-			session = new RemoteDeviceSession(device, this, this, reply.Number11, messageHandler);
+			session = new RemoteDeviceSession(device, this, this, reply.Priority, messageHandler);
 			session.DeviceConnectionStatus = global::ConnectionStatus.Connected;
 		}
 		catch (Exception ex)
 		{
-			Log.Logger.Error(ex, "Session for device {Device} failed", reply.Text2);
+			Log.Logger.Error(ex, "Session for device {Device} failed", reply.Name);
 			// Not one of the server's codes: reported as a generic error.
 			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError((DeviceConnectErrorCode)(-1), ex.Message));
 			return;
