@@ -1,4 +1,4 @@
-// Connects to a device through the remote-access server and prints the result.
+// Connects to a device through the remote-access server, prints the result and lists the device's root folder.
 // Usage: ConnectExample <server port> <device id> <token>
 using RemoteAccessSdk;
 using RemoteAccessSdk.Results;
@@ -6,3 +6,10 @@ using RemoteAccessSdk.Results;
 var remoteAccess = new RemoteAccess(new RemoteAccessSettings { ServerAddress = "localhost", Port = int.Parse(args[0]) });
 ConnectToDeviceResult result = await remoteAccess.ConnectToDeviceAsync(Guid.Parse(args[1]), args[2]);
 Console.WriteLine(result);
+if (result is ConnectToDeviceResult.Succeeded connected && await connected.DeviceClient.FileSystem.GetFolderContentAsync("/") is GetFolderContentResult.Succeeded root)
+{
+    foreach (var file in root.Files)
+    {
+        Console.WriteLine(file);
+    }
+}

@@ -66,6 +66,25 @@ internal sealed partial class DeviceAgent
         switch (kind)
         {
             // One line a kind, e.g. case ChunkSource.FolderContentRequest: return OnFolderContentRequest((NameItem)message);
+            case ChunkSource.FileTransfer: return OnTransferItem((MediaItem)message);
+            case ChunkSource.FileTransferAck: return OnTransferAcknowledged((ShareEntry)message);
+            case ChunkSource.FileTransferRequest: return OnTransferRequest((ProtocolMessage)message);
+            case ChunkSource.FileTransferCancel: return OnTransferCancelled();
+            case ChunkSource.FileTimestamps: return OnFileTimestamps((TimestampSet)message);
+            case ChunkSource.FolderContentRequest: return OnFolderContentRequest((NameItem)message);
+            case ChunkSource.CreateFolderRequest: return OnCreateFolderRequest((NameItem)message);
+            case ChunkSource.DeleteRequest: return OnDeleteRequest((NameItem)message);
+            case ChunkSource.RenameRequest: return OnRenameRequest((NamePair)message);
+            case ChunkSource.TemporaryFolder: return OnTemporaryFolder();
+            case ChunkSource.AvailableDiskSpace: return OnAvailableDiskSpace();
+            case ChunkSource.VpnRoutingRules: return OnVpnRoutingRules();
+            case ChunkSource.VpnFirewallRules: return OnVpnFirewallRules((ListHolder)message);
+            case ChunkSource.VpnTunnel: return OnVpnTunnel((Switch)message);
+            case ChunkSource.ProcessList: return OnProcessList();
+            case ChunkSource.StartProcess: return OnStartProcess((NameItem)message);
+            case ChunkSource.EndProcess: return OnEndProcess((Index2)message);
+            case ChunkSource.Restart: return OnRestart();
+            case ChunkSource.Disconnect: return OnDisconnect();
             default:
                 Console.WriteLine($"{device.Name}: no handler for {kind} ({message?.GetType().Name ?? "empty"})");
                 return Task.CompletedTask;

@@ -43,6 +43,7 @@ internal sealed class ProxyServer
     private async Task ServeAsync(TcpClient client)
     {
         Dictionary<int, DeviceAgent> agents = new();
+        Dictionary<int, string> comments = new();
         try
         {
             using WebSocket socket = await AcceptWebSocketAsync(client.GetStream());
@@ -61,6 +62,8 @@ internal sealed class ProxyServer
                     sendLock.Release();
                 }
             }
+            // Answers a session's message with a message of the same kind.
+            Task Answer(Chunk3 chunk, object message) => Send(new Chunk3 { Data0 = FieldInfoCache.Serialize(message), Number1 = chunk.Number1, Number2 = chunk.Number2 });
             await foreach (object packet in ReceiveAsync(socket))
             {
                 switch (packet)
@@ -74,8 +77,24 @@ internal sealed class ProxyServer
                     case Blob2 request when loggedIn:
                         await Send(Connect(new Guid(request.Value), agents, Send));
                         break;
+                    case Chunk3 chunk when (ChunkSource)chunk.Number1 == ChunkSource.Reconnect && loggedIn:
+                        await Answer(chunk, Connect(new Guid(FieldInfoCache.Deserialize<Blob2>(chunk.Data0).Value), agents, Send));
+                        break;
+                    case Chunk3 chunk when (ChunkSource)chunk.Number1 == ChunkSource.SessionComment && agents.ContainsKey(chunk.Number2):
+                        comments[chunk.Number2] = FieldInfoCache.Deserialize<TextHolder>(chunk.Data0).Value;
+                        Console.WriteLine($"Session comment of connection {chunk.Number2}: {comments[chunk.Number2]}");
+                        await Answer(chunk, new TextHolder { Value = comments[chunk.Number2] });
+                        break;
                     case Chunk3 chunk when agents.TryGetValue(chunk.Number2, out DeviceAgent agent):
                         await agent.Receive((ChunkSource)chunk.Number1, chunk.Data0);
+                        if (agent.IsGone && agents.Remove(chunk.Number2))
+                        {
+                            lock (syncLock)
+                            {
+                                liveConnections--;
+                            }
+                            Console.WriteLine($"Disconnected connection {chunk.Number2}");
+                        }
                         break;
                     default:
                         Console.WriteLine($"Ignored {packet.GetType().Name} (logged in: {loggedIn})");

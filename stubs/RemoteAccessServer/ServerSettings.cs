@@ -51,4 +51,10 @@ internal sealed class DeviceRecord
 
     /// <summary>Whether the device's agent is online.</summary>
     public bool Online { get; set; }
+
+    /// <summary>The device's networks that its VPN reaches, each its own address and prefix ("192.168.50.10/24").</summary>
+    public List<string> Networks { get; set; } = new();
+
+    /// <summary>Whether the device has network access to give the VPN.</summary>
+    public bool NetworkAccess { get; set; } = true;
 }

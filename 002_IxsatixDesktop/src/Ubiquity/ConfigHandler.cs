@@ -37,7 +37,7 @@ internal sealed class ConfigHandler : IExtendedHandler, IReadinessProbe
 
     public bool ClearAdapterAddress()
     {
-        return routingService.SetAdapterAddress(BrandingResources.AppResources.VpnAdapterName, "0.0.0.0", "0.0.0.0", out _);
+        return routingService.ClearAdapterAddresses(BrandingResources.AppResources.VpnAdapterName, out _);
     }
 
     public bool AddRoute(string destination, string netmask, string gateway)

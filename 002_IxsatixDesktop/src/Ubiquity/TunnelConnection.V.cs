@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Serilog;
 
 internal sealed partial class TunnelConnection
@@ -8,6 +10,9 @@ internal sealed partial class TunnelConnection
     private const int MaxP2PAttempts = 60;
 
     public override rt vpnStatus => status;
+
+    // The answer the device agent owes to the current step's request.
+    private Task<byte[]> pendingAnswer;
 
     public override void Connect()
     {
@@ -20,18 +25,25 @@ internal sealed partial class TunnelConnection
             routingRulesApplied = false;
             ipAssigned = false;
             isStarted = false;
+            pendingAnswer = null;
         }
         SetState(ConnectionState.CS1_ConnectingP2P);
     }
 
     public override void Stop(bool interactive)
     {
+        bool started = isStarted;
         lock (syncRoot)
         {
             stopRequested = true;
+            pendingAnswer = null;
             routingRulesApplied = false;
             ipAssigned = false;
             isStarted = false;
+        }
+        if (started && session.IsDeviceConnected)
+        {
+            eventSource.Subscribe(false, sessionSeed);
         }
         SetState(ConnectionState.CS0_Stopped);
     }
@@ -129,10 +141,16 @@ internal sealed partial class TunnelConnection
                 }
                 return Advance(current, ConnectionState.CS2_ObtainingRoutingRules);
             case ConnectionState.CS2_ObtainingRoutingRules:
-                ObtainRoutingRules();
+                if (!ObtainRoutingRules())
+                {
+                    return false;
+                }
                 return Advance(current, ConnectionState.CS31_ExchangingFirewallRules);
             case ConnectionState.CS31_ExchangingFirewallRules:
-                ExchangeFirewallRules();
+                if (!ExchangeFirewallRules())
+                {
+                    return false;
+                }
                 return Advance(current, ConnectionState.CS32_SetIP);
             case ConnectionState.CS32_SetIP:
                 if (!IsVPNReady)
@@ -142,7 +160,10 @@ internal sealed partial class TunnelConnection
                 ipAssigned = true;
                 return Advance(current, ConnectionState.CS33_StartingUp);
             case ConnectionState.CS33_StartingUp:
-                StartTunnel();
+                if (!StartTunnel())
+                {
+                    return false;
+                }
                 isStarted = true;
                 return Advance(current, ConnectionState.CS4_Connected);
             default:
@@ -151,21 +172,63 @@ internal sealed partial class TunnelConnection
     }
 
     // Asks the device agent for the routing rules of its networks and the address of this end of the tunnel.
-    private void ObtainRoutingRules()
+    private bool ObtainRoutingRules()
     {
-        throw new NotImplementedException();
+        if (!Exchange(ChunkSource.VpnRoutingRules, () => eventSource.Subscribe(ChunkSource.VpnRoutingRules, null), out byte[] answer))
+        {
+            return false;
+        }
+        AddressInfo rules = FieldInfoCache.Deserialize<AddressInfo>(answer);
+        if (string.IsNullOrEmpty(rules.Text0))
+        {
+            // A device without network access assigns no address.
+            Fail(ConnectionState.CS2_ObtainingRoutingRules, VpnConnectResult.NoIPAssignableToVPN);
+            return false;
+        }
+        remoteRoutes = rules.Text2.Split(';').Select(network => StringConverterCache.IpToUInt(network.Split('|')[0])).ToArray();
+        hasRoutingRules = true;
+        CurrentTapIP = rules.Text0;
+        CurrentTapMask = rules.Text1;
+        return true;
     }
 
-    // Exchanges the firewall rules of both ends with the device agent.
-    private void ExchangeFirewallRules()
+    // Exchanges the firewall rules of both ends with the device agent: the addresses each end accepts packets from.
+    private bool ExchangeFirewallRules()
     {
-        throw new NotImplementedException();
+        ListHolder own = new ListHolder { Values = [CurrentTapIP] };
+        if (!Exchange(ChunkSource.VpnFirewallRules, () => eventSource.Subscribe(ChunkSource.VpnFirewallRules, own), out byte[] answer))
+        {
+            return false;
+        }
+        firewallRules = FieldInfoCache.Deserialize<ListHolder>(answer).Values.Select(StringConverterCache.IpToUInt).ToArray();
+        return true;
     }
 
-    // Starts carrying the packets of the virtual adapter through the tunnel.
-    private void StartTunnel()
+    // Starts carrying the packets of the virtual adapter through the tunnel: the device's end switches on.
+    private bool StartTunnel()
     {
-        throw new NotImplementedException();
+        return Exchange(ChunkSource.VpnTunnel, () => eventSource.Subscribe(true, sessionSeed), out _);
+    }
+
+    // Sends a step's request to the device agent once, then tells whether its answer has come.
+    private bool Exchange(ChunkSource kind, Action request, out byte[] answer)
+    {
+        answer = null;
+        Task<byte[]> pending = pendingAnswer;
+        if (pending == null)
+        {
+            TaskCompletionSource<byte[]> source = new TaskCompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
+            pendingAnswer = pending = source.Task;
+            session.MessageRouter.Read(kind, data => source.TrySetResult(data));
+            request();
+        }
+        if (!pending.Wait(StepWaitMilliseconds))
+        {
+            return false;
+        }
+        pendingAnswer = null;
+        answer = pending.Result;
+        return true;
     }
 
     private bool Advance(ConnectionState from, ConnectionState to)

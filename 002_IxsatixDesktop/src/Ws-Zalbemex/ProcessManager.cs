@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using RemoteAccessSdk;
 
@@ -19,20 +19,29 @@ internal sealed class ProcessManager : IDataSource
 	/// <summary>True while a start request waits for the device's answer.</summary>
 	public bool IsStartingProcess => isStartingProcess;
 
-	public Task<IReadOnlyCollection<ProcessInfo>> GetProcessListAsync()
+	public async Task<IReadOnlyCollection<ProcessInfo>> GetProcessListAsync()
 	{
-		throw new NotImplementedException();
+		ItemList list = await session.RequestAsync<ItemList>(ChunkSource.ProcessList, null);
+		return list.Items.Cast<CodeLabel>().Select(process => new ProcessInfo(process.Number0, process.Text1)).ToArray();
 	}
 
 	/// <summary>Starts the file on the device; false when the device cannot execute it.</summary>
-	public Task<bool> StartProcessAsync(string filePath)
+	public async Task<bool> StartProcessAsync(string filePath)
 	{
-		throw new NotImplementedException();
+		isStartingProcess = true;
+		try
+		{
+			return (await session.RequestAsync<Flag2>(ChunkSource.StartProcess, new NameItem { Value = filePath })).Value;
+		}
+		finally
+		{
+			isStartingProcess = false;
+		}
 	}
 
 	/// <summary>Ends the process; false when the device has no such process.</summary>
-	public Task<bool> EndProcessAsync(int processId)
+	public async Task<bool> EndProcessAsync(int processId)
 	{
-		throw new NotImplementedException();
+		return (await session.RequestAsync<Flag2>(ChunkSource.EndProcess, new Index2 { Value = processId })).Value;
 	}
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using RemoteAccessSdk.Results;
 using Serilog;
 
 internal sealed partial class RemoteDeviceSession : IStream
@@ -61,6 +62,7 @@ internal sealed partial class RemoteDeviceSession : IStream
         messageRouter.ReadAll(ChunkSource.FileTransferAck, data => OnTransferAcknowledged(Decode<ShareEntry>(data)));
         messageRouter.ReadAll(ChunkSource.FileTransferCancel, data => OnTransferCancelled());
         messageRouter.ReadAll(ChunkSource.FolderContent, data => OnFolderContent(data));
+        messageRouter.ReadAll(ChunkSource.Disconnect, data => DeviceConnectionStatus = ConnectionStatus.Disconnected);
     }
 
     private void OnConnected()
@@ -107,6 +109,19 @@ internal sealed partial class RemoteDeviceSession : IStream
     private static T Decode<T>(byte[] data)
     {
         return data == null || data.Length == 0 ? default : FieldInfoCache.Deserialize<T>(data);
+    }
+
+    /// <summary>Sends a request of kind <paramref name="source"/> to the device and gives its answer, a message of the same kind.</summary>
+    internal async Task<T> RequestAsync<T>(ChunkSource source, object request)
+    {
+        if (IsDeviceDisconnected)
+        {
+            throw new NotConnectedError();
+        }
+        CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
+        messageRouter.Read(source, data => answer.TrySetResult(data));
+        Dispatch(source, request, ConnectionState4.Default);
+        return Decode<T>(await answer.GetTask().WaitAsync(TimeSpan.FromMilliseconds(AcknowledgeTimeoutMilliseconds)));
     }
 
     /// <summary>True while messages can be sent to the device.</summary>
@@ -176,27 +191,41 @@ internal sealed partial class RemoteDeviceSession : IStream
         return new[] { ".exe", ".com", ".bat", ".cmd" }.Contains(extension);
     }
 
-    /// <summary>Sets the comment of this session on the device.</summary>
+    /// <summary>Sets the comment of this session; the server keeps it and answers with the comment it holds.</summary>
     public Task SetSessionCommentAsync(string comment)
     {
-        throw new NotImplementedException();
+        return RequestAsync<TextHolder>(ChunkSource.SessionComment, new TextHolder { Value = comment });
     }
 
-    /// <summary>Restarts the device.</summary>
+    /// <summary>Restarts the device; its agent leaves the session (<see cref="ChunkSource.Disconnect"/>) before it answers.</summary>
     public Task RestartDeviceAsync()
     {
-        throw new NotImplementedException();
+        return RequestAsync<object>(ChunkSource.Restart, null);
     }
 
     /// <summary>Closes the connection to the device.</summary>
-    public Task DisconnectAsync()
+    public async Task DisconnectAsync()
     {
-        throw new NotImplementedException();
+        await RequestAsync<object>(ChunkSource.Disconnect, null);
+        DeviceConnectionStatus = ConnectionStatus.Disconnected;
     }
 
-    /// <summary>Connects to the device again.</summary>
-    public Task ReconnectAsync()
+    /// <summary>Connects to the device again; gives the server's refusal, or null once connected.</summary>
+    public async Task<string> ReconnectAsync()
     {
-        throw new NotImplementedException();
+        if (IsDeviceConnected)
+        {
+            return null;
+        }
+        DeviceConnectionStatus = ConnectionStatus.Waiting;
+        ResourceRecord reply = await RequestAsync<ResourceRecord>(ChunkSource.Reconnect, new Blob2 { Value = DeviceID });
+        if (!reply.IsActive)
+        {
+            DeviceConnectionStatus = ConnectionStatus.Disconnected;
+            return reply.Alias;
+        }
+        ConnectionID = reply.Priority;
+        DeviceConnectionStatus = ConnectionStatus.Connected;
+        return null;
     }
 }

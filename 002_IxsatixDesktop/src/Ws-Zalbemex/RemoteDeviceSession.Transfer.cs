@@ -156,9 +156,12 @@ internal sealed partial class RemoteDeviceSession
         Navigate(path);
     }
 
-    /// <summary>The device's answer to <see cref="ChunkSource.FolderContentRequest"/>.</summary>
+    /// <summary>The device's answer to <see cref="ChunkSource.FolderContentRequest"/> and to the requests that change a folder.</summary>
     private void OnFolderContent(byte[] data)
     {
-        throw new NotImplementedException();
+        // A device that found no such path answers with no entry list at all.
+        clipboardProvider?.Handle(Decode<ItemList>(data).Items?.Cast<FileMetadata2>()
+            .Select(entry => new LicenseRecord(entry.Text0, entry.Flag11, entry.LongValue5, entry.Timestamp12.UtcDateTime, entry.Timestamp13.UtcDateTime))
+            .ToList());
     }
 }

@@ -399,7 +399,7 @@ public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
     public override Task<StatusMessage2> ClearVirtualAdapterIPAddresses(StringMessage request, Grpc.Core.ServerCallContext context)
     {
         _logger.LogInformation("ClearVirtualAdapterIPAddresses on {Adapter}", request.AdapterName);
-        bool done = _settings.RoutingService.SetAdapterAddress(request.AdapterName, "0.0.0.0", "0.0.0.0", out int errorCode);
+        bool done = _settings.RoutingService.ClearAdapterAddresses(request.AdapterName, out int errorCode);
         return Task.FromResult(new StatusMessage2 { Result = ToResult(done, errorCode) });
     }
 

@@ -169,7 +169,7 @@ internal sealed partial class ConnectionMonitor
 		catch (RpcException ex)
 		{
 			Log.Error(ex, "The helper service did not set the VPN adapter's address");
-			RefuseConnection(ErrorCode2.ServiceUnreachable);
+			RefuseConnection(ErrorCode2.SetVirtualAdapterIPError);
 		}
 	}
 

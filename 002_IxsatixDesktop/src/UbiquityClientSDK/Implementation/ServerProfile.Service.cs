@@ -29,38 +29,56 @@ internal sealed partial class ServerProfile
 
 	void IDocumentService2.Handle(IReadOnlyCollection<LicenseRecord> licenses)
 	{
-		records = licenses.ToList();
+		records = licenses?.ToList();
 		folderContentCompletion.TrySetResult(true);
 	}
 
 	Task IDocumentService2.CreateFolderAsync(string path)
 	{
-		throw new NotImplementedException();
+		return RequestFolderAsync(ChunkSource.CreateFolderRequest, new NameItem { Value = path });
 	}
 
-	Task<FileSyncService.DeleteResultCode> IDocumentService2.DeleteAsync(string path)
+	async Task<FileSyncService.DeleteResultCode> IDocumentService2.DeleteAsync(string path)
 	{
-		throw new NotImplementedException();
+		return await RequestFolderAsync(ChunkSource.DeleteRequest, new NameItem { Value = path }) ? FileSyncService.DeleteResultCode.Success : FileSyncService.DeleteResultCode.RemoteFileNotFound;
 	}
 
 	Task<bool> IDocumentService2.ExistsAsync(string path)
 	{
-		throw new NotImplementedException();
+		return RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path });
 	}
 
-	Task<string> IDocumentService2.GetTemporaryFolderAsync()
+	async Task<string> IDocumentService2.GetTemporaryFolderAsync()
 	{
-		throw new NotImplementedException();
+		return (await AskAsync<NameItem>(ChunkSource.TemporaryFolder)).Value;
 	}
 
-	Task<int> IDocumentService2.GetAvailableSpaceOnOSDiskAsync()
+	async Task<int> IDocumentService2.GetAvailableSpaceOnOSDiskAsync()
 	{
-		throw new NotImplementedException();
+		return (await AskAsync<Counter2>(ChunkSource.AvailableDiskSpace)).Value;
 	}
 
-	Task<FileSyncService.RenameResultCode> IDocumentService2.RenameAsync(string source, string target)
+	async Task<FileSyncService.RenameResultCode> IDocumentService2.RenameAsync(string source, string target)
 	{
-		throw new NotImplementedException();
+		return await RequestFolderAsync(ChunkSource.RenameRequest, new NamePair { Text0 = source, Text1 = target }) ? FileSyncService.RenameResultCode.Success : FileSyncService.RenameResultCode.RemoteFileNotFound;
+	}
+
+	/// <summary>Sends a request that the device answers with a folder's content; false when it found no such path.</summary>
+	private async Task<bool> RequestFolderAsync(ChunkSource kind, object request)
+	{
+		folderContentCompletion.Start();
+		session.Dispatch(kind, request, ConnectionState4.Default);
+		await folderContentCompletion.GetTask().WaitAsync(ResponseTimeout);
+		return records != null;
+	}
+
+	/// <summary>Asks the device for a value; it answers with a message of the same kind.</summary>
+	private async Task<T> AskAsync<T>(ChunkSource kind)
+	{
+		CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
+		session.MessageRouter.Read(kind, data => answer.TrySetResult(data));
+		session.Dispatch(kind, null, ConnectionState4.Default);
+		return FieldInfoCache.Deserialize<T>(await answer.GetTask().WaitAsync(ResponseTimeout));
 	}
 
 	async Task<IReadOnlyCollection<ProfileKey>> IDocumentService2.GetFolderContentAsync(string path)
@@ -68,7 +86,7 @@ internal sealed partial class ServerProfile
 		folderContentCompletion.Start();
 		session.Navigate(path);
 		await folderContentCompletion.GetTask().WaitAsync(ResponseTimeout);
-		return records.Select(record => new ProfileKey
+		return (records ?? new List<LicenseRecord>()).Select(record => new ProfileKey
 		{
 			Name = record.GetName(),
 			IsFolder = record.IsDirectory(),

@@ -128,8 +128,10 @@ internal sealed class DeviceClient : IDeviceClient
     {
         try
         {
-            await session.ReconnectAsync( );
-            return new ConnectToDeviceResult.Succeeded( this );
+            string refusal = await session.ReconnectAsync( );
+            return refusal is null
+                ? new ConnectToDeviceResult.Succeeded( this )
+                : new ConnectToDeviceResult.GenericError( refusal );
         }
         catch(TimeoutException)
         {

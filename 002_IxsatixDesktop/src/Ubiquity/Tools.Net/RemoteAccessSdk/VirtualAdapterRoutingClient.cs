@@ -24,6 +24,13 @@ internal sealed class VirtualAdapterRoutingClient : IRoutingService
 		return ToResult(reply.Result, out errorCode);
 	}
 
+	public bool ClearAdapterAddresses(string adapterName, out int errorCode)
+	{
+		var request = new StringMessage { AdapterName = adapterName };
+		StatusMessage2 reply = Call(this._client.ClearVirtualAdapterIPAddressesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
+		return ToResult(reply.Result, out errorCode);
+	}
+
 	public bool AddRoute(string adapterName, string destination, string netmask, string gateway, out int errorCode)
 	{
 		var request = new PageGroup { AdapterName = adapterName };

@@ -6,6 +6,8 @@ public interface IRoutingService
 {
     bool SetAdapterAddress(string adapterName, string address, string netmask, out int errorCode);
 
+    bool ClearAdapterAddresses(string adapterName, out int errorCode);
+
     bool AddRoute(string adapterName, string destination, string netmask, string gateway, out int errorCode);
 
     bool DeleteRoute(string adapterName, string destination, out int errorCode);

@@ -47,8 +47,11 @@ internal abstract class RequestHandlerBase : IEventSource
         session.Dispatch(source, state, ConnectionState4.Default);
     }
 
+    /// <summary>
+    /// Switches the device's end of the VPN tunnel <paramref name="value"/> on or off.
+    /// </summary>
     public void Subscribe(bool enabled, int value)
     {
-        throw new NotImplementedException();
+        session.Dispatch(ChunkSource.VpnTunnel, new Switch { Flag0 = enabled, Number1 = value }, ConnectionState4.Default);
     }
 }

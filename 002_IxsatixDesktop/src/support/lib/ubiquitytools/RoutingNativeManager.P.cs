@@ -14,6 +14,11 @@ internal sealed partial class RoutingNativeManager
         return done;
     }
 
+    public bool ClearAdapterAddresses(string adapterName, out int errorCode)
+    {
+        return SetAdapterAddress(adapterName, "0.0.0.0", "0.0.0.0", out errorCode);
+    }
+
     public bool AddRoute(string adapterName, string destination, string netmask, string gateway, out int errorCode)
     {
         errorCode = 0;
