@@ -97,6 +97,7 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
 
         Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await client.DisconnectFromDeviceAsync());
         await Assert.ThrowsAsync<NotConnectedError>(client.GetProcessListAsync);
+        await Assert.ThrowsAsync<NotConnectedError>(() => client.FileSystem.ExistsAsync("/"));
         Assert.Same(client, Assert.IsType<ConnectToDeviceResult.Succeeded>(await client.ReconnectAsync()).DeviceClient);
         Assert.NotEmpty(await ListAsync(client));
     }

@@ -102,6 +102,10 @@ internal sealed partial class RemoteDeviceSession : IStream
     /// <summary>Sends <paramref name="state"/> to the device as a message of kind <paramref name="source"/>.</summary>
     public void Dispatch(ChunkSource source, object state, ConnectionState4 connectionState)
     {
+        if (IsDeviceDisconnected)
+        {
+            throw new NotConnectedError();
+        }
         serverProtocol.Send(this, source, state == null ? Array.Empty<byte>() : FieldInfoCache.Serialize(state));
     }
 
@@ -114,10 +118,6 @@ internal sealed partial class RemoteDeviceSession : IStream
     /// <summary>Sends a request of kind <paramref name="source"/> to the device and gives its answer, a message of the same kind.</summary>
     internal async Task<T> RequestAsync<T>(ChunkSource source, object request)
     {
-        if (IsDeviceDisconnected)
-        {
-            throw new NotConnectedError();
-        }
         CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
         messageRouter.Read(source, data => answer.TrySetResult(data));
         Dispatch(source, request, ConnectionState4.Default);

@@ -73,12 +73,9 @@ internal sealed partial class ServerProfile
 	}
 
 	/// <summary>Asks the device for a value; it answers with a message of the same kind.</summary>
-	private async Task<T> AskAsync<T>(ChunkSource kind)
+	private Task<T> AskAsync<T>(ChunkSource kind)
 	{
-		CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
-		session.MessageRouter.Read(kind, data => answer.TrySetResult(data));
-		session.Dispatch(kind, null, ConnectionState4.Default);
-		return FieldInfoCache.Deserialize<T>(await answer.GetTask().WaitAsync(ResponseTimeout));
+		return session.RequestAsync<T>(kind, null);
 	}
 
 	async Task<IReadOnlyCollection<ProfileKey>> IDocumentService2.GetFolderContentAsync(string path)
