@@ -58,11 +58,12 @@ public class TransferTests : IClassFixture<RemoteAccessServerFixture>, IDisposab
     }
 
     [Fact]
-    public async Task MissingLocalFileCannotBeRead()
+    public async Task MissingSourceFileCannotBeRead()
     {
         IFileSystem files = await ConnectAsync();
 
         Assert.IsType<UploadResult.CannotReadLocalFile>(await files.UploadAsync(Path.Combine(local, "missing.txt"), "/"));
+        Assert.IsType<DownloadResult.CannotReadRemoteFile>(await files.DownloadAsync("/missing.txt", local));
     }
 
     [Fact]

@@ -103,6 +103,7 @@ internal sealed partial class DeviceAgent
             catch (Exception ex)
             {
                 Console.WriteLine($"{device.Name}: cannot send {request.Signature}: {ex.Message}");
+                await Reply(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Signature, Folder = request.Header, Result = CopyResult.CannotReadFile });
             }
             await Reply(ChunkSource.FileTransfer, new MediaItem { Format = FormatKind.End });
         });

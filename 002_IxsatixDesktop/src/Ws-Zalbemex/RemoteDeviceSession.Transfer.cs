@@ -102,6 +102,11 @@ internal sealed partial class RemoteDeviceSession
 
     private void OnTransferAcknowledged(ShareEntry acknowledgement)
     {
+        if (acknowledgement.Result == CopyResult.CannotReadFile) // the device could not read what was asked of it
+        {
+            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotReadFile, acknowledgement.Name, acknowledgement.Folder);
+            return;
+        }
         lastCopyResult = acknowledgement.Result;
         resumeOffset = acknowledgement.Length;
         Interlocked.Decrement(ref pendingAcknowledges);
