@@ -35,11 +35,13 @@ namespace Bootstrapper.Views
         private void Finish()
         {
             FinalPageViewModel finalPageVM = (FinalPageViewModel)DataContext;
-            string readme = App.Engine.GetVariableString("ReadmeFile"); // set by the bundle
-
-            if (finalPageVM.ShowReadme && finalPageVM.ShowReadmeVisibility == Visibility.Visible && !string.IsNullOrEmpty(readme))
+            if (finalPageVM.ShowReadme && finalPageVM.ShowReadmeVisibility == Visibility.Visible)
             {
-                Process.Start(new ProcessStartInfo(readme) { UseShellExecute = true });
+                string readme = App.Engine.GetVariableString("ReadmeFile"); // set by the bundle
+                if (!string.IsNullOrEmpty(readme))
+                {
+                    Process.Start(new ProcessStartInfo(readme) { UseShellExecute = true });
+                }
             }
 
             Pages.Close();
