@@ -79,8 +79,11 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
         using var full = new RemoteAccessServerFixture(DateTime.UtcNow.AddYears(1), 1);
         string token = full.Token();
 
-        Assert.IsType<ConnectToDeviceResult.Succeeded>(await full.ConnectAsync(Workshop, token));
+        IDeviceClient first = Assert.IsType<ConnectToDeviceResult.Succeeded>(await full.ConnectAsync(Workshop, token)).DeviceClient;
         Assert.IsType<ConnectToDeviceResult.DomainConnectionsExceeded>(await full.ConnectAsync(Workshop, token));
+        Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await first.DisconnectFromDeviceAsync());
+        Assert.IsType<ConnectToDeviceResult.Succeeded>(await full.ConnectAsync(Workshop, token));
+        Assert.IsType<ConnectToDeviceResult.DomainConnectionsExceeded>(await first.ReconnectAsync());
     }
 
     [Fact]
@@ -104,6 +107,7 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
         int port = FreePort();
         File.WriteAllText(config, $"Port {port}\nListen 127.0.0.1\nTimeout 60\nLogFile \"{log}\"\nLogLevel Connect\n");
         using var proxy = Process.Start("tinyproxy", new[] { "-d", "-c", config });
+        IWebProxy systemProxy = HttpClient.DefaultProxy;
         try
         {
             for (int i = 0; !Accepts(port) && i < 100; i++)
@@ -115,9 +119,14 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
 
             Assert.IsType<ConnectToDeviceResult.Succeeded>(result);
             Assert.Contains($"CONNECT localhost:{server.Port}", File.ReadAllText(log));
+
+            // NoProxySettings connects directly, not through the system proxy (here one that is not there).
+            HttpClient.DefaultProxy = new WebProxy($"http://127.0.0.1:{FreePort()}");
+            Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(Workshop, server.Token(), new NoProxySettings()));
         }
         finally
         {
+            HttpClient.DefaultProxy = systemProxy;
             proxy.Kill();
         }
     }

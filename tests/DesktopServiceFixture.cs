@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Net.Sockets;
 using BrandingResources;
 using Grpc.Net.Client;
 using Xunit;
@@ -8,7 +7,8 @@ namespace IxsatixDesktop.Tests;
 
 /// <summary>
 /// Starts the DesktopService program as its users start it, with the libuea stand-in's state in a
-/// file of its own, and opens a gRPC channel over the service's Unix domain socket.
+/// file of its own that lists the adapters the tests use as installed, and opens a gRPC channel over
+/// the service's Unix domain socket.
 /// </summary>
 public sealed class DesktopServiceFixture : IDisposable
 {
@@ -17,6 +17,7 @@ public sealed class DesktopServiceFixture : IDisposable
     public DesktopServiceFixture()
     {
         StateFile = Path.Combine(Path.GetTempPath(), "libuea-state-" + Guid.NewGuid().ToString("N") + ".txt");
+        File.WriteAllLines(StateFile, new[] { "adapter " + AppResources.VpnAdapterName, "adapter test0", "adapter test1", "adapter test2" });
         File.Delete(AppResources.UnixDomainSocketPath);
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "DesktopService.dll"))
         {
@@ -35,18 +36,9 @@ public sealed class DesktopServiceFixture : IDisposable
         }
         Assert.True(File.Exists(AppResources.UnixDomainSocketPath), "the DesktopService did not open its socket");
 
-        Channel = GrpcChannel.ForAddress("http://localhost", new GrpcChannelOptions
-        {
-            HttpHandler = new SocketsHttpHandler
-            {
-                ConnectCallback = async (_, token) =>
-                {
-                    var socket = new Socket(AddressFamily.Unix, SocketType.Stream, ProtocolType.Unspecified);
-                    await socket.ConnectAsync(new UnixDomainSocketEndPoint(AppResources.UnixDomainSocketPath), token);
-                    return new NetworkStream(socket, ownsSocket: true);
-                }
-            }
-        });
+        var socket = new EmptyTextHolder();
+        socket.ConnectTo(AppResources.UnixDomainSocketPath);
+        Channel = GrpcChannel.ForAddress("http://localhost", new GrpcChannelOptions { HttpHandler = socket.ToGrpcHandler() });
     }
 
     public string StateFile { get; }

@@ -54,6 +54,13 @@ public class DesktopServiceTests
     }
 
     [Fact]
+    public async Task AnswersAnAdapterNotInstalledWithAdapterNotFound()
+    {
+        var set = await client.SetVirtualAdapterIPAsync(new PrimaryRecord { AdapterName = "absent0", Address = "10.20.0.2", Mask = "255.255.255.0" });
+        Assert.Equal(ResultHolder.ResultValue.AdapterNotFound, set.Result);
+    }
+
+    [Fact]
     public async Task LeavesCallsNoJobMakesUnimplemented()
     {
         var error = await Assert.ThrowsAsync<RpcException>(async () => await client.ClearARPCacheAsync(new EmptyMessage2()));

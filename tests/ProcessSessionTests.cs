@@ -103,6 +103,20 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     }
 
     [Fact]
+    public async Task ReconnectThatTimesOutLeavesTheClientDisconnected()
+    {
+        IDeviceClient client;
+        using (var gone = new RemoteAccessServerFixture())
+        {
+            client = Assert.IsType<ConnectToDeviceResult.Succeeded>(await gone.ConnectAsync(Workshop, gone.Token())).DeviceClient;
+            Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await client.DisconnectFromDeviceAsync());
+        }
+
+        Assert.IsType<ConnectToDeviceResult.TimeoutError>(await client.ReconnectAsync());
+        await Assert.ThrowsAsync<NotConnectedError>(client.GetProcessListAsync);
+    }
+
+    [Fact]
     public async Task RestartedDeviceDropsTheConnectionUntilItIsBack()
     {
         IDeviceClient client = await ConnectAsync();

@@ -64,6 +64,7 @@ public class TransferTests : IClassFixture<RemoteAccessServerFixture>, IDisposab
 
         Assert.IsType<UploadResult.CannotReadLocalFile>(await files.UploadAsync(Path.Combine(local, "missing.txt"), "/"));
         Assert.IsType<DownloadResult.CannotReadRemoteFile>(await files.DownloadAsync("/missing.txt", local));
+        Assert.IsType<DownloadResult.CannotReadRemoteFile>(await files.DownloadAsync("/../" + Path.GetFileName(server.SettingsFile), local));
     }
 
     [Fact]
@@ -78,7 +79,23 @@ public class TransferTests : IClassFixture<RemoteAccessServerFixture>, IDisposab
         Assert.IsType<UploadResult.Succeeded>(await files.UploadAsync(tree, "/"));
 
         Assert.IsType<UploadResult.CannotWriteRemoteFolder>(await files.UploadAsync(tree, "/" + name));
+        Assert.IsType<UploadResult.CannotWriteRemoteFolder>(await files.UploadAsync(tree, "/.."));
+        Assert.False(Directory.Exists(Path.Combine(Path.GetDirectoryName(device), Path.GetFileName(tree))));
         Assert.IsType<DownloadResult.CannotCreateLocalFolder>(await files.DownloadAsync("/" + Path.GetFileName(tree), Path.Combine(local, name)));
+    }
+
+    [Fact]
+    public async Task FolderWhereTheFileGoesCannotBeWritten()
+    {
+        string name = "folder-" + Guid.NewGuid().ToString("N");
+        File.WriteAllText(Path.Combine(device, name + ".down"), "a");
+        Directory.CreateDirectory(Path.Combine(device, name + ".up"));
+        Directory.CreateDirectory(Path.Combine(local, name + ".down"));
+        File.WriteAllText(Path.Combine(local, name + ".up"), "a");
+        IFileSystem files = await ConnectAsync();
+
+        Assert.IsType<UploadResult.CannotWriteRemoteFile>(await files.UploadAsync(Path.Combine(local, name + ".up"), "/"));
+        Assert.IsType<DownloadResult.CannotWriteLocalFile>(await files.DownloadAsync("/" + name + ".down", local));
     }
 
     private async Task<IFileSystem> ConnectAsync()

@@ -33,10 +33,25 @@ public class VpnTests : IClassFixture<RemoteAccessServerFixture>
         Assert.Equal(new[] { Address("192.168.50.254", "255.255.255.0") }, connected.AddressesAndMasks);
         Assert.True(vpn.IsConnected);
         Assert.Contains("ip ixsatix0 192.168.50.254 255.255.255.0", desktopService.State());
+        Assert.Contains("route ixsatix0 10.8.0.0 255.255.0.0 192.168.50.254", desktopService.State());
 
         Assert.IsType<DisconnectVpnResult.Succeeded>(await vpn.DisconnectAsync());
         Assert.False(vpn.IsConnected);
         Assert.Contains("ip ixsatix0 0.0.0.0 0.0.0.0", desktopService.State());
+        Assert.DoesNotContain(desktopService.State(), line => line.StartsWith("route ixsatix0 "));
+    }
+
+    [Fact]
+    public async Task DisconnectingTheDeviceClearsTheAdapter()
+    {
+        var connected = Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(Workshop, server.Token()));
+        Assert.IsType<ConnectVpnResult.Succeeded>(await connected.DeviceClient.Vpn.ConnectAsync());
+
+        Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await connected.DeviceClient.DisconnectFromDeviceAsync());
+
+        Assert.False(connected.DeviceClient.Vpn.IsConnected);
+        Assert.True(SpinWait.SpinUntil(() => desktopService.State().Contains("ip ixsatix0 0.0.0.0 0.0.0.0"), TimeSpan.FromSeconds(10)));
+        Assert.DoesNotContain(desktopService.State(), line => line.StartsWith("route ixsatix0 "));
     }
 
     [Fact]
@@ -61,6 +76,24 @@ public class VpnTests : IClassFixture<RemoteAccessServerFixture>
 
         Assert.IsType<ConnectVpnResult.UnreachableService>(await vpn.ConnectAsync());
         Assert.False(vpn.IsConnected);
+        Assert.Contains("nonetwork: VPN refused, no network access", server.Output);
+    }
+
+    [Fact]
+    public async Task AdapterNotInstalledIsReported()
+    {
+        IVpn vpn = await VpnAsync(Workshop);
+        string adapter = "adapter " + BrandingResources.AppResources.VpnAdapterName;
+        File.WriteAllLines(desktopService.StateFile, desktopService.State().Where(line => line != adapter));
+        try
+        {
+            Assert.IsType<ConnectVpnResult.VirtualEthernetAdapterNotInstalled>(await vpn.ConnectAsync());
+            Assert.False(vpn.IsConnected);
+        }
+        finally
+        {
+            File.AppendAllLines(desktopService.StateFile, new[] { adapter });
+        }
     }
 
     private async Task<IVpn> VpnAsync(Guid device)

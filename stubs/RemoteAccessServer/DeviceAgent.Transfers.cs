@@ -10,12 +10,6 @@ internal sealed partial class DeviceAgent
     private volatile bool transferCancelled;
     private int transferSequence;
 
-    /// <summary>A path of the device (rooted at its folder) as a path of this machine.</summary>
-    private string TransferPath(string devicePath)
-    {
-        return Path.Join(device.Folder, devicePath);
-    }
-
     /// <summary>An item of an upload: a folder, a question about a file, or a chunk of one; acknowledged with what happened.</summary>
     private async Task OnTransferItem(MediaItem item)
     {
@@ -25,20 +19,24 @@ internal sealed partial class DeviceAgent
             transferWriter = null;
             return;
         }
-        string path = TransferPath(Path.Join(item.Artist, item.Title));
+        string path = OnDisk(Path.Join(item.Artist, item.Title), rootAllowed: false);
         bool overwrite = (item.Format & FormatKind.Overwrite) != 0;
         CopyResult result = CopyResult.Success;
         long length = 0;
         try
         {
-            if (item.IsHidden)
+            if (path == null)
+            {
+                result = item.IsHidden ? CopyResult.CannotCreateDirectory : CopyResult.CannotWrite;
+            }
+            else if (item.IsHidden)
             {
                 result = Directory.Exists(path) ? CopyResult.DirectoryAlreadyExists : CopyResult.Success;
                 Directory.CreateDirectory(path);
             }
             else if ((item.Format & FormatKind.Query) != 0)
             {
-                result = !Directory.Exists(TransferPath(item.Artist)) ? CopyResult.DirectoryDoesNotExist
+                result = !Directory.Exists(OnDisk(item.Artist)) ? CopyResult.DirectoryDoesNotExist
                     : File.Exists(path) ? CopyResult.ExistingFile : CopyResult.FileDoesntExist;
                 length = result == CopyResult.ExistingFile ? new FileInfo(path).Length : 0;
             }
@@ -75,7 +73,11 @@ internal sealed partial class DeviceAgent
     /// <summary>Gives an uploaded file or folder the times it has on the client.</summary>
     private Task OnFileTimestamps(TimestampSet times)
     {
-        string path = TransferPath(times.Name);
+        string path = OnDisk(times.Name, rootAllowed: false);
+        if (path == null)
+        {
+            return Task.CompletedTask;
+        }
         FileSystemInfo info = Directory.Exists(path) ? new DirectoryInfo(path) : new FileInfo(path);
         try
         {
@@ -98,7 +100,7 @@ internal sealed partial class DeviceAgent
         {
             try
             {
-                await SendTransferAsync(TransferPath(Path.Join(request.Header, request.Signature)), request.Signature, request.Payload);
+                await SendTransferAsync(OnDisk(Path.Join(request.Header, request.Signature)) ?? throw new FileNotFoundException("outside the device folder"), request.Signature, request.Payload);
             }
             catch (Exception ex)
             {

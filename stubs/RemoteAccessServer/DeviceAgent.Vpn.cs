@@ -4,8 +4,9 @@ namespace RemoteAccessServer;
 internal sealed partial class DeviceAgent
 {
     /// <summary>
-    /// The routing rules of the device's networks and the address of the client's end of the tunnel: the last host
-    /// address of its first network that is not its own. A device without network access assigns none.
+    /// The routing rules of the device's networks (each network's address and mask) and the address of the client's
+    /// end of the tunnel: the last host address of its first network that is not its own. A device without network
+    /// access assigns none.
     /// </summary>
     private Task OnVpnRoutingRules()
     {
@@ -25,7 +26,7 @@ internal sealed partial class DeviceAgent
         {
             Text0 = Text(client),
             Text1 = Text(mask),
-            Text2 = string.Join(";", networks.Select(network => $"{Text(network.Address)}|{Text(network.Mask)}")),
+            Text2 = string.Join(";", networks.Select(network => $"{Text(network.Address & network.Mask)}|{Text(network.Mask)}")),
         });
     }
 

@@ -1,6 +1,4 @@
 // Stand-in for the remote-access proxy server and the device agent: the agent on a device.
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using ZENSATIA.Common;
 
 namespace RemoteAccessServer;
@@ -32,13 +30,7 @@ internal sealed partial class DeviceAgent
     /// <summary>What the agent reports of its device when a client connects: the server's answer to the connect.</summary>
     public ResourceRecord Describe(int connectionId)
     {
-        List<string> networks = NetworkInterface.GetAllNetworkInterfaces()
-            .Where(adapter => adapter.OperationalStatus == OperationalStatus.Up)
-            .SelectMany(adapter => adapter.GetIPProperties().UnicastAddresses)
-            .Where(address => address.Address.AddressFamily == AddressFamily.InterNetwork)
-            .OrderBy(address => System.Net.IPAddress.IsLoopback(address.Address))
-            .Select(address => $"{address.Address}|{address.IPv4Mask}")
-            .ToList();
+        List<string> networks = device.Networks.Select(Network).Select(network => $"{Text(network.Address)}|{Text(network.Mask)}").ToList();
         string privateIP = networks.Count > 0 ? networks[0].Split('|')[0] : "127.0.0.1";
         return new ResourceRecord
         {

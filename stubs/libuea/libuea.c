@@ -3,9 +3,12 @@
  * routing table (RoutingNativeManager's DllImports). The real adapter can't be had here; this
  * library validates its arguments the way a device would and keeps the adapter's addresses and
  * routing rules in a plain text state file, one record a line:
+ *     adapter <interface>
  *     ip <interface> <address> <netmask>
  *     route <interface> <destination> <netmask> <gateway>
- * The file is $LIBUEA_STATE_FILE, or /tmp/libuea-state.txt when that is not set.
+ * The "adapter" lines are the installed adapters (written by whoever installs one); a call for an
+ * interface not listed fails with ENODEV. The file is $LIBUEA_STATE_FILE, or /tmp/libuea-state.txt
+ * when that is not set.
  * Each call returns 1 on success, or 0 with an errno value in *errorCode.
  */
 #include <arpa/inet.h>
@@ -68,6 +71,17 @@ static int valid_interface(const char *name)
     return name != NULL && name[0] != '\0' && strlen(name) < 64 && strpbrk(name, " \t\n/") == NULL;
 }
 
+/* Whether the state lists the adapter as installed. */
+static int installed(char records[][RECORD_SIZE], int count, const char *name)
+{
+    char line[RECORD_SIZE];
+    snprintf(line, sizeof line, "adapter %s", name);
+    for (int i = 0; i < count; i++)
+        if (strcmp(records[i], line) == 0)
+            return 1;
+    return 0;
+}
+
 static int fail(int *errorCode, int code)
 {
     if (errorCode != NULL)
@@ -90,6 +104,8 @@ int setIpv4(const char *interfaceName, const char *address, const char *netmask,
     if (!valid_interface(interfaceName) || !valid_ipv4(address) || !valid_netmask(netmask))
         return fail(errorCode, EINVAL);
     int count = load(records), kept = 0;
+    if (!installed(records, count, interfaceName))
+        return fail(errorCode, ENODEV);
     snprintf(prefix, sizeof prefix, "ip %s ", interfaceName);
     for (int i = 0; i < count; i++)
         if (strncmp(records[i], prefix, strlen(prefix)) != 0)
@@ -110,6 +126,8 @@ int addRoutingRule(const char *interfaceName, const char *destination, const cha
     if (!valid_interface(interfaceName) || !valid_ipv4(destination) || !valid_netmask(netmask) || !valid_ipv4(gateway))
         return fail(errorCode, EINVAL);
     int count = load(records);
+    if (!installed(records, count, interfaceName))
+        return fail(errorCode, ENODEV);
     snprintf(prefix, sizeof prefix, "route %s %s ", interfaceName, destination);
     for (int i = 0; i < count; i++)
         if (strncmp(records[i], prefix, strlen(prefix)) == 0)
@@ -130,6 +148,8 @@ int deleteRoutingRule(const char *interfaceName, const char *destination, int *e
     if (!valid_interface(interfaceName) || !valid_ipv4(destination))
         return fail(errorCode, EINVAL);
     int count = load(records), kept = 0;
+    if (!installed(records, count, interfaceName))
+        return fail(errorCode, ENODEV);
     snprintf(prefix, sizeof prefix, "route %s %s ", interfaceName, destination);
     for (int i = 0; i < count; i++)
         if (strncmp(records[i], prefix, strlen(prefix)) != 0)

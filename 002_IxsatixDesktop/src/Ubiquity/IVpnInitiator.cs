@@ -12,6 +12,9 @@ internal interface IVpnInitiator : INotifyPropertyChanged, IDisposable
 
     string CurrentTapMask { get; }
 
+    // The device's networks, each routed through the tunnel once the adapter has its address.
+    IReadOnlyList<AddressPair> RoutingRules { get; }
+
     bool IsVPNReady { get; set; }
 
     bool UseVPNPromiscuousMode { get; set; }

@@ -186,6 +186,7 @@ internal sealed partial class TunnelConnection
             return false;
         }
         remoteRoutes = rules.Text2.Split(';').Select(network => StringConverterCache.IpToUInt(network.Split('|')[0])).ToArray();
+        RoutingRules = rules.Text2.Split(';').Select(network => network.Split('|')).Select(parts => new AddressPair(parts[0], parts[1])).ToArray();
         hasRoutingRules = true;
         CurrentTapIP = rules.Text0;
         CurrentTapMask = rules.Text1;

@@ -52,6 +52,8 @@ internal abstract class VpnConnectionBase : IVpnInitiator
         }
     }
 
+    public IReadOnlyList<AddressPair> RoutingRules { get; protected set; } = [];
+
     public bool IsVPNReady
     {
         get => isVPNReady;

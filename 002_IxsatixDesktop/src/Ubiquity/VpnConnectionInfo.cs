@@ -55,6 +55,7 @@ internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPro
     public bool IsSameNetwork => false;
     public bool RoutingRulesApplied => false;
     public bool HasRoutingRules => false;
+    public IReadOnlyList<AddressPair> RoutingRules => [];
 
     public bool IsConnectAction => true;
 

@@ -211,18 +211,28 @@ internal sealed partial class RemoteDeviceSession : IStream
     }
 
     /// <summary>Connects to the device again; gives the server's refusal, or null once connected.</summary>
-    public async Task<string> ReconnectAsync()
+    public async Task<JwtSessionClient.AuthState.DeviceConnectError> ReconnectAsync()
     {
         if (IsDeviceConnected)
         {
             return null;
         }
         DeviceConnectionStatus = ConnectionStatus.Waiting;
-        ResourceRecord reply = await RequestAsync<ResourceRecord>(ChunkSource.Reconnect, new Blob2 { Value = DeviceID });
-        if (!reply.IsActive)
+        ResourceRecord reply;
+        try
+        {
+            reply = await RequestAsync<ResourceRecord>(ChunkSource.Reconnect, new Blob2 { Value = DeviceID });
+        }
+        catch
         {
             DeviceConnectionStatus = ConnectionStatus.Disconnected;
-            return reply.Alias;
+            throw;
+        }
+        JwtSessionClient.AuthState.DeviceConnectError refusal = ClientModel.GetConnectError(reply);
+        if (refusal != null)
+        {
+            DeviceConnectionStatus = ConnectionStatus.Disconnected;
+            return refusal;
         }
         ConnectionID = reply.Priority;
         DeviceConnectionStatus = ConnectionStatus.Connected;

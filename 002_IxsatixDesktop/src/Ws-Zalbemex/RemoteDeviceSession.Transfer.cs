@@ -12,6 +12,7 @@ internal sealed partial class RemoteDeviceSession
     private int pendingAcknowledges;
     private bool acknowledgeTimedOut;
     private OverwriteDecision transferBehavior = OverwriteDecision.Cancel;
+    private CancellationTokenSource downloadTimeout;
 
     internal enum TransferReportKind
     {
@@ -56,6 +57,7 @@ internal sealed partial class RemoteDeviceSession
         transferBehavior = behavior;
         overwriteDecision = OverwriteDecision.Ask;
         transferTargetPath = localFolder;
+        CancellationTokenSource timeout = downloadTimeout = new CancellationTokenSource(AcknowledgeTimeoutMilliseconds);
         boolCompletion.Start();
         IsTransferingFiles = true;
         Dispatch(ChunkSource.FileTransferRequest, new ProtocolMessage
@@ -65,12 +67,20 @@ internal sealed partial class RemoteDeviceSession
             Signature = remotePath.TrimEnd('/', '\\').Substring(split + 1),
             Payload = localFolder
         }, ConnectionState4.Default);
-        return await boolCompletion.GetTask();
+        try
+        {
+            return await boolCompletion.GetTask().WaitAsync(timeout.Token);
+        }
+        catch (OperationCanceledException)
+        {
+            throw new TimeoutException();
+        }
     }
 
     /// <summary>Handles the received transfer items one after the other, in the order they came.</summary>
     private void OnTransferItem(MediaItem item)
     {
+        downloadTimeout?.CancelAfter(AcknowledgeTimeoutMilliseconds); // the device is still answering
         lock (syncLock)
         {
             receiveChain = receiveChain.ContinueWith(_ => ReceiveTransferItemAsync(item), TaskScheduler.Default).Unwrap();

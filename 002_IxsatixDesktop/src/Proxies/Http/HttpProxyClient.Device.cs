@@ -45,22 +45,7 @@ public partial class RemoteAccess
             var connectDeviceResponse = await proxyClient.ConnectDeviceAsync(deviceId);
             if (connectDeviceResponse is JwtSessionClient.AuthState.DeviceConnectError unknown_uh_oh)
             {
-                switch (unknown_uh_oh.GetErrorCode())
-                {
-                    case DeviceConnectErrorCode.DeviceNotFound:
-                        return new ConnectToDeviceResult.DeviceNotFound();
-                    case DeviceConnectErrorCode.Unlicensed:
-                        return new ConnectToDeviceResult.DeviceUnlicensed();
-                    case DeviceConnectErrorCode.DomainUnlicensed:
-                        return new ConnectToDeviceResult.DomainUnlicensed();
-                    case DeviceConnectErrorCode.DomainConnectionsExceeded:
-                        return new ConnectToDeviceResult.DomainConnectionsExceeded();
-                    case DeviceConnectErrorCode.VersionMismatch:
-                        return new ConnectToDeviceResult.VersionMismatch();
-                    default:
-                        return new ConnectToDeviceResult.GenericError(unknown_uh_oh.GetMessage());
-                }
-
+                return GetConnectToDeviceResult(unknown_uh_oh);
             }
             else
             {
@@ -72,6 +57,26 @@ public partial class RemoteAccess
         catch (TimeoutException)
         {
             return new ConnectToDeviceResult.TimeoutError();
+        }
+    }
+
+    /// <summary>The result for the server's refusal of a device connect (also of <see cref="IDeviceClient.ReconnectAsync"/>).</summary>
+    internal static ConnectToDeviceResult GetConnectToDeviceResult(JwtSessionClient.AuthState.DeviceConnectError unknown_uh_oh)
+    {
+        switch (unknown_uh_oh.GetErrorCode())
+        {
+            case DeviceConnectErrorCode.DeviceNotFound:
+                return new ConnectToDeviceResult.DeviceNotFound();
+            case DeviceConnectErrorCode.Unlicensed:
+                return new ConnectToDeviceResult.DeviceUnlicensed();
+            case DeviceConnectErrorCode.DomainUnlicensed:
+                return new ConnectToDeviceResult.DomainUnlicensed();
+            case DeviceConnectErrorCode.DomainConnectionsExceeded:
+                return new ConnectToDeviceResult.DomainConnectionsExceeded();
+            case DeviceConnectErrorCode.VersionMismatch:
+                return new ConnectToDeviceResult.VersionMismatch();
+            default:
+                return new ConnectToDeviceResult.GenericError(unknown_uh_oh.GetMessage());
         }
     }
 }

@@ -177,14 +177,10 @@ internal sealed partial class ClientModel : IEventPublisher
 	void OnDeviceConnect(ResourceRecord reply)
 	{
 		Log.Logger.Information("Device {Device}: {Result:l}", requestedDevice, reply.IsActive ? "connected to " + reply.Name : reply.Owner + ": " + reply.Alias);
-		if (!reply.IsActive)
+		JwtSessionClient.AuthState.DeviceConnectError error = GetConnectError(reply);
+		if (error != null)
 		{
-			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError(reply.Owner, reply.Alias));
-			return;
-		}
-		if (reply.Flags / 1000 != ProtocolGeneration)
-		{
-			messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectError(DeviceConnectErrorCode.VersionMismatch, $"The device's agent speaks protocol {reply.Flags}"));
+			messageSink.OnResult(error);
 			return;
 		}
 		RemoteDeviceSession session;
@@ -217,6 +213,21 @@ internal sealed partial class ClientModel : IEventPublisher
 			return;
 		}
 		messageSink.OnResult(new JwtSessionClient.AuthState.DeviceConnectSuccess(session));
+	}
+
+	/// <summary>
+	/// The server's refusal of a device connect (or reconnect), or a version mismatch when the device's agent
+	/// speaks a protocol this client does not; null when the device is connected.
+	/// </summary>
+	internal static JwtSessionClient.AuthState.DeviceConnectError GetConnectError(ResourceRecord reply)
+	{
+		if (!reply.IsActive)
+		{
+			return new JwtSessionClient.AuthState.DeviceConnectError(reply.Owner, reply.Alias);
+		}
+		return reply.Flags / 1000 != ProtocolGeneration
+			? new JwtSessionClient.AuthState.DeviceConnectError(DeviceConnectErrorCode.VersionMismatch, $"The device's agent speaks protocol {reply.Flags}")
+			: null;
 	}
 
 	/// <summary>

@@ -66,6 +66,7 @@ internal sealed class ConnectionEnums : IDisposable
 		ClientWebSocket socket = new ClientWebSocket();
 		try
 		{
+			socket.Options.Proxy = null; // HostAddress.None (NoProxySettings): directly, not through the system proxy
 			if (proxySettings != null && proxySettings.ProxyType != HostAddress.None)
 			{
 				string scheme = proxySettings.ProxyType == HostAddress.SOCKS5 ? "socks5" : Uri.UriSchemeHttp;

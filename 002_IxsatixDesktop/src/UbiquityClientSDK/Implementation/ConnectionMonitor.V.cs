@@ -106,7 +106,7 @@ internal sealed partial class ConnectionMonitor
 		rt status = vpnAdapter.vpnStatus;
 		if (state == ConnectionState.Connected && status == rt.Stopped)
 		{
-			state = ConnectionState.Disconnected;
+			_ = DisconnectRequestAsync();
 			return;
 		}
 		if (state != ConnectionState.Connecting)
@@ -144,19 +144,21 @@ internal sealed partial class ConnectionMonitor
 			}
 
 			var clients = new List<AddressPair> { new AddressPair(address, mask) };
+			var routes = new List<AddressPair>(vpnAdapter.RoutingRules);
 			if (protocolState == ConnectionState2.WithRoutes)
 			{
-				foreach (AddressPair route in requestedAddresses)
+				routes.AddRange(requestedAddresses);
+				clients.AddRange(requestedAddresses);
+			}
+			foreach (AddressPair route in routes)
+			{
+				RemoteAccessSdk.AddressAndMask target = route.ToAddressAndMask();
+				if (!channel.AddRoute(target.Address.ToString(), target.Mask.ToString(), address))
 				{
-					RemoteAccessSdk.AddressAndMask target = route.ToAddressAndMask();
-					if (!channel.AddRoute(target.Address.ToString(), target.Mask.ToString(), address))
-					{
-						RefuseConnection(ErrorCode2.SetVirtualAdapterIPError);
-						return;
-					}
-					addedRoutes.Add(target.Address.ToString());
-					clients.Add(route);
+					RefuseConnection(ErrorCode2.SetVirtualAdapterIPError);
+					return;
 				}
+				addedRoutes.Add(target.Address.ToString());
 			}
 
 			ReplaceConnectedClients(clients);

@@ -23,7 +23,13 @@ internal sealed partial class ServerProfile
 	{
 		if (kind == RemoteDeviceSession.TransferReportKind.Failed && transferError == CopyResult.None)
 		{
-			transferError = result;
+			transferError = result switch // the public results know only the plain forms
+			{
+				CopyResult.CannotCreateDirectoryForUnauthorizedAccess => CopyResult.CannotCreateDirectory,
+				CopyResult.CannotOverwriteForUnauthorizedAccess => CopyResult.CannotOverwrite,
+				CopyResult.CannotWriteForUnauthorizedAccess => CopyResult.CannotWrite,
+				_ => result,
+			};
 		}
 	}
 

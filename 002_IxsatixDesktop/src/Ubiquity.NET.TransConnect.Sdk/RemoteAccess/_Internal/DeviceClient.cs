@@ -128,10 +128,10 @@ internal sealed class DeviceClient : IDeviceClient
     {
         try
         {
-            string refusal = await session.ReconnectAsync( );
+            JwtSessionClient.AuthState.DeviceConnectError refusal = await session.ReconnectAsync( );
             return refusal is null
                 ? new ConnectToDeviceResult.Succeeded( this )
-                : new ConnectToDeviceResult.GenericError( refusal );
+                : RemoteAccess.GetConnectToDeviceResult( refusal );
         }
         catch(TimeoutException)
         {

@@ -15,9 +15,9 @@ public interface IVpn
     Task<ConnectVpnResult> ConnectAsync();
 
     /// <summary>
-    /// Connects the VPN and adds the given addresses to the virtual adapter.
+    /// Connects the VPN and routes the given networks through it: a route through the virtual adapter for each.
     /// </summary>
-    /// <param name="addressesToAdd">The addresses and masks to add.</param>
+    /// <param name="addressesToAdd">The networks (address and mask) to route through the VPN.</param>
     Task<ConnectVpnResult> ConnectAsync(IReadOnlyCollection<AddressAndMask> addressesToAdd);
 
     /// <summary>
