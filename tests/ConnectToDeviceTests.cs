@@ -131,6 +131,30 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
         }
     }
 
+    [Fact]
+    public async Task ConnectsThroughASocks5Proxy()
+    {
+        int port = FreePort();
+        var start = new ProcessStartInfo("microsocks", new[] { "-i", "127.0.0.1", "-p", port.ToString() }) { RedirectStandardError = true };
+        using var proxy = Process.Start(start);
+        try
+        {
+            for (int i = 0; !Accepts(port) && i < 100; i++)
+            {
+                Thread.Sleep(100);
+            }
+
+            var result = await server.ConnectAsync(Workshop, server.Token(), new Socks5ProxySettings { Address = "127.0.0.1", Port = port });
+
+            Assert.IsType<ConnectToDeviceResult.Succeeded>(result);
+        }
+        finally
+        {
+            proxy.Kill();
+        }
+        Assert.Contains($"connected to localhost:{server.Port}", proxy.StandardError.ReadToEnd());
+    }
+
     private static bool Accepts(int port)
     {
         try
