@@ -110,10 +110,7 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
         IWebProxy systemProxy = HttpClient.DefaultProxy;
         try
         {
-            for (int i = 0; !Accepts(port) && i < 100; i++)
-            {
-                Thread.Sleep(100);
-            }
+            WaitUntilListening(port);
 
             var result = await server.ConnectAsync(Workshop, server.Token(), new HttpProxySettings { Address = "127.0.0.1", Port = port });
 
@@ -139,10 +136,7 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
         using var proxy = Process.Start(start);
         try
         {
-            for (int i = 0; !Accepts(port) && i < 100; i++)
-            {
-                Thread.Sleep(100);
-            }
+            WaitUntilListening(port);
 
             var result = await server.ConnectAsync(Workshop, server.Token(), new Socks5ProxySettings { Address = "127.0.0.1", Port = port });
 
@@ -155,17 +149,21 @@ public class ConnectToDeviceTests : IClassFixture<RemoteAccessServerFixture>
         Assert.Contains($"connected to localhost:{server.Port}", proxy.StandardError.ReadToEnd());
     }
 
-    private static bool Accepts(int port)
+    // Waits up to ten seconds for the proxy to listen on its port.
+    private static void WaitUntilListening(int port)
     {
-        try
+        for (int i = 0; i < 100; i++)
         {
-            using var client = new TcpClient();
-            client.Connect(IPAddress.Loopback, port);
-            return true;
-        }
-        catch (SocketException)
-        {
-            return false;
+            try
+            {
+                using var client = new TcpClient();
+                client.Connect(IPAddress.Loopback, port);
+                return;
+            }
+            catch (SocketException)
+            {
+                Thread.Sleep(100);
+            }
         }
     }
 }

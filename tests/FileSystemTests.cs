@@ -116,6 +116,6 @@ public class FileSystemTests : IClassFixture<RemoteAccessServerFixture>
 
     private async Task<IFileSystem> ConnectAsync()
     {
-        return Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(Workshop, server.Token())).DeviceClient.FileSystem;
+        return (await server.ConnectClientAsync(Workshop)).FileSystem;
     }
 }

@@ -26,13 +26,13 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     {
         using var self = Process.GetCurrentProcess();
 
-        Assert.Contains(new ProcessInfo(self.Id, self.ProcessName), await ListAsync(await ConnectAsync()));
+        Assert.Contains(new ProcessInfo(self.Id, self.ProcessName), await ListAsync(await server.ConnectClientAsync(Workshop)));
     }
 
     [Fact]
     public async Task StartedProcessIsListedUntilItIsEnded()
     {
-        IDeviceClient client = await ConnectAsync();
+        IDeviceClient client = await server.ConnectClientAsync(Workshop);
         string script = Path.Combine(disk, "ticker.sh");
         File.WriteAllText(script, Ticker);
         File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
@@ -56,7 +56,7 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     [Fact]
     public async Task FileThatIsNotExecutableIsNotStarted()
     {
-        IDeviceClient client = await ConnectAsync();
+        IDeviceClient client = await server.ConnectClientAsync(Workshop);
         File.WriteAllText(Path.Combine(disk, "notes.txt"), "not a program");
         File.WriteAllText(Path.Combine(disk, "plain.sh"), Ticker); // no execute permission
 
@@ -67,7 +67,7 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     [Fact]
     public async Task EndingAProcessThatIsNotRunningGivesProcessNotFound()
     {
-        var result = await (await ConnectAsync()).EndProcessAsync(new ProcessInfo(int.MaxValue, "none"));
+        var result = await (await server.ConnectClientAsync(Workshop)).EndProcessAsync(new ProcessInfo(int.MaxValue, "none"));
 
         Assert.IsType<EndProcessResult.ProcessNotFound>(result);
     }
@@ -75,7 +75,7 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     [Fact]
     public async Task MissingArgumentsAreInvalid()
     {
-        IDeviceClient client = await ConnectAsync();
+        IDeviceClient client = await server.ConnectClientAsync(Workshop);
 
         Assert.IsType<StartProcessResult.InvalidArguments>(await client.StartProcessAsync(""));
         Assert.IsType<EndProcessResult.InvalidArguments>(await client.EndProcessAsync(null));
@@ -86,14 +86,14 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     {
         string comment = "Pump serviced " + Guid.NewGuid();
 
-        Assert.IsType<SetSessionCommentResult.Succeeded>(await (await ConnectAsync()).SetSessionCommentAsync(comment));
+        Assert.IsType<SetSessionCommentResult.Succeeded>(await (await server.ConnectClientAsync(Workshop)).SetSessionCommentAsync(comment));
         Assert.True(SpinWait.SpinUntil(() => server.Output.Any(line => line.EndsWith(": " + comment)), TimeSpan.FromSeconds(10)));
     }
 
     [Fact]
     public async Task DisconnectedClientRefusesCallsUntilItReconnects()
     {
-        IDeviceClient client = await ConnectAsync();
+        IDeviceClient client = await server.ConnectClientAsync(Workshop);
 
         Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await client.DisconnectFromDeviceAsync());
         await Assert.ThrowsAsync<NotConnectedError>(client.GetProcessListAsync);
@@ -108,7 +108,7 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
         IDeviceClient client;
         using (var gone = new RemoteAccessServerFixture())
         {
-            client = Assert.IsType<ConnectToDeviceResult.Succeeded>(await gone.ConnectAsync(Workshop, gone.Token())).DeviceClient;
+            client = await gone.ConnectClientAsync(Workshop);
             Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await client.DisconnectFromDeviceAsync());
         }
 
@@ -119,7 +119,7 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
     [Fact]
     public async Task RestartedDeviceDropsTheConnectionUntilItIsBack()
     {
-        IDeviceClient client = await ConnectAsync();
+        IDeviceClient client = await server.ConnectClientAsync(Workshop);
 
         Assert.IsType<RestartResult.Succeeded>(await client.RestartAsync());
         await Assert.ThrowsAsync<NotConnectedError>(client.GetProcessListAsync);
@@ -127,11 +127,6 @@ public class ProcessSessionTests : IClassFixture<RemoteAccessServerFixture>
         Assert.True(SpinWait.SpinUntil(() => server.Output.Contains("workshop: back online"), TimeSpan.FromSeconds(10)));
         Assert.IsType<ConnectToDeviceResult.Succeeded>(await client.ReconnectAsync());
         Assert.NotEmpty(await ListAsync(client));
-    }
-
-    private async Task<IDeviceClient> ConnectAsync()
-    {
-        return Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(Workshop, server.Token())).DeviceClient;
     }
 
     private static async Task<IReadOnlyCollection<ProcessInfo>> ListAsync(IDeviceClient client)

@@ -80,6 +80,12 @@ public sealed class RemoteAccessServerFixture : IDisposable
         return new RemoteAccess(new RemoteAccessSettings { ServerAddress = "localhost", Port = Port, ProxySettings = proxy }).ConnectToDeviceAsync(device, token);
     }
 
+    /// <summary>The client of a device, connected with a token the stand-in issued.</summary>
+    public async Task<IDeviceClient> ConnectClientAsync(Guid device)
+    {
+        return Assert.IsType<ConnectToDeviceResult.Succeeded>(await ConnectAsync(device, Token())).DeviceClient;
+    }
+
     public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -100,7 +100,7 @@ public class TransferTests : IClassFixture<RemoteAccessServerFixture>, IDisposab
 
     private async Task<IFileSystem> ConnectAsync()
     {
-        return Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(Workshop, server.Token())).DeviceClient.FileSystem;
+        return (await server.ConnectClientAsync(Workshop)).FileSystem;
     }
 
     private static void AssertSameTree(string expected, string actual)

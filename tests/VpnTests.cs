@@ -44,12 +44,12 @@ public class VpnTests : IClassFixture<RemoteAccessServerFixture>
     [Fact]
     public async Task DisconnectingTheDeviceClearsTheAdapter()
     {
-        var connected = Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(Workshop, server.Token()));
-        Assert.IsType<ConnectVpnResult.Succeeded>(await connected.DeviceClient.Vpn.ConnectAsync());
+        IDeviceClient client = await server.ConnectClientAsync(Workshop);
+        Assert.IsType<ConnectVpnResult.Succeeded>(await client.Vpn.ConnectAsync());
 
-        Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await connected.DeviceClient.DisconnectFromDeviceAsync());
+        Assert.IsType<DisconnectFromDeviceResult.Succeeded>(await client.DisconnectFromDeviceAsync());
 
-        Assert.False(connected.DeviceClient.Vpn.IsConnected);
+        Assert.False(client.Vpn.IsConnected);
         Assert.True(SpinWait.SpinUntil(() => desktopService.State().Contains("ip ixsatix0 0.0.0.0 0.0.0.0"), TimeSpan.FromSeconds(10)));
         Assert.DoesNotContain(desktopService.State(), line => line.StartsWith("route ixsatix0 "));
     }
@@ -98,8 +98,7 @@ public class VpnTests : IClassFixture<RemoteAccessServerFixture>
 
     private async Task<IVpn> VpnAsync(Guid device)
     {
-        var connected = Assert.IsType<ConnectToDeviceResult.Succeeded>(await server.ConnectAsync(device, server.Token()));
-        return connected.DeviceClient.Vpn;
+        return (await server.ConnectClientAsync(device)).Vpn;
     }
 
     private static AddressAndMask Address(string address, string mask) => new AddressAndMask(IPAddress.Parse(address), IPAddress.Parse(mask));

@@ -130,18 +130,6 @@ internal static partial class FieldInfoCache
         {
             writer.Write((bool)value);
         }
-        else if (type == typeof(byte))
-        {
-            writer.Write((byte)value);
-        }
-        else if (type == typeof(short))
-        {
-            writer.Write((short)value);
-        }
-        else if (type == typeof(ushort))
-        {
-            writer.Write((ushort)value);
-        }
         else if (type == typeof(int))
         {
             writer.Write((int)value);
@@ -154,18 +142,6 @@ internal static partial class FieldInfoCache
         {
             writer.Write((long)value);
         }
-        else if (type == typeof(ulong))
-        {
-            writer.Write((ulong)value);
-        }
-        else if (type == typeof(float))
-        {
-            writer.Write((float)value);
-        }
-        else if (type == typeof(double))
-        {
-            writer.Write((double)value);
-        }
         else if (type == typeof(DateTime))
         {
             writer.Write(((DateTime)value).ToBinary());
@@ -175,18 +151,6 @@ internal static partial class FieldInfoCache
             DateTimeOffset time = (DateTimeOffset)value;
             writer.Write(time.Ticks);
             writer.Write(time.Offset.Ticks);
-        }
-        else if (type == typeof(Guid))
-        {
-            writer.Write(((Guid)value).ToByteArray());
-        }
-        else if (Nullable.GetUnderlyingType(type) is Type underlying)
-        {
-            writer.Write(value != null);
-            if (value != null)
-            {
-                WriteValue(writer, underlying, value);
-            }
         }
         else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
         {
@@ -242,18 +206,6 @@ internal static partial class FieldInfoCache
         {
             return reader.ReadBoolean();
         }
-        if (type == typeof(byte))
-        {
-            return reader.ReadByte();
-        }
-        if (type == typeof(short))
-        {
-            return reader.ReadInt16();
-        }
-        if (type == typeof(ushort))
-        {
-            return reader.ReadUInt16();
-        }
         if (type == typeof(int))
         {
             return reader.ReadInt32();
@@ -266,18 +218,6 @@ internal static partial class FieldInfoCache
         {
             return reader.ReadInt64();
         }
-        if (type == typeof(ulong))
-        {
-            return reader.ReadUInt64();
-        }
-        if (type == typeof(float))
-        {
-            return reader.ReadSingle();
-        }
-        if (type == typeof(double))
-        {
-            return reader.ReadDouble();
-        }
         if (type == typeof(DateTime))
         {
             return DateTime.FromBinary(reader.ReadInt64());
@@ -286,14 +226,6 @@ internal static partial class FieldInfoCache
         {
             long ticks = reader.ReadInt64();
             return new DateTimeOffset(ticks, new TimeSpan(reader.ReadInt64()));
-        }
-        if (type == typeof(Guid))
-        {
-            return new Guid(reader.ReadBytes(16));
-        }
-        if (Nullable.GetUnderlyingType(type) is Type underlying)
-        {
-            return reader.ReadBoolean() ? ReadValue(reader, underlying) : null;
         }
         if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
         {

@@ -12,7 +12,7 @@ internal sealed partial class TunnelConnection
     public override rt vpnStatus => status;
 
     // The answer the device agent owes to the current step's request.
-    private Task<byte[]> pendingAnswer;
+    private Task pendingAnswer;
 
     public override void Connect()
     {
@@ -174,11 +174,10 @@ internal sealed partial class TunnelConnection
     // Asks the device agent for the routing rules of its networks and the address of this end of the tunnel.
     private bool ObtainRoutingRules()
     {
-        if (!Exchange(ChunkSource.VpnRoutingRules, () => eventSource.Subscribe(ChunkSource.VpnRoutingRules, null), out byte[] answer))
+        if (!Exchange(ChunkSource.VpnRoutingRules, null, out AddressInfo rules))
         {
             return false;
         }
-        AddressInfo rules = FieldInfoCache.Deserialize<AddressInfo>(answer);
         if (string.IsNullOrEmpty(rules.Text0))
         {
             // A device without network access assigns no address.
@@ -197,31 +196,28 @@ internal sealed partial class TunnelConnection
     private bool ExchangeFirewallRules()
     {
         ListHolder own = new ListHolder { Values = [CurrentTapIP] };
-        if (!Exchange(ChunkSource.VpnFirewallRules, () => eventSource.Subscribe(ChunkSource.VpnFirewallRules, own), out byte[] answer))
+        if (!Exchange(ChunkSource.VpnFirewallRules, own, out ListHolder answer))
         {
             return false;
         }
-        firewallRules = FieldInfoCache.Deserialize<ListHolder>(answer).Values.Select(StringConverterCache.IpToUInt).ToArray();
+        firewallRules = answer.Values.Select(StringConverterCache.IpToUInt).ToArray();
         return true;
     }
 
     // Starts carrying the packets of the virtual adapter through the tunnel: the device's end switches on.
     private bool StartTunnel()
     {
-        return Exchange(ChunkSource.VpnTunnel, () => eventSource.Subscribe(true, sessionSeed), out _);
+        return Exchange(ChunkSource.VpnTunnel, new Switch { Flag0 = true, Number1 = sessionSeed }, out Switch _);
     }
 
     // Sends a step's request to the device agent once, then tells whether its answer has come.
-    private bool Exchange(ChunkSource kind, Action request, out byte[] answer)
+    private bool Exchange<T>(ChunkSource kind, object request, out T answer)
     {
-        answer = null;
-        Task<byte[]> pending = pendingAnswer;
+        answer = default;
+        Task<T> pending = pendingAnswer as Task<T>;
         if (pending == null)
         {
-            TaskCompletionSource<byte[]> source = new TaskCompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
-            pendingAnswer = pending = source.Task;
-            session.MessageRouter.Read(kind, data => source.TrySetResult(data));
-            request();
+            pendingAnswer = pending = session.RequestAsync<T>(kind, request);
         }
         if (!pending.Wait(StepWaitMilliseconds))
         {

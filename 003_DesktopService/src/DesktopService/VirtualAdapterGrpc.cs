@@ -61,7 +61,7 @@ public static partial class VirtualAdapterGrpc
         serviceBinder.AddMethod(GetServiceCapabilitiesMethod, serviceImpl == null ? null : serviceImpl.GetServiceCapabilities);
     }
 
-    /// <summary>Client for VirtualAdapter: each call with its headers, deadline and cancellation, or with its CallOptions.</summary>
+    /// <summary>Client for VirtualAdapter: the calls the VPN makes (and ClearARPCache, which the tests call), each with its headers, deadline and cancellation.</summary>
     public class VirtualAdapterClient : ClientBase<VirtualAdapterClient>
     {
         public VirtualAdapterClient(ChannelBase channel) : base(channel) { }
@@ -70,27 +70,10 @@ public static partial class VirtualAdapterGrpc
 
         protected override VirtualAdapterClient NewInstance(ClientBaseConfiguration configuration) => new VirtualAdapterClient(configuration);
 
-        public virtual AsyncUnaryCall<ClearArpCacheResponse> ClearARPCacheAsync(EmptyMessage2 request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => ClearARPCacheAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<ClearArpCacheResponse> ClearARPCacheAsync(EmptyMessage2 request, CallOptions options) => CallInvoker.AsyncUnaryCall(ClearARPCacheMethod, null, options, request);
-        public virtual AsyncUnaryCall<LevelMessage> SetVirtualAdapterIPAsync(PrimaryRecord request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => SetVirtualAdapterIPAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<LevelMessage> SetVirtualAdapterIPAsync(PrimaryRecord request, CallOptions options) => CallInvoker.AsyncUnaryCall(SetVirtualAdapterIPMethod, null, options, request);
-        public virtual AsyncUnaryCall<KindMessage> DeleteVirtualAdapterAllDnsAddressesAsync(Token request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => DeleteVirtualAdapterAllDnsAddressesAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<KindMessage> DeleteVirtualAdapterAllDnsAddressesAsync(Token request, CallOptions options) => CallInvoker.AsyncUnaryCall(DeleteVirtualAdapterAllDnsAddressesMethod, null, options, request);
-        public virtual AsyncUnaryCall<DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddressesAsync(NameMessage request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => DeleteVirtualAdapterAllWinsAddressesAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddressesAsync(NameMessage request, CallOptions options) => CallInvoker.AsyncUnaryCall(DeleteVirtualAdapterAllWinsAddressesMethod, null, options, request);
-        public virtual AsyncUnaryCall<StatusMessage2> ClearVirtualAdapterIPAddressesAsync(StringMessage request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => ClearVirtualAdapterIPAddressesAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<StatusMessage2> ClearVirtualAdapterIPAddressesAsync(StringMessage request, CallOptions options) => CallInvoker.AsyncUnaryCall(ClearVirtualAdapterIPAddressesMethod, null, options, request);
-        public virtual AsyncUnaryCall<StatusMessage> AddIPAddressesToVirtualAdapterAsync(AddIpAddressesRequest request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => AddIPAddressesToVirtualAdapterAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<StatusMessage> AddIPAddressesToVirtualAdapterAsync(AddIpAddressesRequest request, CallOptions options) => CallInvoker.AsyncUnaryCall(AddIPAddressesToVirtualAdapterMethod, null, options, request);
-        public virtual AsyncUnaryCall<ModeMessage> AddRoutingRulesAsync(PageGroup request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => AddRoutingRulesAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<ModeMessage> AddRoutingRulesAsync(PageGroup request, CallOptions options) => CallInvoker.AsyncUnaryCall(AddRoutingRulesMethod, null, options, request);
-        public virtual AsyncUnaryCall<EnumMessage> DeleteRoutingRulesAsync(PageBatch request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => DeleteRoutingRulesAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<EnumMessage> DeleteRoutingRulesAsync(PageBatch request, CallOptions options) => CallInvoker.AsyncUnaryCall(DeleteRoutingRulesMethod, null, options, request);
-        public virtual AsyncUnaryCall<TextMessage> StartSECServiceAsync(EmptyMessage2 request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => StartSECServiceAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<TextMessage> StartSECServiceAsync(EmptyMessage2 request, CallOptions options) => CallInvoker.AsyncUnaryCall(StartSECServiceMethod, null, options, request);
-        public virtual AsyncUnaryCall<ScopeMessage> StartUSBServiceAsync(EmptyMessage2 request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => StartUSBServiceAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<ScopeMessage> StartUSBServiceAsync(EmptyMessage2 request, CallOptions options) => CallInvoker.AsyncUnaryCall(StartUSBServiceMethod, null, options, request);
-        public virtual AsyncUnaryCall<StatusFlags> GetServiceCapabilitiesAsync(EmptyMessage2 request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => GetServiceCapabilitiesAsync(request, new CallOptions(headers, deadline, cancellationToken));
-        public virtual AsyncUnaryCall<StatusFlags> GetServiceCapabilitiesAsync(EmptyMessage2 request, CallOptions options) => CallInvoker.AsyncUnaryCall(GetServiceCapabilitiesMethod, null, options, request);
+        public virtual AsyncUnaryCall<ClearArpCacheResponse> ClearARPCacheAsync(EmptyMessage2 request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(ClearARPCacheMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<LevelMessage> SetVirtualAdapterIPAsync(PrimaryRecord request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(SetVirtualAdapterIPMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<StatusMessage2> ClearVirtualAdapterIPAddressesAsync(StringMessage request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(ClearVirtualAdapterIPAddressesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<ModeMessage> AddRoutingRulesAsync(PageGroup request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(AddRoutingRulesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<EnumMessage> DeleteRoutingRulesAsync(PageBatch request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(DeleteRoutingRulesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
     }
 }

@@ -56,12 +56,12 @@ internal sealed partial class ServerProfile
 
 	async Task<string> IDocumentService2.GetTemporaryFolderAsync()
 	{
-		return (await AskAsync<NameItem>(ChunkSource.TemporaryFolder)).Value;
+		return (await session.RequestAsync<NameItem>(ChunkSource.TemporaryFolder, null)).Value;
 	}
 
 	async Task<int> IDocumentService2.GetAvailableSpaceOnOSDiskAsync()
 	{
-		return (await AskAsync<Counter2>(ChunkSource.AvailableDiskSpace)).Value;
+		return (await session.RequestAsync<Counter2>(ChunkSource.AvailableDiskSpace, null)).Value;
 	}
 
 	async Task<FileSyncService.RenameResultCode> IDocumentService2.RenameAsync(string source, string target)
@@ -78,17 +78,9 @@ internal sealed partial class ServerProfile
 		return records != null;
 	}
 
-	/// <summary>Asks the device for a value; it answers with a message of the same kind.</summary>
-	private Task<T> AskAsync<T>(ChunkSource kind)
-	{
-		return session.RequestAsync<T>(kind, null);
-	}
-
 	async Task<IReadOnlyCollection<ProfileKey>> IDocumentService2.GetFolderContentAsync(string path)
 	{
-		folderContentCompletion.Start();
-		session.Navigate(path);
-		await folderContentCompletion.GetTask().WaitAsync(ResponseTimeout);
+		await RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path });
 		return (records ?? new List<LicenseRecord>()).Select(record => new ProfileKey
 		{
 			Name = record.GetName(),
