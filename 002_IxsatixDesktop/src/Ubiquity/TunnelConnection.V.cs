@@ -108,6 +108,10 @@ internal sealed partial class TunnelConnection
             {
                 advanced = RunStep(current);
             }
+            catch (TimeoutException ex)
+            {
+                Log.Error(ex, "VPN step {State}: the device did not answer", current); // the connect's own time limit ends it
+            }
             catch (Exception ex)
             {
                 Log.Error(ex, "VPN step {State} failed", current);
