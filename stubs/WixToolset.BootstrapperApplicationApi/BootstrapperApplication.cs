@@ -27,7 +27,7 @@ namespace WixToolset.BootstrapperApplicationApi
         public event EventHandler<CacheCompleteEventArgs> CacheComplete;
         public event EventHandler<ApplyCompleteEventArgs> ApplyComplete;
 
-        // Burn hands in its engine and the command first, then calls Run.
+        // Burn hands in its engine and the command first, then raises Startup, then calls Run on the UI thread.
         protected virtual void OnCreate(CreateEventArgs args)
         {
         }
@@ -37,7 +37,7 @@ namespace WixToolset.BootstrapperApplicationApi
 
     public static class ManagedBootstrapperApplication
     {
-        // Connects to the Burn process that started this one, then calls OnCreate and Run;
+        // Connects to the Burn process that started this one, then calls OnCreate, raises Startup and calls Run;
         // only Burn can do that, so the stand-in refuses.
         public static void Run(BootstrapperApplication application)
         {

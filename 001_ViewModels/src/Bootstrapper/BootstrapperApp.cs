@@ -1,5 +1,6 @@
 using Bootstrapper.Models;
 using System;
+using System.Windows.Threading;
 using WixToolset.BootstrapperApplicationApi;
 
 namespace Bootstrapper
@@ -10,9 +11,6 @@ namespace Bootstrapper
     //
     class BootstrapperApp : BootstrapperApplication
     {
-        private IEngine? engine;
-        private IBootstrapperCommand? command;
-
         public static bool RestartNow { get; set; }
 
         [STAThread]
@@ -21,17 +19,18 @@ namespace Bootstrapper
             ManagedBootstrapperApplication.Run(new BootstrapperApp());
         }
 
+        // Burn raises Startup after OnCreate, so the stages are bound here
         protected override void OnCreate(CreateEventArgs args)
         {
-            engine = args.Engine;
-            command = args.Command;
+            App.Initialize(args.Engine, args.Command);
+
+            new Stages().Binding(this);
         }
 
         protected override void Run()
         {
-            App.Initialize(engine!, command!);
+            App.MainDispatcher = Dispatcher.CurrentDispatcher; // Run has the UI thread, OnCreate had Burn's
 
-            new Stages().Binding(this);
             Shutdown += (sender, e) =>
             {
                 if (RestartNow) // restart now chosen on the final page
