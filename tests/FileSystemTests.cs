@@ -75,6 +75,22 @@ public class FileSystemTests : IClassFixture<RemoteAccessServerFixture>
     }
 
     [Fact]
+    public async Task RequestsStartedTogetherEachGetTheirOwnAnswer()
+    {
+        IFileSystem files = await ConnectAsync();
+
+        var found = files.ExistsAsync($"/{name}/notes.txt");
+        var missing = files.ExistsAsync($"/{name}/missing.txt");
+        var content = files.GetFolderContentAsync("/" + name);
+        var temporary = new[] { files.GetSystemTemporaryFolderAsync(), files.GetSystemTemporaryFolderAsync() };
+
+        Assert.True(Assert.IsType<ExistsFileResult.Succeeded>(await found).Exists);
+        Assert.False(Assert.IsType<ExistsFileResult.Succeeded>(await missing).Exists);
+        Assert.Equal(["notes.txt", "sub"], Assert.IsType<GetFolderContentResult.Succeeded>(await content).Files.Select(file => file.Name).Order());
+        Assert.All(await Task.WhenAll(temporary), result => Assert.IsType<GetSystemTemporaryFolderResult.Succeeded>(result));
+    }
+
+    [Fact]
     public async Task AvailableSpaceIsThatOfTheMachinesSystemDisk()
     {
         int size = Assert.IsType<GetAvailableSpaceOnOSDiskResult.Succeeded>(await (await ConnectAsync()).GetAvailableSpaceOnOSDiskAsync()).SizeInMegabytes;

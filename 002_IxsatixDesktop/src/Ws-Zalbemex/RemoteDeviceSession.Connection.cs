@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -12,6 +13,7 @@ internal sealed partial class RemoteDeviceSession : IStream
     private EventHandler connectedHandlers;
     private EventHandler closedHandlers;
     private ChatEventHandler sessionEventHandlers;
+    private readonly ConcurrentDictionary<ChunkSource, SemaphoreSlim> requestLocks = new ConcurrentDictionary<ChunkSource, SemaphoreSlim>();
 
     private void OnPropertyChanged(string propertyName)
     {
@@ -115,13 +117,23 @@ internal sealed partial class RemoteDeviceSession : IStream
         return data == null || data.Length == 0 ? default : FieldInfoCache.Deserialize<T>(data);
     }
 
-    /// <summary>Sends a request of kind <paramref name="source"/> to the device and gives its answer, a message of the same kind.</summary>
+    /// <summary>Sends a request of kind <paramref name="source"/> to the device and gives its answer, a message of the same kind.
+    /// The router holds one waiting answer a kind, so the requests of a kind go one at a time.</summary>
     internal async Task<T> RequestAsync<T>(ChunkSource source, object request)
     {
-        CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
-        messageRouter.Read(source, data => answer.TrySetResult(data));
-        Dispatch(source, request, ConnectionState4.Default);
-        return Decode<T>(await answer.GetTask().WaitAsync(TimeSpan.FromMilliseconds(AcknowledgeTimeoutMilliseconds)));
+        SemaphoreSlim requestLock = requestLocks.GetOrAdd(source, _ => new SemaphoreSlim(1, 1));
+        await requestLock.WaitAsync();
+        try
+        {
+            CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
+            messageRouter.Read(source, data => answer.TrySetResult(data));
+            Dispatch(source, request, ConnectionState4.Default);
+            return Decode<T>(await answer.GetTask().WaitAsync(TimeSpan.FromMilliseconds(AcknowledgeTimeoutMilliseconds)));
+        }
+        finally
+        {
+            requestLock.Release();
+        }
     }
 
     /// <summary>True while messages can be sent to the device.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf.WellKnownTypes;
 
@@ -12,6 +13,7 @@ internal sealed partial class ServerProfile
 	private static readonly TimeSpan ResponseTimeout = TimeSpan.FromMilliseconds(30000);
 
 	private readonly CompletionSource<bool> folderContentCompletion = new CompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+	private readonly SemaphoreSlim folderRequestLock = new SemaphoreSlim(1, 1);
 	private CopyResult transferError;
 
 	void IDocumentService2.Handle(RemoteDeviceSession session)
@@ -46,12 +48,12 @@ internal sealed partial class ServerProfile
 
 	async Task<FileSyncService.DeleteResultCode> IDocumentService2.DeleteAsync(string path)
 	{
-		return await RequestFolderAsync(ChunkSource.DeleteRequest, new NameItem { Value = path }) ? FileSyncService.DeleteResultCode.Success : FileSyncService.DeleteResultCode.RemoteFileNotFound;
+		return await RequestFolderAsync(ChunkSource.DeleteRequest, new NameItem { Value = path }) != null ? FileSyncService.DeleteResultCode.Success : FileSyncService.DeleteResultCode.RemoteFileNotFound;
 	}
 
-	Task<bool> IDocumentService2.ExistsAsync(string path)
+	async Task<bool> IDocumentService2.ExistsAsync(string path)
 	{
-		return RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path });
+		return await RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path }) != null;
 	}
 
 	async Task<string> IDocumentService2.GetTemporaryFolderAsync()
@@ -66,22 +68,31 @@ internal sealed partial class ServerProfile
 
 	async Task<FileSyncService.RenameResultCode> IDocumentService2.RenameAsync(string source, string target)
 	{
-		return await RequestFolderAsync(ChunkSource.RenameRequest, new NamePair { Text0 = source, Text1 = target }) ? FileSyncService.RenameResultCode.Success : FileSyncService.RenameResultCode.RemoteFileNotFound;
+		return await RequestFolderAsync(ChunkSource.RenameRequest, new NamePair { Text0 = source, Text1 = target }) != null ? FileSyncService.RenameResultCode.Success : FileSyncService.RenameResultCode.RemoteFileNotFound;
 	}
 
-	/// <summary>Sends a request that the device answers with a folder's content; false when it found no such path.</summary>
-	private async Task<bool> RequestFolderAsync(ChunkSource kind, object request)
+	/// <summary>Sends a request that the device answers with a folder's content; null when it found no such path.
+	/// The answers of these requests are all of one kind, so they go one at a time.</summary>
+	private async Task<List<LicenseRecord>> RequestFolderAsync(ChunkSource kind, object request)
 	{
-		folderContentCompletion.Start();
-		session.Dispatch(kind, request, ConnectionState4.Default);
-		await folderContentCompletion.GetTask().WaitAsync(ResponseTimeout);
-		return records != null;
+		await folderRequestLock.WaitAsync();
+		try
+		{
+			folderContentCompletion.Start();
+			session.Dispatch(kind, request, ConnectionState4.Default);
+			await folderContentCompletion.GetTask().WaitAsync(ResponseTimeout);
+			return records;
+		}
+		finally
+		{
+			folderRequestLock.Release();
+		}
 	}
 
 	async Task<IReadOnlyCollection<ProfileKey>> IDocumentService2.GetFolderContentAsync(string path)
 	{
-		await RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path });
-		return (records ?? new List<LicenseRecord>()).Select(record => new ProfileKey
+		List<LicenseRecord> content = await RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path });
+		return (content ?? new List<LicenseRecord>()).Select(record => new ProfileKey
 		{
 			Name = record.GetName(),
 			IsFolder = record.IsDirectory(),
