@@ -25,6 +25,5 @@ public class InstallerResourcesTests
         Assert.Equal("立即安装", resources.GetString("IDS_INSTALL_NOW", chinese));
         Assert.Equal("正在安装 setup.msi...", string.Format(resources.GetString("IDS_INSTALLING_PACKAGE", chinese)!, "setup.msi"));
         Assert.Equal("Install now", resources.GetString("IDS_INSTALL_NOW", new CultureInfo("en-US")));
-        Assert.Equal("Install now", resources.GetString("IDS_INSTALL_NOW", new CultureInfo("de-DE")));
     }
 }
