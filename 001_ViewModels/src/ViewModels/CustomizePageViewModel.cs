@@ -165,7 +165,7 @@ namespace Bootstrapper.ViewModels
             catch (Exception ex)
             {
                 App.Log(LogLevel.Error, "Failed to get Drive: " +
-                    InstallPath.Substring(0, 1) +
+                    InstallPath.Substring(0, Math.Min(1, InstallPath.Length)) +
                     " info with exception: " +
                     ex.Message);
             }

@@ -107,7 +107,9 @@ namespace Bootstrapper.ViewModels
         {
             currentPageIndex--;
 
-            if (!App.IsCustomize && CurrentPage is CustomizePageView)
+            if (!App.IsCustomize &&
+                App.Target != InstallTarget.Modify &&
+                CurrentPage is CustomizePageView)
             {
                 currentPageIndex--;
             }

@@ -244,7 +244,7 @@ namespace Bootstrapper.ViewModels
 
                 double percent = (100 * (Progress.CacheStagePercent + Progress.ApplyStagePercent)) / 200;
 
-                if (Math.Abs(percent - progressValue) > 1)
+                if (Math.Abs(percent - progressValue) >= 1)
                 {
                     ProgressValue = percent;
                 }

@@ -79,10 +79,10 @@ namespace Bootstrapper.Models
             // Step 1: Remove image objects {\*\nonshppict ...} or {\*\shppict ...}
             // Step 2: Remove image objects {\pict ...}
 
-            string imageGroupPattern = @"\{\\\*?(?:pict|shppict|nonshppict)(?:[^{}]|\{[^{}]*\})*\}";
+            string imageGroupPattern = @"\{\\(?:\*\\)?(?:pict|shppict|nonshppict)(?:[^{}]|\{[^{}]*\})*\}";
             string result = Regex.Replace(rtfContent, imageGroupPattern, "", RegexOptions.IgnoreCase);
 
-            string objectGroupPattern = @"\{\\\*?(?:object|objdata|objclass)(?:[^{}]|\{[^{}]*\})*\}";
+            string objectGroupPattern = @"\{\\(?:\*\\)?(?:object|objdata|objclass)(?:[^{}]|\{[^{}]*\})*\}";
             string result1 = Regex.Replace(result, objectGroupPattern, "", RegexOptions.IgnoreCase);
 
             string imageCommandPattern = @"\\(?:pict|picw|pich|picwgoal|pichgoal|picscalex|picscaley|piccropl|piccropr|piccropt|piccropb|blipupi|blipuid)\d*";
