@@ -53,8 +53,20 @@ public class TransferTests : IClassFixture<RemoteAccessServerFixture>, IDisposab
 
         Assert.IsType<UploadResult.Cancelled>(await files.UploadAsync(file, "/"));
         Assert.IsType<DownloadResult.Cancelled>(await files.DownloadAsync("/" + name, local));
+        Environment.SetEnvironmentVariable("IXSATIX_TEST_DOWNLOADS", local); // a local folder named through a variable
+        Assert.IsType<DownloadResult.Cancelled>(await files.DownloadAsync("/" + name, "%IXSATIX_TEST_DOWNLOADS%"));
         Assert.Equal("on the device", File.ReadAllText(Path.Combine(device, name)));
         Assert.Equal("on this machine", File.ReadAllText(file));
+
+        // A folder that exists on the device is left as it is, its times included.
+        string tree = Directory.CreateDirectory(Path.Combine(local, "tree-" + name)).FullName;
+        Assert.IsType<UploadResult.Succeeded>(await files.UploadAsync(tree, "/"));
+        await files.ExistsAsync("/"); // the agent has handled every message sent before this request
+        DateTime stamp = new DateTime(2001, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        Directory.SetLastWriteTimeUtc(Path.Combine(device, Path.GetFileName(tree)), stamp);
+        Assert.IsType<UploadResult.Cancelled>(await files.UploadAsync(tree, "/"));
+        await files.ExistsAsync("/");
+        Assert.Equal(stamp, Directory.GetLastWriteTimeUtc(Path.Combine(device, Path.GetFileName(tree))));
     }
 
     [Fact]

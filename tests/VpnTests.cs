@@ -70,6 +70,18 @@ public class VpnTests : IClassFixture<RemoteAccessServerFixture>
     }
 
     [Fact]
+    public async Task DisconnectClearsWhatAConnectLeftWhenARouteFailed()
+    {
+        IVpn vpn = await VpnAsync(Workshop);
+
+        Assert.IsType<ConnectVpnResult.GenericError>(await vpn.ConnectAsync(new[] { Address("172.20.0.0", "255.0.255.0") }));
+        Assert.IsType<DisconnectVpnResult.Succeeded>(await vpn.DisconnectAsync());
+
+        Assert.Contains("ip ixsatix0 0.0.0.0 0.0.0.0", desktopService.State());
+        Assert.DoesNotContain(desktopService.State(), line => line.StartsWith("route ixsatix0 "));
+    }
+
+    [Fact]
     public async Task DeviceWithoutNetworkAccessIsUnreachable()
     {
         IVpn vpn = await VpnAsync(NoNetwork);

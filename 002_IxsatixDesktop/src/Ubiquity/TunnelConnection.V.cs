@@ -32,9 +32,10 @@ internal sealed partial class TunnelConnection
 
     public override void Stop(bool interactive)
     {
-        bool started = isStarted;
+        bool started;
         lock (syncRoot)
         {
+            started = isStarted;
             stopRequested = true;
             pendingAnswer = null;
             routingRulesApplied = false;
@@ -168,7 +169,14 @@ internal sealed partial class TunnelConnection
                 {
                     return false;
                 }
-                isStarted = true;
+                lock (syncRoot)
+                {
+                    isStarted = !stopRequested;
+                }
+                if (!isStarted && session.IsDeviceConnected)
+                {
+                    eventSource.Subscribe(false, sessionSeed); // Stop came while the device's end switched on
+                }
                 return Advance(current, ConnectionState.CS4_Connected);
             default:
                 return false;

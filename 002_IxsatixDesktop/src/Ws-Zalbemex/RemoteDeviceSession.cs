@@ -1007,7 +1007,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             RefreshFolder(transferTargetPath);
         }
-        ReportTransfer(TransferReportKind.Completed, CopyResult.CannotOverwrite, string.Empty, string.Empty);
+        ReportTransfer(TransferReportKind.Completed, CopyResult.None, string.Empty, string.Empty);
     }
 
     private bool SendQueuedDirectory(ProtocolMessage message)
@@ -1057,6 +1057,10 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         overwriteDecision = OverwriteDecision.Ask;
                     }
                     return true;
+                }
+                else if (overwriteDecision == OverwriteDecision.Cancel)
+                {
+                    return false;
                 }
             }
         }
@@ -1242,7 +1246,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 try
                 {
-                    FileInfo fileInfo = new FileInfo(Path.Combine(message.Header, message.Signature));
+                    FileInfo fileInfo = new FileInfo(Path.Combine(DelegateCache.ResolvePath(message.Header), message.Signature));
                     TimestampSet timestamps = new TimestampSet
                     {
                         Name = DelegateCache.CombinePath(new string[] { message.Payload, message.Signature }),
@@ -1351,7 +1355,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             if ((request.Format & FormatKind.Query) == FormatKind.Query)
             {
-                if (request.Artist != string.Empty && !Directory.Exists(request.Artist))
+                if (request.Artist != string.Empty && !Directory.Exists(DelegateCache.ResolvePath(request.Artist)))
                 {
                     Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Result = CopyResult.DirectoryDoesNotExist, Sequence = request.Track, Name = request.Title, Folder = request.Artist }, ConnectionState4.Default);
                 }

@@ -252,6 +252,7 @@ internal sealed partial class ClientModel : IEventPublisher
 			return;
 		}
 		isLoggedIn = false;
+		connectTask = null;
 		foreach (RemoteDeviceSession session in sessions.Values.ToList())
 		{
 			session.DeviceConnectionStatus = global::ConnectionStatus.Disconnected;

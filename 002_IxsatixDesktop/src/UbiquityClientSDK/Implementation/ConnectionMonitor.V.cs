@@ -150,6 +150,7 @@ internal sealed partial class ConnectionMonitor
 				routes.AddRange(requestedAddresses);
 				clients.AddRange(requestedAddresses);
 			}
+			ReplaceConnectedClients(clients);
 			foreach (AddressPair route in routes)
 			{
 				RemoteAccessSdk.AddressAndMask target = route.ToAddressAndMask();
@@ -161,7 +162,6 @@ internal sealed partial class ConnectionMonitor
 				addedRoutes.Add(target.Address.ToString());
 			}
 
-			ReplaceConnectedClients(clients);
 			vpnAdapter.IsVPNReady = true;
 		}
 		catch (TimeoutException ex)

@@ -118,13 +118,13 @@ internal sealed partial class ServerProfile
 	{
 		if (!completed)
 		{
-			return new FileSyncService.OperationResult.SuccessResult();
+			return new FileSyncService.OperationResult.PendingResult();
 		}
 		if (transferError != CopyResult.None)
 		{
 			return new FileSyncService.OperationResult.ErrorResult(transferError);
 		}
-		return new FileSyncService.OperationResult.PendingResult();
+		return new FileSyncService.OperationResult.SuccessResult();
 	}
 
 	private static Timestamp ToTimestamp(DateTime? time)

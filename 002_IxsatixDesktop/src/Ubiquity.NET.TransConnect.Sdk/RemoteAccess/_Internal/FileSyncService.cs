@@ -18,10 +18,10 @@ internal static class FileSyncService
     /// <summary>Outcome of an upload or download.</summary>
     internal abstract record OperationResult
     {
-        /// <summary>Every item was transferred or skipped.</summary>
+        /// <summary>The transfer was cancelled, its items left undone.</summary>
         internal sealed record PendingResult : OperationResult;
 
-        /// <summary>The transfer was cancelled.</summary>
+        /// <summary>Every item was transferred or skipped.</summary>
         internal sealed record SuccessResult : OperationResult;
 
         /// <summary>An item failed with the given code.</summary>

@@ -72,8 +72,8 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
             FileSyncService.OperationResult result = await inner.DownloadFileAsync( remotePath, localPath, behavior.AsServiceBehavior( ) );
             return result switch
             {
-                FileSyncService.OperationResult.PendingResult => new DownloadResult.Succeeded( ),
-                FileSyncService.OperationResult.SuccessResult => new DownloadResult.Cancelled( ),
+                FileSyncService.OperationResult.SuccessResult => new DownloadResult.Succeeded( ),
+                FileSyncService.OperationResult.PendingResult => new DownloadResult.Cancelled( ),
                 FileSyncService.OperationResult.ErrorResult failed => failed.GetErrorCode( ) switch
                 {
                     CopyResult.CannotCreateDirectory => new DownloadResult.CannotCreateLocalFolder( ),
@@ -198,8 +198,8 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
             FileSyncService.OperationResult result = await inner.UploadFileAsync( localPath, remotePath, behavior.AsServiceBehavior( ) );
             return result switch
             {
-                FileSyncService.OperationResult.PendingResult => new UploadResult.Succeeded( ),
-                FileSyncService.OperationResult.SuccessResult => new UploadResult.Cancelled( ),
+                FileSyncService.OperationResult.SuccessResult => new UploadResult.Succeeded( ),
+                FileSyncService.OperationResult.PendingResult => new UploadResult.Cancelled( ),
                 FileSyncService.OperationResult.ErrorResult failed => failed.GetErrorCode( ) switch
                 {
                     CopyResult.CannotCreateDirectory => new UploadResult.CannotWriteRemoteFolder( ),

@@ -110,7 +110,7 @@ internal sealed partial class RemoteDevice : IDeviceInfo, INotifyPropertyChanged
                 < 1027 => false,
                 < 1031 => !IsFirmwareZero,
                 1031 => !IsContainerRuntime,
-                _ => false,
+                _ => !IsContainerRuntime,
             };
         }
     }
@@ -930,7 +930,7 @@ internal sealed partial class RemoteDevice : IDeviceInfo, INotifyPropertyChanged
 
             return
                 JoinAddresses(
-                    bridgeEndpoints,
+                    AddressPair.Exclude(privateEndpoints, bridgeEndpoints),
                     wanEndpoints);
         }
     }
