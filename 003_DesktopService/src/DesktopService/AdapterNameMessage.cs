@@ -15,8 +15,8 @@ public abstract class AdapterNameMessage<T> : SingleFieldMessage<T, string>
     }
 }
 
-public sealed class Token : AdapterNameMessage<Token> { }
+public sealed class DeleteDnsAddressesRequest : AdapterNameMessage<DeleteDnsAddressesRequest> { }
 
-public sealed class NameMessage : AdapterNameMessage<NameMessage> { }
+public sealed class DeleteWinsAddressesRequest : AdapterNameMessage<DeleteWinsAddressesRequest> { }
 
-public sealed class StringMessage : AdapterNameMessage<StringMessage> { }
+public sealed class ClearIpAddressesRequest : AdapterNameMessage<ClearIpAddressesRequest> { }

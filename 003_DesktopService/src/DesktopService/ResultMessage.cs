@@ -11,16 +11,18 @@ public abstract class ResultMessage<T> : SingleFieldMessage<T, ResultHolder.Resu
     }
 }
 
-public sealed class LevelMessage : ResultMessage<LevelMessage> { }
+public sealed class SetIpResponse : ResultMessage<SetIpResponse> { }
 
-public sealed class KindMessage : ResultMessage<KindMessage> { }
+public sealed class DeleteDnsAddressesResponse : ResultMessage<DeleteDnsAddressesResponse> { }
 
-public sealed class StatusMessage2 : ResultMessage<StatusMessage2> { }
+public sealed class ClearIpAddressesResponse : ResultMessage<ClearIpAddressesResponse> { }
 
-public sealed class ModeMessage : ResultMessage<ModeMessage> { }
+public sealed class AddIpAddressesResponse : ResultMessage<AddIpAddressesResponse> { }
 
-public sealed class EnumMessage : ResultMessage<EnumMessage> { }
+public sealed class AddRoutingRulesResponse : ResultMessage<AddRoutingRulesResponse> { }
 
-public sealed class TextMessage : ResultMessage<TextMessage> { }
+public sealed class DeleteRoutingRulesResponse : ResultMessage<DeleteRoutingRulesResponse> { }
 
-public sealed class ScopeMessage : ResultMessage<ScopeMessage> { }
+public sealed class StartSecServiceResponse : ResultMessage<StartSecServiceResponse> { }
+
+public sealed class StartUsbServiceResponse : ResultMessage<StartUsbServiceResponse> { }

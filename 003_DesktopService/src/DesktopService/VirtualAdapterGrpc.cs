@@ -3,9 +3,6 @@ using Grpc.Core;
 
 public static partial class VirtualAdapterGrpc
 {
-    // Nested: the global StatusMessage is 002's internal struct.
-    public sealed class StatusMessage : ResultMessage<StatusMessage> { }
-
     private static void SerializeMessage(IMessage message, SerializationContext context)
     {
         context.SetPayloadLength(message.CalculateSize());
@@ -21,25 +18,25 @@ public static partial class VirtualAdapterGrpc
 
     private sealed partial class MarshallerSingleton
     {
-        public EmptyMessage2 DeserializeEmptyMessage2(DeserializationContext context) => DeserializeMessage(context, EmptyMessage2.Parser);
+        public EmptyMessage DeserializeEmptyMessage(DeserializationContext context) => DeserializeMessage(context, EmptyMessage.Parser);
         public ClearArpCacheResponse DeserializeClearArpCacheResponse(DeserializationContext context) => DeserializeMessage(context, ClearArpCacheResponse.Parser);
-        public PrimaryRecord DeserializePrimaryRecord(DeserializationContext context) => DeserializeMessage(context, PrimaryRecord.Parser);
-        public LevelMessage DeserializeLevelMessage(DeserializationContext context) => DeserializeMessage(context, LevelMessage.Parser);
-        public Token DeserializeToken(DeserializationContext context) => DeserializeMessage(context, Token.Parser);
-        public KindMessage DeserializeKindMessage(DeserializationContext context) => DeserializeMessage(context, KindMessage.Parser);
-        public NameMessage DeserializeNameMessage(DeserializationContext context) => DeserializeMessage(context, NameMessage.Parser);
+        public SetIpRequest DeserializeSetIpRequest(DeserializationContext context) => DeserializeMessage(context, SetIpRequest.Parser);
+        public SetIpResponse DeserializeSetIpResponse(DeserializationContext context) => DeserializeMessage(context, SetIpResponse.Parser);
+        public DeleteDnsAddressesRequest DeserializeDeleteDnsAddressesRequest(DeserializationContext context) => DeserializeMessage(context, DeleteDnsAddressesRequest.Parser);
+        public DeleteDnsAddressesResponse DeserializeDeleteDnsAddressesResponse(DeserializationContext context) => DeserializeMessage(context, DeleteDnsAddressesResponse.Parser);
+        public DeleteWinsAddressesRequest DeserializeDeleteWinsAddressesRequest(DeserializationContext context) => DeserializeMessage(context, DeleteWinsAddressesRequest.Parser);
         public DeleteWinsAddressesResponse DeserializeDeleteWinsAddressesResponse(DeserializationContext context) => DeserializeMessage(context, DeleteWinsAddressesResponse.Parser);
-        public StringMessage DeserializeStringMessage(DeserializationContext context) => DeserializeMessage(context, StringMessage.Parser);
-        public StatusMessage2 DeserializeStatusMessage2(DeserializationContext context) => DeserializeMessage(context, StatusMessage2.Parser);
+        public ClearIpAddressesRequest DeserializeClearIpAddressesRequest(DeserializationContext context) => DeserializeMessage(context, ClearIpAddressesRequest.Parser);
+        public ClearIpAddressesResponse DeserializeClearIpAddressesResponse(DeserializationContext context) => DeserializeMessage(context, ClearIpAddressesResponse.Parser);
         public AddIpAddressesRequest DeserializeAddIpAddressesRequest(DeserializationContext context) => DeserializeMessage(context, AddIpAddressesRequest.Parser);
-        public StatusMessage DeserializeStatusMessage(DeserializationContext context) => DeserializeMessage(context, StatusMessage.Parser);
-        public PageGroup DeserializePageGroup(DeserializationContext context) => DeserializeMessage(context, PageGroup.Parser);
-        public ModeMessage DeserializeModeMessage(DeserializationContext context) => DeserializeMessage(context, ModeMessage.Parser);
-        public PageBatch DeserializePageBatch(DeserializationContext context) => DeserializeMessage(context, PageBatch.Parser);
-        public EnumMessage DeserializeEnumMessage(DeserializationContext context) => DeserializeMessage(context, EnumMessage.Parser);
-        public TextMessage DeserializeTextMessage(DeserializationContext context) => DeserializeMessage(context, TextMessage.Parser);
-        public ScopeMessage DeserializeScopeMessage(DeserializationContext context) => DeserializeMessage(context, ScopeMessage.Parser);
-        public StatusFlags DeserializeStatusFlags(DeserializationContext context) => DeserializeMessage(context, StatusFlags.Parser);
+        public AddIpAddressesResponse DeserializeAddIpAddressesResponse(DeserializationContext context) => DeserializeMessage(context, AddIpAddressesResponse.Parser);
+        public AddRoutingRulesRequest DeserializeAddRoutingRulesRequest(DeserializationContext context) => DeserializeMessage(context, AddRoutingRulesRequest.Parser);
+        public AddRoutingRulesResponse DeserializeAddRoutingRulesResponse(DeserializationContext context) => DeserializeMessage(context, AddRoutingRulesResponse.Parser);
+        public DeleteRoutingRulesRequest DeserializeDeleteRoutingRulesRequest(DeserializationContext context) => DeserializeMessage(context, DeleteRoutingRulesRequest.Parser);
+        public DeleteRoutingRulesResponse DeserializeDeleteRoutingRulesResponse(DeserializationContext context) => DeserializeMessage(context, DeleteRoutingRulesResponse.Parser);
+        public StartSecServiceResponse DeserializeStartSecServiceResponse(DeserializationContext context) => DeserializeMessage(context, StartSecServiceResponse.Parser);
+        public StartUsbServiceResponse DeserializeStartUsbServiceResponse(DeserializationContext context) => DeserializeMessage(context, StartUsbServiceResponse.Parser);
+        public ServiceCapabilities DeserializeServiceCapabilities(DeserializationContext context) => DeserializeMessage(context, ServiceCapabilities.Parser);
     }
 
     /// <summary>
@@ -70,10 +67,10 @@ public static partial class VirtualAdapterGrpc
 
         protected override VirtualAdapterClient NewInstance(ClientBaseConfiguration configuration) => new VirtualAdapterClient(configuration);
 
-        public virtual AsyncUnaryCall<ClearArpCacheResponse> ClearARPCacheAsync(EmptyMessage2 request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(ClearARPCacheMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
-        public virtual AsyncUnaryCall<LevelMessage> SetVirtualAdapterIPAsync(PrimaryRecord request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(SetVirtualAdapterIPMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
-        public virtual AsyncUnaryCall<StatusMessage2> ClearVirtualAdapterIPAddressesAsync(StringMessage request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(ClearVirtualAdapterIPAddressesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
-        public virtual AsyncUnaryCall<ModeMessage> AddRoutingRulesAsync(PageGroup request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(AddRoutingRulesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
-        public virtual AsyncUnaryCall<EnumMessage> DeleteRoutingRulesAsync(PageBatch request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(DeleteRoutingRulesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<ClearArpCacheResponse> ClearARPCacheAsync(EmptyMessage request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(ClearARPCacheMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<SetIpResponse> SetVirtualAdapterIPAsync(SetIpRequest request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(SetVirtualAdapterIPMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<ClearIpAddressesResponse> ClearVirtualAdapterIPAddressesAsync(ClearIpAddressesRequest request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(ClearVirtualAdapterIPAddressesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<AddRoutingRulesResponse> AddRoutingRulesAsync(AddRoutingRulesRequest request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(AddRoutingRulesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
+        public virtual AsyncUnaryCall<DeleteRoutingRulesResponse> DeleteRoutingRulesAsync(DeleteRoutingRulesRequest request, Metadata headers = null, DateTime? deadline = null, CancellationToken cancellationToken = default) => CallInvoker.AsyncUnaryCall(DeleteRoutingRulesMethod, null, new CallOptions(headers, deadline, cancellationToken), request);
     }
 }

@@ -19,33 +19,33 @@ internal sealed class VirtualAdapterRoutingClient : IRoutingService
 
 	public bool SetAdapterAddress(string adapterName, string address, string netmask, out int errorCode)
 	{
-		var request = new PrimaryRecord { AdapterName = adapterName, Address = address, Mask = netmask };
-		LevelMessage reply = Call(this._client.SetVirtualAdapterIPAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
+		var request = new SetIpRequest { AdapterName = adapterName, Address = address, Mask = netmask };
+		SetIpResponse reply = Call(this._client.SetVirtualAdapterIPAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
 		return ToResult(reply.Result, out errorCode);
 	}
 
 	public bool ClearAdapterAddresses(string adapterName, out int errorCode)
 	{
-		var request = new StringMessage { AdapterName = adapterName };
-		StatusMessage2 reply = Call(this._client.ClearVirtualAdapterIPAddressesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
+		var request = new ClearIpAddressesRequest { AdapterName = adapterName };
+		ClearIpAddressesResponse reply = Call(this._client.ClearVirtualAdapterIPAddressesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
 		return ToResult(reply.Result, out errorCode);
 	}
 
 	public bool AddRoute(string adapterName, string destination, string netmask, string gateway, out int errorCode)
 	{
-		var request = new PageGroup { AdapterName = adapterName };
+		var request = new AddRoutingRulesRequest { AdapterName = adapterName };
 		request.Destinations.Add(destination);
 		request.Masks.Add(netmask);
 		request.Gateways.Add(gateway);
-		ModeMessage reply = Call(this._client.AddRoutingRulesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
+		AddRoutingRulesResponse reply = Call(this._client.AddRoutingRulesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
 		return ToResult(reply.Result, out errorCode);
 	}
 
 	public bool DeleteRoute(string adapterName, string destination, out int errorCode)
 	{
-		var request = new PageBatch { AdapterName = adapterName };
+		var request = new DeleteRoutingRulesRequest { AdapterName = adapterName };
 		request.Destinations.Add(destination);
-		EnumMessage reply = Call(this._client.DeleteRoutingRulesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
+		DeleteRoutingRulesResponse reply = Call(this._client.DeleteRoutingRulesAsync(request, deadline: DateTime.UtcNow.Add(CallTimeout)));
 		return ToResult(reply.Result, out errorCode);
 	}
 

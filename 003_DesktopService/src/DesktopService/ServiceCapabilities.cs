@@ -1,11 +1,11 @@
 using Google.Protobuf;
 
 /// <summary>The service's capabilities as flags.</summary>
-public sealed class StatusFlags : SingleFieldMessage<StatusFlags, uint>
+public sealed class ServiceCapabilities : SingleFieldMessage<ServiceCapabilities, uint>
 {
     private static readonly FieldCodec<uint> Codec = FieldCodec.ForUInt32(8);
 
-    public StatusFlags() : base(8, Codec, 0) { }
+    public ServiceCapabilities() : base(8, Codec, 0) { }
 
     public uint Flags
     {

@@ -1,7 +1,7 @@
 using Google.Protobuf;
 
 /// <summary>The VirtualAdapter message without fields.</summary>
-public sealed class EmptyMessage2 : ProtoMessage<EmptyMessage2>
+public sealed partial class EmptyMessage : ProtoMessage<EmptyMessage>
 {
     protected override void WriteFields(ref WriteContext output) { }
 
@@ -9,9 +9,9 @@ public sealed class EmptyMessage2 : ProtoMessage<EmptyMessage2>
 
     protected override bool ReadField(ref ParseContext input, uint tag) => false;
 
-    protected override void MergeFields(EmptyMessage2 other) { }
+    protected override void MergeFields(EmptyMessage other) { }
 
-    protected override bool FieldsEqual(EmptyMessage2 other) => true;
+    protected override bool FieldsEqual(EmptyMessage other) => true;
 
     protected override int FieldsHash() => 1;
 }

@@ -2,7 +2,7 @@ using Google.Protobuf;
 using Google.Protobuf.Collections;
 
 /// <summary>The routing rules to add to an adapter: destination, mask and gateway at the same index.</summary>
-public sealed class PageGroup : ProtoMessage<PageGroup>
+public sealed class AddRoutingRulesRequest : ProtoMessage<AddRoutingRulesRequest>
 {
     private static readonly FieldCodec<string> DestinationsCodec = FieldCodec.ForString(10);
     private static readonly FieldCodec<string> MasksCodec = FieldCodec.ForString(18);
@@ -43,7 +43,7 @@ public sealed class PageGroup : ProtoMessage<PageGroup>
         }
     }
 
-    protected override void MergeFields(PageGroup other)
+    protected override void MergeFields(AddRoutingRulesRequest other)
     {
         Destinations.Add(other.Destinations);
         Masks.Add(other.Masks);
@@ -54,7 +54,7 @@ public sealed class PageGroup : ProtoMessage<PageGroup>
         }
     }
 
-    protected override bool FieldsEqual(PageGroup other) => Destinations.Equals(other.Destinations) && Masks.Equals(other.Masks) && Gateways.Equals(other.Gateways) && AdapterName == other.AdapterName;
+    protected override bool FieldsEqual(AddRoutingRulesRequest other) => Destinations.Equals(other.Destinations) && Masks.Equals(other.Masks) && Gateways.Equals(other.Gateways) && AdapterName == other.AdapterName;
 
     protected override int FieldsHash() => HashCode.Combine(Destinations, Masks, Gateways, AdapterName);
 }

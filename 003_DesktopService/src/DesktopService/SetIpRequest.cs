@@ -1,7 +1,7 @@
 using Google.Protobuf;
 
 /// <summary>The address and mask to set on an adapter.</summary>
-public sealed class PrimaryRecord : ProtoMessage<PrimaryRecord>
+public sealed class SetIpRequest : ProtoMessage<SetIpRequest>
 {
     private string _address = string.Empty;
     private string _mask = string.Empty;
@@ -45,7 +45,7 @@ public sealed class PrimaryRecord : ProtoMessage<PrimaryRecord>
         }
     }
 
-    protected override void MergeFields(PrimaryRecord other)
+    protected override void MergeFields(SetIpRequest other)
     {
         if (other.Address.Length != 0)
         {
@@ -63,7 +63,7 @@ public sealed class PrimaryRecord : ProtoMessage<PrimaryRecord>
         }
     }
 
-    protected override bool FieldsEqual(PrimaryRecord other) => Address == other.Address && Mask == other.Mask && AdapterName == other.AdapterName;
+    protected override bool FieldsEqual(SetIpRequest other) => Address == other.Address && Mask == other.Mask && AdapterName == other.AdapterName;
 
     protected override int FieldsHash() => HashCode.Combine(Address, Mask, AdapterName);
 }

@@ -183,7 +183,7 @@ public sealed partial class ClearArpCacheResponse : Google.Protobuf.IMessage<Cle
     }
 }
 
-public sealed class EmptyMessage
+public sealed partial class EmptyMessage
 {
     public EmptyMessage() { }
 }
@@ -389,21 +389,21 @@ public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
         _logger = logger;
     }
 
-    public override Task<LevelMessage> SetVirtualAdapterIP(PrimaryRecord request, Grpc.Core.ServerCallContext context)
+    public override Task<SetIpResponse> SetVirtualAdapterIP(SetIpRequest request, Grpc.Core.ServerCallContext context)
     {
         _logger.LogInformation("SetVirtualAdapterIP {Address}/{Mask} on {Adapter}", request.Address, request.Mask, request.AdapterName);
         bool done = _settings.RoutingService.SetAdapterAddress(request.AdapterName, request.Address, request.Mask, out int errorCode);
-        return Task.FromResult(new LevelMessage { Result = ToResult(done, errorCode) });
+        return Task.FromResult(new SetIpResponse { Result = ToResult(done, errorCode) });
     }
 
-    public override Task<StatusMessage2> ClearVirtualAdapterIPAddresses(StringMessage request, Grpc.Core.ServerCallContext context)
+    public override Task<ClearIpAddressesResponse> ClearVirtualAdapterIPAddresses(ClearIpAddressesRequest request, Grpc.Core.ServerCallContext context)
     {
         _logger.LogInformation("ClearVirtualAdapterIPAddresses on {Adapter}", request.AdapterName);
         bool done = _settings.RoutingService.ClearAdapterAddresses(request.AdapterName, out int errorCode);
-        return Task.FromResult(new StatusMessage2 { Result = ToResult(done, errorCode) });
+        return Task.FromResult(new ClearIpAddressesResponse { Result = ToResult(done, errorCode) });
     }
 
-    public override Task<ModeMessage> AddRoutingRules(PageGroup request, Grpc.Core.ServerCallContext context)
+    public override Task<AddRoutingRulesResponse> AddRoutingRules(AddRoutingRulesRequest request, Grpc.Core.ServerCallContext context)
     {
         _logger.LogInformation("AddRoutingRules: {Count} on {Adapter}", request.Destinations.Count, request.AdapterName);
         bool done = true;
@@ -413,10 +413,10 @@ public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
             done = _settings.RoutingService.AddRoute(request.AdapterName, request.Destinations[i], request.Masks[i], request.Gateways[i], out errorCode);
         }
 
-        return Task.FromResult(new ModeMessage { Result = ToResult(done, errorCode) });
+        return Task.FromResult(new AddRoutingRulesResponse { Result = ToResult(done, errorCode) });
     }
 
-    public override Task<EnumMessage> DeleteRoutingRules(PageBatch request, Grpc.Core.ServerCallContext context)
+    public override Task<DeleteRoutingRulesResponse> DeleteRoutingRules(DeleteRoutingRulesRequest request, Grpc.Core.ServerCallContext context)
     {
         _logger.LogInformation("DeleteRoutingRules: {Count} on {Adapter}", request.Destinations.Count, request.AdapterName);
         bool done = true;
@@ -430,7 +430,7 @@ public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
             }
         }
 
-        return Task.FromResult(new EnumMessage { Result = ToResult(done, errorCode) });
+        return Task.FromResult(new DeleteRoutingRulesResponse { Result = ToResult(done, errorCode) });
     }
 
     private const int ENODEV = 19;
@@ -660,129 +660,129 @@ public static partial class VirtualAdapterGrpc
     static VirtualAdapterGrpc()
     {
         ServiceName = StringCache.Get(2100631304);
-        EmptyMessage2Marshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeEmptyMessage2);
+        EmptyMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeEmptyMessage);
         ClearArpCacheResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeClearArpCacheResponse);
-        PrimaryRecordMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializePrimaryRecord);
-        LevelMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeLevelMessage);
-        TokenMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeToken);
-        KindMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeKindMessage);
-        NameMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeNameMessage);
+        SetIpRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeSetIpRequest);
+        SetIpResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeSetIpResponse);
+        DeleteDnsAddressesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteDnsAddressesRequest);
+        DeleteDnsAddressesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteDnsAddressesResponse);
+        DeleteWinsAddressesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteWinsAddressesRequest);
         DeleteWinsAddressesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteWinsAddressesResponse);
-        StringMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStringMessage);
-        StatusMessage2Marshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStatusMessage2);
+        ClearIpAddressesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeClearIpAddressesRequest);
+        ClearIpAddressesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeClearIpAddressesResponse);
         AddIpAddressesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeAddIpAddressesRequest);
-        StatusMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStatusMessage);
-        PageGroupMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializePageGroup);
-        ModeMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeModeMessage);
-        PageBatchMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializePageBatch);
-        EnumMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeEnumMessage);
-        TextMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeTextMessage);
-        ScopeMessageMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeScopeMessage);
-        StatusFlagsMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStatusFlags);
-        ClearARPCacheMethod = new Grpc.Core.Method<EmptyMessage2, ClearArpCacheResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630637), EmptyMessage2Marshaller, ClearArpCacheResponseMarshaller);
-        SetVirtualAdapterIPMethod = new Grpc.Core.Method<PrimaryRecord, LevelMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630929), PrimaryRecordMarshaller, LevelMessageMarshaller);
-        DeleteVirtualAdapterAllDnsAddressesMethod = new Grpc.Core.Method<Token, KindMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630971), TokenMarshaller, KindMessageMarshaller);
-        DeleteVirtualAdapterAllWinsAddressesMethod = new Grpc.Core.Method<NameMessage, DeleteWinsAddressesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630997), NameMessageMarshaller, DeleteWinsAddressesResponseMarshaller);
-        ClearVirtualAdapterIPAddressesMethod = new Grpc.Core.Method<StringMessage, StatusMessage2>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631008), StringMessageMarshaller, StatusMessage2Marshaller);
-        AddIPAddressesToVirtualAdapterMethod = new Grpc.Core.Method<AddIpAddressesRequest, StatusMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630789), AddIpAddressesRequestMarshaller, StatusMessageMarshaller);
-        AddRoutingRulesMethod = new Grpc.Core.Method<PageGroup, ModeMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630874), PageGroupMarshaller, ModeMessageMarshaller);
-        DeleteRoutingRulesMethod = new Grpc.Core.Method<PageBatch, EnumMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630848), PageBatchMarshaller, EnumMessageMarshaller);
-        StartSECServiceMethod = new Grpc.Core.Method<EmptyMessage2, TextMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631337), EmptyMessage2Marshaller, TextMessageMarshaller);
-        StartUSBServiceMethod = new Grpc.Core.Method<EmptyMessage2, ScopeMessage>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631391), EmptyMessage2Marshaller, ScopeMessageMarshaller);
-        GetServiceCapabilitiesMethod = new Grpc.Core.Method<EmptyMessage2, StatusFlags>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631365), EmptyMessage2Marshaller, StatusFlagsMarshaller);
+        AddIpAddressesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeAddIpAddressesResponse);
+        AddRoutingRulesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeAddRoutingRulesRequest);
+        AddRoutingRulesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeAddRoutingRulesResponse);
+        DeleteRoutingRulesRequestMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteRoutingRulesRequest);
+        DeleteRoutingRulesResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeDeleteRoutingRulesResponse);
+        StartSecServiceResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStartSecServiceResponse);
+        StartUsbServiceResponseMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeStartUsbServiceResponse);
+        ServiceCapabilitiesMarshaller = Grpc.Core.Marshallers.Create(SerializeMessage, MarshallerSingleton.Instance.DeserializeServiceCapabilities);
+        ClearARPCacheMethod = new Grpc.Core.Method<EmptyMessage, ClearArpCacheResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630637), EmptyMessageMarshaller, ClearArpCacheResponseMarshaller);
+        SetVirtualAdapterIPMethod = new Grpc.Core.Method<SetIpRequest, SetIpResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630929), SetIpRequestMarshaller, SetIpResponseMarshaller);
+        DeleteVirtualAdapterAllDnsAddressesMethod = new Grpc.Core.Method<DeleteDnsAddressesRequest, DeleteDnsAddressesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630971), DeleteDnsAddressesRequestMarshaller, DeleteDnsAddressesResponseMarshaller);
+        DeleteVirtualAdapterAllWinsAddressesMethod = new Grpc.Core.Method<DeleteWinsAddressesRequest, DeleteWinsAddressesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630997), DeleteWinsAddressesRequestMarshaller, DeleteWinsAddressesResponseMarshaller);
+        ClearVirtualAdapterIPAddressesMethod = new Grpc.Core.Method<ClearIpAddressesRequest, ClearIpAddressesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631008), ClearIpAddressesRequestMarshaller, ClearIpAddressesResponseMarshaller);
+        AddIPAddressesToVirtualAdapterMethod = new Grpc.Core.Method<AddIpAddressesRequest, AddIpAddressesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630789), AddIpAddressesRequestMarshaller, AddIpAddressesResponseMarshaller);
+        AddRoutingRulesMethod = new Grpc.Core.Method<AddRoutingRulesRequest, AddRoutingRulesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630874), AddRoutingRulesRequestMarshaller, AddRoutingRulesResponseMarshaller);
+        DeleteRoutingRulesMethod = new Grpc.Core.Method<DeleteRoutingRulesRequest, DeleteRoutingRulesResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100630848), DeleteRoutingRulesRequestMarshaller, DeleteRoutingRulesResponseMarshaller);
+        StartSECServiceMethod = new Grpc.Core.Method<EmptyMessage, StartSecServiceResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631337), EmptyMessageMarshaller, StartSecServiceResponseMarshaller);
+        StartUSBServiceMethod = new Grpc.Core.Method<EmptyMessage, StartUsbServiceResponse>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631391), EmptyMessageMarshaller, StartUsbServiceResponseMarshaller);
+        GetServiceCapabilitiesMethod = new Grpc.Core.Method<EmptyMessage, ServiceCapabilities>(Grpc.Core.MethodType.Unary, ServiceName, StringCache.Get(2100631365), EmptyMessageMarshaller, ServiceCapabilitiesMarshaller);
     }
 
     private static readonly string ServiceName;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<EmptyMessage2> EmptyMessage2Marshaller;
+    private static readonly Grpc.Core.Marshaller<EmptyMessage> EmptyMessageMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     private static readonly Grpc.Core.Marshaller<ClearArpCacheResponse> ClearArpCacheResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<PrimaryRecord> PrimaryRecordMarshaller;
+    private static readonly Grpc.Core.Marshaller<SetIpRequest> SetIpRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<LevelMessage> LevelMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<SetIpResponse> SetIpResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<Token> TokenMarshaller;
+    private static readonly Grpc.Core.Marshaller<DeleteDnsAddressesRequest> DeleteDnsAddressesRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<KindMessage> KindMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<DeleteDnsAddressesResponse> DeleteDnsAddressesResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<NameMessage> NameMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<DeleteWinsAddressesRequest> DeleteWinsAddressesRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     private static readonly Grpc.Core.Marshaller<DeleteWinsAddressesResponse> DeleteWinsAddressesResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<StringMessage> StringMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<ClearIpAddressesRequest> ClearIpAddressesRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<StatusMessage2> StatusMessage2Marshaller;
+    private static readonly Grpc.Core.Marshaller<ClearIpAddressesResponse> ClearIpAddressesResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     private static readonly Grpc.Core.Marshaller<AddIpAddressesRequest> AddIpAddressesRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<StatusMessage> StatusMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<AddIpAddressesResponse> AddIpAddressesResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<PageGroup> PageGroupMarshaller;
+    private static readonly Grpc.Core.Marshaller<AddRoutingRulesRequest> AddRoutingRulesRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<ModeMessage> ModeMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<AddRoutingRulesResponse> AddRoutingRulesResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<PageBatch> PageBatchMarshaller;
+    private static readonly Grpc.Core.Marshaller<DeleteRoutingRulesRequest> DeleteRoutingRulesRequestMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<EnumMessage> EnumMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<DeleteRoutingRulesResponse> DeleteRoutingRulesResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<TextMessage> TextMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<StartSecServiceResponse> StartSecServiceResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<ScopeMessage> ScopeMessageMarshaller;
+    private static readonly Grpc.Core.Marshaller<StartUsbServiceResponse> StartUsbServiceResponseMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Marshaller<StatusFlags> StatusFlagsMarshaller;
+    private static readonly Grpc.Core.Marshaller<ServiceCapabilities> ServiceCapabilitiesMarshaller;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<EmptyMessage2, ClearArpCacheResponse> ClearARPCacheMethod;
+    private static readonly Grpc.Core.Method<EmptyMessage, ClearArpCacheResponse> ClearARPCacheMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<PrimaryRecord, LevelMessage> SetVirtualAdapterIPMethod;
+    private static readonly Grpc.Core.Method<SetIpRequest, SetIpResponse> SetVirtualAdapterIPMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<Token, KindMessage> DeleteVirtualAdapterAllDnsAddressesMethod;
+    private static readonly Grpc.Core.Method<DeleteDnsAddressesRequest, DeleteDnsAddressesResponse> DeleteVirtualAdapterAllDnsAddressesMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<NameMessage, DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddressesMethod;
+    private static readonly Grpc.Core.Method<DeleteWinsAddressesRequest, DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddressesMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<StringMessage, StatusMessage2> ClearVirtualAdapterIPAddressesMethod;
+    private static readonly Grpc.Core.Method<ClearIpAddressesRequest, ClearIpAddressesResponse> ClearVirtualAdapterIPAddressesMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<AddIpAddressesRequest, StatusMessage> AddIPAddressesToVirtualAdapterMethod;
+    private static readonly Grpc.Core.Method<AddIpAddressesRequest, AddIpAddressesResponse> AddIPAddressesToVirtualAdapterMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<PageGroup, ModeMessage> AddRoutingRulesMethod;
+    private static readonly Grpc.Core.Method<AddRoutingRulesRequest, AddRoutingRulesResponse> AddRoutingRulesMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<PageBatch, EnumMessage> DeleteRoutingRulesMethod;
+    private static readonly Grpc.Core.Method<DeleteRoutingRulesRequest, DeleteRoutingRulesResponse> DeleteRoutingRulesMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<EmptyMessage2, TextMessage> StartSECServiceMethod;
+    private static readonly Grpc.Core.Method<EmptyMessage, StartSecServiceResponse> StartSECServiceMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<EmptyMessage2, ScopeMessage> StartUSBServiceMethod;
+    private static readonly Grpc.Core.Method<EmptyMessage, StartUsbServiceResponse> StartUSBServiceMethod;
 
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-    private static readonly Grpc.Core.Method<EmptyMessage2, StatusFlags> GetServiceCapabilitiesMethod;
+    private static readonly Grpc.Core.Method<EmptyMessage, ServiceCapabilities> GetServiceCapabilitiesMethod;
 
     [global::System.Serializable]
     private sealed partial class MarshallerSingleton
@@ -800,67 +800,67 @@ public static partial class VirtualAdapterGrpc
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<ClearArpCacheResponse> ClearARPCache(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<ClearArpCacheResponse> ClearARPCache(EmptyMessage request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<LevelMessage> SetVirtualAdapterIP(PrimaryRecord request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<SetIpResponse> SetVirtualAdapterIP(SetIpRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<KindMessage> DeleteVirtualAdapterAllDnsAddresses(Token request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<DeleteDnsAddressesResponse> DeleteVirtualAdapterAllDnsAddresses(DeleteDnsAddressesRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddresses(NameMessage request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<DeleteWinsAddressesResponse> DeleteVirtualAdapterAllWinsAddresses(DeleteWinsAddressesRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<StatusMessage2> ClearVirtualAdapterIPAddresses(StringMessage request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<ClearIpAddressesResponse> ClearVirtualAdapterIPAddresses(ClearIpAddressesRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<StatusMessage> AddIPAddressesToVirtualAdapter(AddIpAddressesRequest request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<AddIpAddressesResponse> AddIPAddressesToVirtualAdapter(AddIpAddressesRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<ModeMessage> AddRoutingRules(PageGroup request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<AddRoutingRulesResponse> AddRoutingRules(AddRoutingRulesRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<EnumMessage> DeleteRoutingRules(PageBatch request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<DeleteRoutingRulesResponse> DeleteRoutingRules(DeleteRoutingRulesRequest request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<TextMessage> StartSECService(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<StartSecServiceResponse> StartSECService(EmptyMessage request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<ScopeMessage> StartUSBService(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<StartUsbServiceResponse> StartUSBService(EmptyMessage request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }
 
         [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
-        public virtual global::System.Threading.Tasks.Task<StatusFlags> GetServiceCapabilities(EmptyMessage2 request, Grpc.Core.ServerCallContext context)
+        public virtual global::System.Threading.Tasks.Task<ServiceCapabilities> GetServiceCapabilities(EmptyMessage request, Grpc.Core.ServerCallContext context)
         {
             throw new Grpc.Core.RpcException(new Grpc.Core.Status(Grpc.Core.StatusCode.Unimplemented, string.Empty));
         }

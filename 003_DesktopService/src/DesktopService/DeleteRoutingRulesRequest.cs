@@ -2,7 +2,7 @@ using Google.Protobuf;
 using Google.Protobuf.Collections;
 
 /// <summary>The destinations of the routing rules to delete from an adapter.</summary>
-public sealed class PageBatch : ProtoMessage<PageBatch>
+public sealed class DeleteRoutingRulesRequest : ProtoMessage<DeleteRoutingRulesRequest>
 {
     private static readonly FieldCodec<string> DestinationsCodec = FieldCodec.ForString(10);
     private string _adapterName = string.Empty;
@@ -33,7 +33,7 @@ public sealed class PageBatch : ProtoMessage<PageBatch>
         }
     }
 
-    protected override void MergeFields(PageBatch other)
+    protected override void MergeFields(DeleteRoutingRulesRequest other)
     {
         Destinations.Add(other.Destinations);
         if (other.AdapterName.Length != 0)
@@ -42,7 +42,7 @@ public sealed class PageBatch : ProtoMessage<PageBatch>
         }
     }
 
-    protected override bool FieldsEqual(PageBatch other) => Destinations.Equals(other.Destinations) && AdapterName == other.AdapterName;
+    protected override bool FieldsEqual(DeleteRoutingRulesRequest other) => Destinations.Equals(other.Destinations) && AdapterName == other.AdapterName;
 
     protected override int FieldsHash() => HashCode.Combine(Destinations, AdapterName);
 }
