@@ -19,11 +19,11 @@ public sealed partial class ClearArpCacheResponse : Google.Protobuf.IMessage<Cle
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCode]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public ClearArpCacheResponse(ClearArpCacheResponse odata)
+    public ClearArpCacheResponse(ClearArpCacheResponse other)
         : this()
     {
-        _payload = odata._payload;
-        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(odata._unknownFields);
+        _payload = other._payload;
+        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(other._unknownFields);
     }
 
     private static readonly Google.Protobuf.MessageParser<ClearArpCacheResponse> _parser = new Google.Protobuf.MessageParser<ClearArpCacheResponse>(ParserSingleton.Instance.Create);
@@ -207,11 +207,11 @@ public sealed partial class DeleteWinsAddressesResponse : Google.Protobuf.IMessa
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCode]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public DeleteWinsAddressesResponse(DeleteWinsAddressesResponse odata)
+    public DeleteWinsAddressesResponse(DeleteWinsAddressesResponse other)
         : this()
     {
-        _result = odata._result;
-        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(odata._unknownFields);
+        _result = other._result;
+        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(other._unknownFields);
     }
 
     private static readonly Google.Protobuf.MessageParser<DeleteWinsAddressesResponse> _parser = new Google.Protobuf.MessageParser<DeleteWinsAddressesResponse>(DeleteWinsParserSingleton.Instance.Create);
@@ -383,9 +383,9 @@ public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
     /// <summary>
     /// Initializes a new instance of the <see cref="VirtualAdapterHandler"/> class
     /// </summary>
-    public VirtualAdapterHandler(AdapterSettings contextManager, global::Microsoft.Extensions.Logging.ILogger<VirtualAdapterHandler> logger)
+    public VirtualAdapterHandler(AdapterSettings settings, global::Microsoft.Extensions.Logging.ILogger<VirtualAdapterHandler> logger)
     {
-        _settings = contextManager;
+        _settings = settings;
         _logger = logger;
     }
 
@@ -467,13 +467,13 @@ public sealed partial class AddIpAddressesRequest : Google.Protobuf.IMessage<Add
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCode]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public AddIpAddressesRequest(AddIpAddressesRequest odata)
+    public AddIpAddressesRequest(AddIpAddressesRequest other)
         : this()
     {
-        _addresses = odata._addresses.Clone();
-        _masks = odata._masks.Clone();
-        _adapterName = odata._adapterName;
-        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(odata._unknownFields);
+        _addresses = other._addresses.Clone();
+        _masks = other._masks.Clone();
+        _adapterName = other._adapterName;
+        _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(other._unknownFields);
     }
 
     private static readonly Google.Protobuf.MessageParser<AddIpAddressesRequest> _parser = new Google.Protobuf.MessageParser<AddIpAddressesRequest>(AddIpParserSingleton.Instance.Create);
@@ -792,7 +792,7 @@ public static partial class VirtualAdapterGrpc
         public MarshallerSingleton() { }
     }
 
-    [global::Grpc.Core.BindServiceMethod(typeof(VirtualAdapterGrpc), "\u0005")]
+    [global::Grpc.Core.BindServiceMethod(typeof(VirtualAdapterGrpc), "BindService")]
     public abstract class VirtualAdapterServiceBase
     {
         protected VirtualAdapterServiceBase()
