@@ -116,10 +116,10 @@ namespace Bootstrapper.Models
             mainWindow.DisplayPages.Add(loadingPage);
         }
 
-        private void AddWelcomePage(MainWindowViewModel mainWindow, bool isIntall)
+        private void AddWelcomePage(MainWindowViewModel mainWindow, bool isInstall)
         {
             WelcomePageView welcomePage = new WelcomePageView();
-            WelcomePageViewModel welcomePageVM = new WelcomePageViewModel(isIntall);
+            WelcomePageViewModel welcomePageVM = new WelcomePageViewModel(isInstall);
             welcomePage.DataContext = welcomePageVM;
 
             welcomePage.Next += mainWindow.PageNext;

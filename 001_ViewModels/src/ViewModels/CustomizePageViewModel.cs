@@ -58,7 +58,7 @@ namespace Bootstrapper.ViewModels
         {
             get
             {
-                return Conversion.BooleanToVisibity(App.State == AppState.Upgrade);
+                return Conversion.BooleanToVisibility(App.State == AppState.Upgrade);
             }
         }
 
@@ -90,7 +90,7 @@ namespace Bootstrapper.ViewModels
         {
             get
             {
-                return Conversion.BooleanToVisibity(App.IsCustomize);
+                return Conversion.BooleanToVisibility(App.IsCustomize);
             }
         }
 

@@ -75,7 +75,7 @@ namespace Bootstrapper.ViewModels
         {
             get
             {
-                return Conversion.BooleanToVisibity(App.RestartRequired);
+                return Conversion.BooleanToVisibility(App.RestartRequired);
             }
         }
 

@@ -63,7 +63,7 @@ namespace Bootstrapper.ViewModels
         {
             get
             {
-                return Conversion.BooleanToVisibity(isInstallMode);
+                return Conversion.BooleanToVisibility(isInstallMode);
             }
         }
 
@@ -87,7 +87,7 @@ namespace Bootstrapper.ViewModels
         {
             get
             {
-                return Conversion.BooleanToVisibity(!isInstallMode);
+                return Conversion.BooleanToVisibility(!isInstallMode);
             }
         }
 

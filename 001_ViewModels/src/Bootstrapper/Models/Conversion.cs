@@ -90,7 +90,7 @@ namespace Bootstrapper.Models
             return result2;
         }
 
-        public static Visibility BooleanToVisibity(bool value)
+        public static Visibility BooleanToVisibility(bool value)
         {
             return value ? Visibility.Visible : Visibility.Hidden;
         }
