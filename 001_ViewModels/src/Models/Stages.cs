@@ -318,7 +318,7 @@ namespace Bootstrapper.Models
             Progress.UpdateMessage(string.Format((App.Target == InstallTarget.Uninstall) ? Resources.Resources.IDS_UNINSTALLING_PACKAGE : Resources.Resources.IDS_INSTALLING_PACKAGE, e.PackageId));
         }
 
-        public void ApplyComplete(object m, ApplyCompleteEventArgs e)
+        public void ApplyComplete(object sender, ApplyCompleteEventArgs e)
         {
             Languages.EnsureCurrentThreadCulture();
 

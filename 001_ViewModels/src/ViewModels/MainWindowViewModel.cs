@@ -103,7 +103,7 @@ namespace Bootstrapper.ViewModels
             UpdatePageState();
         }
 
-        public void PageBack(object? m, EventArgs e)
+        public void PageBack(object? sender, EventArgs e)
         {
             currentPageIndex--;
 
