@@ -9,7 +9,7 @@ namespace Bootstrapper.ViewModels
     internal class ProgressPageViewModel : BaseViewModel
     {
         private double progressValue = 0;
-        private Geometry? processArc;
+        private Geometry? progressArc;
 
         private readonly int radius = 60;
         private readonly int thickness = 10;
@@ -108,13 +108,13 @@ namespace Bootstrapper.ViewModels
         {
             get
             {
-                return processArc;
+                return progressArc;
             }
             set
             {
-                if (processArc != value)
+                if (progressArc != value)
                 {
-                    processArc = value;
+                    progressArc = value;
                     OnPropertyChanged("ProgressArc");
                 }
             }
@@ -152,7 +152,7 @@ namespace Bootstrapper.ViewModels
             var thirdPoint = new Point(Radius + adjustedRadius * Math.Cos((startAngle + 359.9) * Math.PI / 180),
                                         Radius + adjustedRadius * Math.Sin((startAngle + 359.9) * Math.PI / 180));
 
-            var arc1 = new ArcSegment
+            var firstHalfArc = new ArcSegment
             {
                 Point = secondPoint,
                 Size = new Size(adjustedRadius, adjustedRadius),
@@ -160,7 +160,7 @@ namespace Bootstrapper.ViewModels
                 SweepDirection = SweepDirection.Clockwise
             };
 
-            var arc2 = new ArcSegment
+            var secondHalfArc = new ArcSegment
             {
                 Point = thirdPoint,
                 Size = new Size(adjustedRadius, adjustedRadius),
@@ -170,8 +170,8 @@ namespace Bootstrapper.ViewModels
 
             var pathFigure = new PathFigure { StartPoint = startPoint };
 
-            pathFigure.Segments.Add(arc1);
-            pathFigure.Segments.Add(arc2);
+            pathFigure.Segments.Add(firstHalfArc);
+            pathFigure.Segments.Add(secondHalfArc);
 
             PathGeometry pathGeometry = new();
             pathGeometry.Figures.Add(pathFigure);
