@@ -53,17 +53,17 @@ namespace Bootstrapper.Models
                 string rtfContent = Encoding.UTF8.GetString(bytes);
                 string cleanedRtf = StripImagesFromRtf(rtfContent);
 
-                using (var reader = new MemoryStream(Encoding.UTF8.GetBytes(cleanedRtf)))
+                using (var rtfStream = new MemoryStream(Encoding.UTF8.GetBytes(cleanedRtf)))
                 {
                     var range = new TextRange(result.ContentStart, result.ContentEnd);
                     try
                     {
-                        range.Load(reader, DataFormats.Rtf);
+                        range.Load(rtfStream, DataFormats.Rtf);
                     }
                     catch
                     {
-                        reader.Position = 0;
-                        using (var textReader = new StreamReader(reader))
+                        rtfStream.Position = 0;
+                        using (var textReader = new StreamReader(rtfStream))
                         {
                             range.Text = textReader.ReadToEnd();
                         }
@@ -80,13 +80,13 @@ namespace Bootstrapper.Models
             // Step 2: Remove image objects {\pict ...}
 
             string imageGroupPattern = @"\{\\(?:\*\\)?(?:pict|shppict|nonshppict)(?:[^{}]|\{[^{}]*\})*\}";
-            string result = Regex.Replace(rtfContent, imageGroupPattern, "", RegexOptions.IgnoreCase);
+            string withoutImageGroups = Regex.Replace(rtfContent, imageGroupPattern, "", RegexOptions.IgnoreCase);
 
             string objectGroupPattern = @"\{\\(?:\*\\)?(?:object|objdata|objclass)(?:[^{}]|\{[^{}]*\})*\}";
-            string result1 = Regex.Replace(result, objectGroupPattern, "", RegexOptions.IgnoreCase);
+            string withoutObjectGroups = Regex.Replace(withoutImageGroups, objectGroupPattern, "", RegexOptions.IgnoreCase);
 
             string imageCommandPattern = @"\\(?:pict|picw|pich|picwgoal|pichgoal|picscalex|picscaley|piccropl|piccropr|piccropt|piccropb|blipupi|blipuid)\d*";
-            string result2 = Regex.Replace(result1, imageCommandPattern, "", RegexOptions.IgnoreCase);
+            string result2 = Regex.Replace(withoutObjectGroups, imageCommandPattern, "", RegexOptions.IgnoreCase);
             return result2;
         }
 
