@@ -48,25 +48,22 @@ namespace Bootstrapper.Models
                 LineHeight = double.NaN
             };
 
-            using (var sourceStream = new MemoryStream(bytes))
-            {
-                string rtfContent = Encoding.UTF8.GetString(bytes);
-                string cleanedRtf = StripImagesFromRtf(rtfContent);
+            string rtfContent = Encoding.UTF8.GetString(bytes);
+            string cleanedRtf = StripImagesFromRtf(rtfContent);
 
-                using (var rtfStream = new MemoryStream(Encoding.UTF8.GetBytes(cleanedRtf)))
+            using (var rtfStream = new MemoryStream(Encoding.UTF8.GetBytes(cleanedRtf)))
+            {
+                var range = new TextRange(result.ContentStart, result.ContentEnd);
+                try
                 {
-                    var range = new TextRange(result.ContentStart, result.ContentEnd);
-                    try
+                    range.Load(rtfStream, DataFormats.Rtf);
+                }
+                catch
+                {
+                    rtfStream.Position = 0;
+                    using (var textReader = new StreamReader(rtfStream))
                     {
-                        range.Load(rtfStream, DataFormats.Rtf);
-                    }
-                    catch
-                    {
-                        rtfStream.Position = 0;
-                        using (var textReader = new StreamReader(rtfStream))
-                        {
-                            range.Text = textReader.ReadToEnd();
-                        }
+                        range.Text = textReader.ReadToEnd();
                     }
                 }
             }
@@ -86,8 +83,7 @@ namespace Bootstrapper.Models
             string withoutObjectGroups = Regex.Replace(withoutImageGroups, objectGroupPattern, "", RegexOptions.IgnoreCase);
 
             string imageCommandPattern = @"\\(?:pict|picw|pich|picwgoal|pichgoal|picscalex|picscaley|piccropl|piccropr|piccropt|piccropb|blipupi|blipuid)\d*";
-            string result2 = Regex.Replace(withoutObjectGroups, imageCommandPattern, "", RegexOptions.IgnoreCase);
-            return result2;
+            return Regex.Replace(withoutObjectGroups, imageCommandPattern, "", RegexOptions.IgnoreCase);
         }
 
         public static Visibility BooleanToVisibility(bool value)
