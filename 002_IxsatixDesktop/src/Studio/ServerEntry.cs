@@ -1,6 +1,6 @@
 internal sealed class ServerEntry
 {
-    private HostAddress _Address;
+    private HostAddress _ProxyType;
     private string _Version;
     private int _BuildNumber;
     private string _CultureInfoName;
@@ -12,8 +12,8 @@ internal sealed class ServerEntry
 
     public HostAddress ProxyType
     {
-        get => _Address;
-        set => _Address = value;
+        get => _ProxyType;
+        set => _ProxyType = value;
     }
 
     public string UserName

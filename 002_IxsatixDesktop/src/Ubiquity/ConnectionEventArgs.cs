@@ -2,7 +2,7 @@ using System;
 
 internal sealed class ConnectionEventArgs : EventArgs
 {
-    public iq connection;
+    public IMessageConnection connection;
 
     public ConnectionEventArgs() { }
 }

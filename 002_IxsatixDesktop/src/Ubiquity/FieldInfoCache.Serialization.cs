@@ -16,13 +16,13 @@ internal static partial class FieldInfoCache
     private static Dictionary<string, Type> typesByName;
 
     /// <summary>The [InternalUse] types of an assembly.</summary>
-    private static IEnumerable<Type> fua(Assembly assembly)
+    private static IEnumerable<Type> GetInternalUseTypes(Assembly assembly)
     {
         return assembly.GetTypes().Where(type => type.IsDefined(typeof(InternalUseAttribute), false));
     }
 
     /// <summary>The [Order] fields of a type, in their order.</summary>
-    private static FieldInfo[] hdi(Type type)
+    private static FieldInfo[] GetOrderedFields(Type type)
     {
         FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
             .Where(field => field.IsDefined(typeof(OrderAttribute), true))

@@ -31,9 +31,9 @@ internal static partial class FieldInfoCache
     static FieldInfoCache()
     {
         fieldsByType = new Dictionary<Type, FieldInfo[]>();
-        foreach (Type item in fua(Assembly.GetExecutingAssembly()))
+        foreach (Type item in GetInternalUseTypes(Assembly.GetExecutingAssembly()))
         {
-            fieldsByType[item] = hdi(item);
+            fieldsByType[item] = GetOrderedFields(item);
         }
     }
 }

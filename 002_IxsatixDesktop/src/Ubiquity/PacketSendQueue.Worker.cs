@@ -37,7 +37,7 @@ internal partial class PacketSendQueue
     /// <summary>
     /// Starts the send task.
     /// </summary>
-    private void fjg()
+    private void StartSendTask()
     {
         sendBuffer = new BlockingCollection<byte[]>();
         cancellation = new CancellationTokenSource();

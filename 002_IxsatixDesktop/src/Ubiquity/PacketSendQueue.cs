@@ -6,10 +6,10 @@ using System.Threading.Tasks;
 
 internal partial class PacketSendQueue : SocketWrapperBase
 {
-    public PacketSendQueue(iq connection)
+    public PacketSendQueue(IMessageConnection connection)
         : base(connection)
     {
-        fjg();
+        StartSendTask();
     }
 
     private bool isRunning;
@@ -25,7 +25,7 @@ internal partial class PacketSendQueue : SocketWrapperBase
 
     private SendWorker worker;
 
-    private bk listener;
+    private MessageReceivedHandler listener;
 
     private sealed class SendWorker
     {

@@ -5,7 +5,7 @@ internal sealed partial class ProtocolSession
     /// <summary>
     /// Releases the session and wipes its key material.
     /// </summary>
-    private void fdf(bool disposing)
+    private void Dispose(bool disposing)
     {
         if (disposed)
         {

@@ -18,12 +18,12 @@ internal sealed partial class ProtocolSession : IDisposable
 
     ~ProtocolSession()
     {
-        fdf(false);
+        Dispose(false);
     }
 
     public void Dispose()
     {
-        fdf(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
     }
 
@@ -40,7 +40,7 @@ internal sealed partial class ProtocolSession : IDisposable
     private byte[] cipherIv;
     private byte[] header = new byte[44];
     private SessionState state;
-    private ss stream;
+    private ProtocolSessionStream stream;
     private bool handshakeDone;
     private int errorCode;
     private string tag;

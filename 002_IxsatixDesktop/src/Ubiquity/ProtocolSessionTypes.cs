@@ -8,6 +8,6 @@ internal enum SessionState
 /// <summary>
 /// The stream of a protocol session.
 /// </summary>
-internal sealed class ss
+internal sealed class ProtocolSessionStream
 {
 }

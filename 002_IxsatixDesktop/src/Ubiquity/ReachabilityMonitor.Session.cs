@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 internal sealed partial class ReachabilityMonitor
 {
-    private void __n7442cc865ae6510199dfab8e(bool disposing)
+    private void Dispose(bool disposing)
     {
         stopRequested = true;
         statusChanged = null;
@@ -29,14 +29,14 @@ internal sealed partial class ReachabilityMonitor
         }
 
         /// <summary>Starts the check.</summary>
-        public void __nbd8d4cf8a876f4a0836121e5()
+        public void StartProbe()
         {
-            startTime = wa.hbg();
+            startTime = ConnectionClock.TickCount();
             probe = ProbeAsync();
         }
 
         /// <summary>True once the check has ended or has run out of time.</summary>
-        public bool bfl(int now)
+        public bool IsFinished(int now)
         {
             Task<bool> current = probe;
             if (current == null)
@@ -47,16 +47,16 @@ internal sealed partial class ReachabilityMonitor
         }
 
         /// <summary>Takes the result of the check.</summary>
-        public void gxt()
+        public void TakeResult()
         {
             Task<bool> current = probe;
-            roundTrip = current != null && current.IsCompletedSuccessfully && current.Result ? wa.hbg() - startTime : -1;
+            roundTrip = current != null && current.IsCompletedSuccessfully && current.Result ? ConnectionClock.TickCount() - startTime : -1;
         }
 
         /// <summary>The host, its port and the time the connection took (-1: unreachable).</summary>
-        public ConnectionDetails bfl()
+        public ConnectionDetails GetDetails()
         {
-            return new ConnectionDetails { Address = host, Port = monitor.port, Timeout = roundTrip };
+            return new ConnectionDetails { Address = host, Port = monitor.port, RoundTrip = roundTrip };
         }
 
         private async Task<bool> ProbeAsync()

@@ -28,7 +28,7 @@ internal sealed partial class ReachabilityMonitor : IDisposable
 
     ~ReachabilityMonitor()
     {
-        __n7442cc865ae6510199dfab8e(false);
+        Dispose(false);
     }
 
     private async void MonitorLoop()
@@ -38,16 +38,16 @@ internal sealed partial class ReachabilityMonitor : IDisposable
             isChecking = true;
             foreach (Session item in sessions)
             {
-                Task.Run(delegate { item.__nbd8d4cf8a876f4a0836121e5(); });
+                Task.Run(delegate { item.StartProbe(); });
             }
 
             while (!stopRequested)
             {
-                int now = wa.hbg();
+                int now = ConnectionClock.TickCount();
                 bool allDone = true;
                 foreach (Session item2 in sessions)
                 {
-                    if (!item2.bfl(now))
+                    if (!item2.IsFinished(now))
                     {
                         allDone = false;
                     }
@@ -66,8 +66,8 @@ internal sealed partial class ReachabilityMonitor : IDisposable
                 List<ConnectionDetails> results = new();
                 foreach (Session item3 in sessions)
                 {
-                    item3.gxt();
-                    results.Add(item3.bfl());
+                    item3.TakeResult();
+                    results.Add(item3.GetDetails());
                 }
 
                 isChecking = false;
@@ -85,7 +85,7 @@ internal sealed partial class ReachabilityMonitor : IDisposable
 
     public void Dispose()
     {
-        __n7442cc865ae6510199dfab8e(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
     }
 

@@ -3,9 +3,9 @@
 /// </summary>
 internal abstract class SocketWrapperBase
 {
-    protected readonly iq connection;
+    protected readonly IMessageConnection connection;
 
-    protected SocketWrapperBase(iq connection)
+    protected SocketWrapperBase(IMessageConnection connection)
     {
         this.connection = connection;
     }

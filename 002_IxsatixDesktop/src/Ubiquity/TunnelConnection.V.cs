@@ -56,8 +56,8 @@ internal sealed partial class TunnelConnection
             return;
         }
         Stop(false);
-        eventSource?.Unsubscribe(new EventHandler<VpnEndpointEventArgs>(fpx));
-        eventSource?.Unsubscribe(new EventHandler<SessionEventArgs>(fpx));
+        eventSource?.Unsubscribe(new EventHandler<VpnEndpointEventArgs>(OnVpnEndpointEvent));
+        eventSource?.Unsubscribe(new EventHandler<SessionEventArgs>(OnSessionEvent));
         trafficMonitor?.Dispose();
         lock (syncRoot)
         {
@@ -67,7 +67,7 @@ internal sealed partial class TunnelConnection
     }
 
     // The VPN status that the connection state shows.
-    private rt fpx()
+    private rt GetVpnStatus()
     {
         switch (connectionState)
         {
@@ -88,18 +88,18 @@ internal sealed partial class TunnelConnection
         }
     }
 
-    private void fpx(object sender, VpnEndpointEventArgs e)
+    private void OnVpnEndpointEvent(object sender, VpnEndpointEventArgs e)
     {
         Wake();
     }
 
-    private void fpx(object sender, SessionEventArgs e)
+    private void OnSessionEvent(object sender, SessionEventArgs e)
     {
         Wake();
     }
 
     // The worker: takes the connection through its steps.
-    private void fpz()
+    private void RunWorker()
     {
         while (!isDisposed)
         {
@@ -273,7 +273,7 @@ internal sealed partial class TunnelConnection
         lock (syncRoot)
         {
             connectionState = state;
-            status = fpx();
+            status = GetVpnStatus();
             Monitor.PulseAll(syncRoot);
         }
         OnPropertyChanged(nameof(vpnStatus));

@@ -18,7 +18,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
 
     public override int ConnectionProgress
     {
-        get => (int)fpx() * 100 / 6;
+        get => (int)GetVpnStatus() * 100 / 6;
         set { }
     }
 
@@ -31,14 +31,14 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
     {
         syncRoot = new object();
         eventSource = source;
-        eventSource.Subscribe(new EventHandler<VpnEndpointEventArgs>(fpx));
-        eventSource.Subscribe(new EventHandler<SessionEventArgs>(fpx));
+        eventSource.Subscribe(new EventHandler<VpnEndpointEventArgs>(OnVpnEndpointEvent));
+        eventSource.Subscribe(new EventHandler<SessionEventArgs>(OnSessionEvent));
         batchQueue = new BatchQueue();
         inboundChannels = new ChannelRegistry();
         outboundChannels = new ChannelRegistry();
         statistics = new TrafficMonitor(session.PlatformContext.__n53b3d5b02896eb612f25022b());
-        sessionSeed = wa.hbh();
-        workerThread = new Thread(fpz)
+        sessionSeed = ConnectionClock.NewSeed();
+        workerThread = new Thread(RunWorker)
         {
             IsBackground = true,
         };
@@ -46,7 +46,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
     }
 
     private MessageHandler messageHandler;
-    private iq transport;
+    private IMessageConnection transport;
     private System.Net.IPEndPoint? remoteEndPoint;
     private int retryCount;
     private Thread receiveThread;
@@ -55,7 +55,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
     private Thread workerThread;
     private bool stopRequested;
     private rt status;
-    private ags routingInfo;
+    private RoutingInfo routingInfo;
     private uint[] localRoutes;
     private uint[] remoteRoutes;
     private IEventSource? eventSource;

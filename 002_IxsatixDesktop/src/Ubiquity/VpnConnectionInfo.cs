@@ -50,7 +50,7 @@ internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPro
         set => ipAssignmentMode = value;
     }
 
-    public aev TransportType => default;
+    public VpnTransport TransportType => default;
     public bool IsDirect => false;
     public bool IsSameNetwork => false;
     public bool RoutingRulesApplied => false;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 internal sealed partial class WebSocketConnection
 {
-    public event bk DataReceived
+    public event MessageReceivedHandler DataReceived
     {
         add => dataReceived += value;
         remove => dataReceived -= value;
@@ -53,26 +53,26 @@ internal sealed partial class WebSocketConnection
 
     public void Close()
     {
-        frr();
+        CancelAndClose();
     }
 
-    private void frr(System.Net.IPEndPoint local)
+    private void SetLocalEndPoint(System.Net.IPEndPoint local)
     {
         localEndPoint = local;
     }
 
-    private void frs(System.Net.IPEndPoint remote)
+    private void SetRemoteEndPoint(System.Net.IPEndPoint remote)
     {
         remoteEndPoint = remote;
     }
 
-    private void frr()
+    private void CancelAndClose()
     {
         cancellation.Cancel();
         CloseConnection();
     }
 
-    private void frr(bool disposing)
+    private void Dispose(bool disposing)
     {
         if (isDisposed)
         {
@@ -80,12 +80,12 @@ internal sealed partial class WebSocketConnection
         }
         if (disposing)
         {
-            frr();
+            CancelAndClose();
         }
         isDisposed = true;
     }
 
-    private wk __n67209db43450845ed8d8a857()
+    private MessageConnectionOptions GetOptions()
     {
         return options;
     }

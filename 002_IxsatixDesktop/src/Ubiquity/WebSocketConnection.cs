@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Serilog;
 
-internal sealed partial class WebSocketConnection : iq, IDisposable
+internal sealed partial class WebSocketConnection : IMessageConnection, IDisposable
 {
     private int sendActive;
     private int receiveActive;
@@ -16,7 +16,7 @@ internal sealed partial class WebSocketConnection : iq, IDisposable
 
     private EventHandler? connectedHandler;
 
-    private bk? dataReceived;
+    private MessageReceivedHandler? dataReceived;
 
     private EventHandler errorHandler;
 
@@ -25,18 +25,18 @@ internal sealed partial class WebSocketConnection : iq, IDisposable
     private System.Net.IPEndPoint remoteEndPoint;
     private bool isDisposed;
     private readonly CancellationTokenSource cancellation = new();
-    private wk options = wk.ContinuousReceive;
+    private MessageConnectionOptions options = MessageConnectionOptions.ContinuousReceive;
 
     internal WebSocketConnection(WebSocket webSocket, System.Net.IPEndPoint local, System.Net.IPEndPoint remote)
     {
         socket = webSocket;
-        frr(local);
-        frs(remote);
+        SetLocalEndPoint(local);
+        SetRemoteEndPoint(remote);
     }
 
     public void Dispose()
     {
-        frr(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
     }
 
@@ -56,7 +56,7 @@ internal sealed partial class WebSocketConnection : iq, IDisposable
         }
         catch (Exception ex)
         {
-            if ((__n67209db43450845ed8d8a857() & wk.VerboseLogs) == wk.VerboseLogs)
+            if ((GetOptions() & MessageConnectionOptions.VerboseLogs) == MessageConnectionOptions.VerboseLogs)
             {
                 Log.Logger.Error(ex, ToString());
             }
@@ -80,7 +80,7 @@ internal sealed partial class WebSocketConnection : iq, IDisposable
                 WebSocketReceiveResult result = await socket.ReceiveAsync(new ArraySegment<byte>(buffer), cancellation.Token);
                 if (result.MessageType == WebSocketMessageType.Close)
                 {
-                    frr();
+                    CancelAndClose();
                     return;
                 }
 
@@ -102,7 +102,7 @@ internal sealed partial class WebSocketConnection : iq, IDisposable
         catch (Exception ex)
         {
             Log.Logger.Error(ex.Message);
-            frr();
+            CancelAndClose();
         }
         finally
         {

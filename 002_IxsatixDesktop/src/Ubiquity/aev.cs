@@ -1,6 +1,6 @@
 /// <summary>
 /// The transport a VPN tunnel runs over.
 /// </summary>
-internal enum aev
+internal enum VpnTransport
 {
 }

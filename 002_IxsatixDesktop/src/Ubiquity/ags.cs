@@ -1,3 +1,3 @@
-internal sealed class ags
+internal sealed class RoutingInfo
 {
 }

@@ -4,9 +4,9 @@ using System.Threading.Tasks;
 /// <summary>
 /// A message connection: sends whole messages and reports the messages it receives.
 /// </summary>
-internal interface iq
+internal interface IMessageConnection
 {
-    event bk DataReceived;
+    event MessageReceivedHandler DataReceived;
 
     event EventHandler Closed;
 
@@ -22,7 +22,7 @@ internal interface iq
 /// <summary>
 /// Handles a message a connection received.
 /// </summary>
-internal delegate void bk(object sender, lx e);
+internal delegate void MessageReceivedHandler(object sender, lx e);
 
 /// <summary>
 /// A message a connection received: <see cref="chu"/> bytes of <see cref="chs"/> from <see cref="cht"/>.
@@ -38,7 +38,7 @@ internal sealed class lx : EventArgs
 /// Options of a connection.
 /// </summary>
 [Flags]
-internal enum wk
+internal enum MessageConnectionOptions
 {
     None = 0,
     ContinuousReceive = 1,

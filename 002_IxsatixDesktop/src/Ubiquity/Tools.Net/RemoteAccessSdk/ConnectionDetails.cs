@@ -5,7 +5,7 @@ internal sealed class ConnectionDetails
 {
 	public string Address;
 	public int Port;
-	public int Timeout;
+	public int RoundTrip;
 	public int RetryCount;
 	public int Mtu;
 }
