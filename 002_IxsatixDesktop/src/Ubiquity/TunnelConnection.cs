@@ -18,7 +18,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
 
     public override int ConnectionProgress
     {
-        get => (int)GetVpnStatus() * 100 / 6;
+        get => (int)GetVpnStatus() * 100 / (int)rt.Connected;
         set { }
     }
 
