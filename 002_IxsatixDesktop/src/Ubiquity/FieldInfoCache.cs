@@ -31,9 +31,9 @@ internal static partial class FieldInfoCache
     static FieldInfoCache()
     {
         fieldsByType = new Dictionary<Type, FieldInfo[]>();
-        foreach (Type item in GetInternalUseTypes(Assembly.GetExecutingAssembly()))
+        foreach (Type type in GetInternalUseTypes(Assembly.GetExecutingAssembly()))
         {
-            fieldsByType[item] = GetOrderedFields(item);
+            fieldsByType[type] = GetOrderedFields(type);
         }
     }
 }

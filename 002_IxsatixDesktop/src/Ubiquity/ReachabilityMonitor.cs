@@ -36,18 +36,18 @@ internal sealed partial class ReachabilityMonitor : IDisposable
         try
         {
             isChecking = true;
-            foreach (Session item in sessions)
+            foreach (Session session in sessions)
             {
-                Task.Run(delegate { item.StartProbe(); });
+                Task.Run(delegate { session.StartProbe(); });
             }
 
             while (!stopRequested)
             {
                 int now = ConnectionClock.TickCount();
                 bool allDone = true;
-                foreach (Session item2 in sessions)
+                foreach (Session session in sessions)
                 {
-                    if (!item2.IsFinished(now))
+                    if (!session.IsFinished(now))
                     {
                         allDone = false;
                     }
@@ -64,10 +64,10 @@ internal sealed partial class ReachabilityMonitor : IDisposable
             if (statusChanged != null && !stopRequested)
             {
                 List<ConnectionDetails> results = new();
-                foreach (Session item3 in sessions)
+                foreach (Session session in sessions)
                 {
-                    item3.TakeResult();
-                    results.Add(item3.GetDetails());
+                    session.TakeResult();
+                    results.Add(session.GetDetails());
                 }
 
                 isChecking = false;
