@@ -6,7 +6,7 @@ using RemoteAccessSdk;
 /// <summary>
 /// Lists, starts and ends the processes of a session's device.
 /// </summary>
-internal sealed class ProcessManager : IDataSource
+internal sealed class ProcessManager : IProcessService
 {
 	private readonly RemoteDeviceSession session;
 	private bool isStartingProcess;

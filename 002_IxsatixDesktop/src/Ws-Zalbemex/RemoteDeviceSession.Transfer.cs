@@ -58,7 +58,7 @@ internal sealed partial class RemoteDeviceSession
         overwriteDecision = OverwriteDecision.Ask;
         transferTargetPath = localFolder;
         CancellationTokenSource timeout = downloadTimeout = new CancellationTokenSource(AcknowledgeTimeoutMilliseconds);
-        boolCompletion.Start();
+        downloadCompletion.Start();
         IsTransferingFiles = true;
         Dispatch(ChunkSource.FileTransferRequest, new ProtocolMessage
         {
@@ -69,7 +69,7 @@ internal sealed partial class RemoteDeviceSession
         }, ConnectionState4.Default);
         try
         {
-            return await boolCompletion.GetTask().WaitAsync(timeout.Token);
+            return await downloadCompletion.GetTask().WaitAsync(timeout.Token);
         }
         catch (OperationCanceledException)
         {
@@ -144,10 +144,10 @@ internal sealed partial class RemoteDeviceSession
 
     private void ReportTransfer(TransferReportKind kind, CopyResult result, string name, string folder)
     {
-        clipboardProvider?.Handle(kind, result, name, folder);
+        documentService?.Handle(kind, result, name, folder);
         if (kind == TransferReportKind.Completed)
         {
-            boolCompletion.TrySetResult(overwriteDecision != OverwriteDecision.Cancel);
+            downloadCompletion.TrySetResult(overwriteDecision != OverwriteDecision.Cancel);
         }
     }
 
@@ -175,7 +175,7 @@ internal sealed partial class RemoteDeviceSession
     private void OnFolderContent(byte[] data)
     {
         // A device that found no such path answers with no entry list at all.
-        clipboardProvider?.Handle(Decode<ItemList>(data).Items?.Cast<FileMetadata2>()
+        documentService?.Handle(Decode<ItemList>(data).Items?.Cast<FileMetadata2>()
             .Select(entry => new LicenseRecord(entry.Text0, entry.Flag11, entry.LongValue5, entry.Timestamp12.UtcDateTime, entry.Timestamp13.UtcDateTime))
             .ToList());
     }

@@ -18,8 +18,8 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private readonly IUIFeatures uiFeatures;
     private readonly IMessageSink remoteFeatures;
     private readonly IConnection localSystemBehaviour;
-    private readonly IDocumentService clipboardProvider;
-    private readonly ITransferService clipboardSynchronizer;
+    private readonly IDocumentService documentService;
+    private readonly ITransferService transferService;
     private readonly Stopwatch stopwatch;
     private readonly MessageRouter messageRouter = new MessageRouter();
     private readonly ProcessManager processManager;
@@ -30,7 +30,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private string selectedRelayServerAddress;
     private DateTime selectedRelayServerExpiry = DateTime.MinValue;
     private Lock syncLock = new Lock();
-    private ResourceHandle resourceHandle;
+    private RelayServerSelector relayServerSelector;
     private IVpnInitiator vpnInitiator;
     private ChatEventHandler chatEventHandler;
     private CompletionCallback connectCompletion;
@@ -109,7 +109,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private bool isTransferingDeviceLogs;
     private bool isExportingDeviceLogs;
     private string transferTargetPath;
-    internal CompletionSource<bool> boolCompletion = new CompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+    internal CompletionSource<bool> downloadCompletion = new CompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
     internal CompletionSource<ValidationResult> transferCompletion = new CompletionSource<ValidationResult>(TaskCreationOptions.RunContinuationsAsynchronously);
     private int currentFileTransferProgress;
     private string lastReceivedFilePath;
@@ -127,7 +127,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             remoteFeatures.SendMessageWithContext(this, model);
         }
         VpnInitiator = handler.GetVpnFactory().CreateVpnInitiator(this, publisher, handler.GetVpnFactory().CreateAdapter(handler.GetVpnFactory()), handler.GetVpnFactory().CreateSettings(this, model, handler.GetVpnFactory()), handler.GetVpnFactory());
-        resourceHandle = new ResourceHandle(this, model);
+        relayServerSelector = new RelayServerSelector(this, model);
         publisher.Register(this);
     }
 
@@ -148,8 +148,8 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private RemoteDeviceSession(RemoteDevice device, IEventPublisher publisher, IMessageHandler handler)
     {
         platformContext = handler;
-        clipboardProvider = handler.GetDocumentService();
-        clipboardSynchronizer = handler.GetTransferService();
+        documentService = handler.GetDocumentService();
+        transferService = handler.GetTransferService();
         uiFeatures = handler.CreateUIFeatures(this);
         remoteFeatures = handler.CreateMessageSink(this);
         processManager = new ProcessManager(this);
@@ -191,7 +191,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
 
     public event PropertyChangedEventHandler PropertyChanged;
 
-    public IDataSource ProcessManager => processManager;
+    public IProcessService ProcessManager => processManager;
 
     public IMessageHandler PlatformContext => platformContext;
 
@@ -201,9 +201,9 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
 
     public IUIFeatures UIFeatures => uiFeatures;
 
-    public IDocumentService ClipboardProvider => clipboardProvider;
+    public IDocumentService DocumentService => documentService;
 
-    public ITransferService ClipboardSyncronizer => clipboardSynchronizer;
+    public ITransferService TransferService => transferService;
 
     public IBlobReader MessageRouter => messageRouter;
 
@@ -699,7 +699,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 {
                     lock (syncLock)
                     {
-                        resourceHandle?.Activate();
+                        relayServerSelector?.Activate();
                     }
                 }
                 OnConnected();
@@ -735,7 +735,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         GC.SuppressFinalize(this);
     }
 
-    public VpnMode vpnMode
+    public VpnMode VpnMode
     {
         get
         {
@@ -1064,7 +1064,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 }
             }
         }
-        DirectoryInfo directory = new DirectoryInfo(Path.Combine(DelegateCache.ResolvePath(message.Header), message.Signature));
+        DirectoryInfo directory = new DirectoryInfo(Path.Combine(TransferPaths.ResolvePath(message.Header), message.Signature));
         try
         {
             FileInfo[] files = directory.GetFiles();
@@ -1111,7 +1111,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             TimestampSet timestamps = new TimestampSet
             {
-                Name = DelegateCache.CombinePath(new string[] { message.Payload, message.Signature }),
+                Name = TransferPaths.CombinePath(new string[] { message.Payload, message.Signature }),
                 Accessed = directory.LastAccessTime,
                 Created = directory.CreationTime,
                 Modified = directory.LastWriteTime
@@ -1187,7 +1187,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                     ReportTransfer(TransferReportKind.Failed, CopyResult.CannotWrite, message.Signature, message.Payload);
                     return true;
             }
-            using (BinaryReader reader = new BinaryReader(File.Open(Path.Combine(DelegateCache.ResolvePath(message.Header), message.Signature), FileMode.Open, FileAccess.Read, FileShare.Read)))
+            using (BinaryReader reader = new BinaryReader(File.Open(Path.Combine(TransferPaths.ResolvePath(message.Header), message.Signature), FileMode.Open, FileAccess.Read, FileShare.Read)))
             {
                 long total = reader.BaseStream.Length;
                 if (resumeFrom != 0L)
@@ -1246,10 +1246,10 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 try
                 {
-                    FileInfo fileInfo = new FileInfo(Path.Combine(DelegateCache.ResolvePath(message.Header), message.Signature));
+                    FileInfo fileInfo = new FileInfo(Path.Combine(TransferPaths.ResolvePath(message.Header), message.Signature));
                     TimestampSet timestamps = new TimestampSet
                     {
-                        Name = DelegateCache.CombinePath(new string[] { message.Payload, message.Signature }),
+                        Name = TransferPaths.CombinePath(new string[] { message.Payload, message.Signature }),
                         Accessed = fileInfo.LastAccessTime,
                         Created = fileInfo.CreationTime,
                         Modified = fileInfo.LastWriteTime
@@ -1355,7 +1355,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             if ((request.Format & FormatKind.Query) == FormatKind.Query)
             {
-                if (request.Artist != string.Empty && !Directory.Exists(DelegateCache.ResolvePath(request.Artist)))
+                if (request.Artist != string.Empty && !Directory.Exists(TransferPaths.ResolvePath(request.Artist)))
                 {
                     Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Result = CopyResult.DirectoryDoesNotExist, Sequence = request.Track, Name = request.Title, Folder = request.Artist }, ConnectionState4.Default);
                 }
@@ -1444,7 +1444,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 receiveWriter?.Close();
                 receiveWriter = null;
-                if (!Directory.Exists(DelegateCache.ResolvePath(request.Artist)))
+                if (!Directory.Exists(TransferPaths.ResolvePath(request.Artist)))
                 {
                     ReportTransfer(TransferReportKind.Failed, CopyResult.DirectoryDoesNotExist, string.Empty, request.Artist);
                 }
@@ -1560,6 +1560,6 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             return null;
         }
-        return Path.Combine(DelegateCache.ResolvePath(folder), name);
+        return Path.Combine(TransferPaths.ResolvePath(folder), name);
     }
 }

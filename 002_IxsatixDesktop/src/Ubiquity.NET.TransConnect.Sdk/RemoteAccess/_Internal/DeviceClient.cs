@@ -12,8 +12,8 @@ internal sealed class DeviceClient : IDeviceClient
     public DeviceClient( RemoteDeviceSession session )
     {
         this.session = session;
-        session.ClipboardProvider.Handle( session );
-        FileSystem = new FileSystemAdapter( session.ClipboardProvider );
+        session.DocumentService.Handle( session );
+        FileSystem = new FileSystemAdapter( session.DocumentService );
         Vpn = new VpnConnection( session );
     }
 

@@ -5,7 +5,7 @@ using RemoteAccessSdk;
 /// <summary>
 /// The processes of a session's device.
 /// </summary>
-internal interface IDataSource
+internal interface IProcessService
 {
 	Task<IReadOnlyCollection<ProcessInfo>> GetProcessListAsync();
 

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Path helpers of the file transfer.
 /// </summary>
-internal static class DelegateCache
+internal static class TransferPaths
 {
 	/// <summary>A transfer path as a path of this machine.</summary>
 	public static string ResolvePath(string path)

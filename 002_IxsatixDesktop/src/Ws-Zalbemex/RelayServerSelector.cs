@@ -1,12 +1,12 @@
 /// <summary>
 /// The relay through which a session's device traffic passes.
 /// </summary>
-internal sealed class ResourceHandle
+internal sealed class RelayServerSelector
 {
 	private readonly RemoteDeviceSession session;
 	private readonly ClientModel model;
 
-	public ResourceHandle(RemoteDeviceSession session, ClientModel model)
+	public RelayServerSelector(RemoteDeviceSession session, ClientModel model)
 	{
 		this.session = session;
 		this.model = model;
