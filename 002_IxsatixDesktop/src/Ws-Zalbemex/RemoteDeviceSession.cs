@@ -140,7 +140,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             participantList.Add(participant);
         }
         ChatParticipants = participantList;
-        channel.SetChatHandler(new ChatEventHandler(OnChatEvent));
+        channel.SetChatHandler(OnChatEvent);
         VpnInitiator = handler.GetVpnFactory().CreateVpnInitiator(this, publisher, handler.GetVpnFactory().CreateAdapter(handler.GetVpnFactory()), handler.GetVpnFactory().CreateSettings(this, dataSource, handler.GetVpnFactory()), handler.GetVpnFactory());
         publisher.Register(this);
     }
@@ -183,7 +183,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             remoteFeatures.Enqueue(this);
             remoteFeatures.SendMessage(this);
         }
-        monitorThread = new Thread(new ThreadStart(MonitorLoop)) { IsBackground = true };
+        monitorThread = new Thread(MonitorLoop) { IsBackground = true };
         isMonitorRunning = true;
         monitorThread.Start();
         stopwatch = new Stopwatch();
@@ -680,11 +680,10 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 StartConnecting();
             }
             deviceConnectionStatus = value;
-            ConnectionStatus status = deviceConnectionStatus;
-            if (status == ConnectionStatus.Disconnected)
+            if (deviceConnectionStatus == ConnectionStatus.Disconnected)
             {
                 OnDisconnected();
-                if (CanVPN && VpnInitiator.vpnStatus != 0)
+                if (CanVPN && VpnInitiator.vpnStatus != rt.Stopped)
                 {
                     VpnInitiator.Stop(true);
                 }
@@ -693,7 +692,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                     remoteFeatures.CloseVirtualSerial();
                 }
             }
-            else if (status == ConnectionStatus.Connected)
+            else if (deviceConnectionStatus == ConnectionStatus.Connected)
             {
                 if (!PlatformContext.GetSettings().IsPublicIpHidden())
                 {
@@ -984,7 +983,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         transferSequence = 0;
         transferFileCount = 0;
         lastCopyResult = CopyResult.Success;
-        uint chunkSize = (uint)ProtocolConstants.HardLimit;
+        int chunkSize = ProtocolConstants.HardLimit;
         while (transferQueue.Count > 0)
         {
             ProtocolMessage message = transferQueue[0];
@@ -1125,7 +1124,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         return true;
     }
 
-    private async Task<bool> SendQueuedFileAsync(ProtocolMessage message, uint chunkSize)
+    private async Task<bool> SendQueuedFileAsync(ProtocolMessage message, int chunkSize)
     {
         try
         {
@@ -1204,7 +1203,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         {
                             return false;
                         }
-                        byte[] chunk = reader.ReadBytes((int)chunkSize);
+                        byte[] chunk = reader.ReadBytes(chunkSize);
                         byte[] compressed = await ZLibCompression.CompressAsync(chunk, CompressionLevel.Optimal);
                         MediaItem item = new MediaItem
                         {
@@ -1236,7 +1235,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         if (!platformContext.IsHeadless())
                         {
                             CurrentFileTransferName = message.Signature;
-                            CurrentFileTransferProgress = (int)((double)sent / (double)total * 100d);
+                            CurrentFileTransferProgress = (int)((double)sent / total * 100d);
                         }
                     }
                     while (sent < total);
@@ -1538,7 +1537,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 {
                     CurrentFileTransferName = request.Title;
                     lastReceivedFilePath = request.Artist + TextLookup.Get(-380259890) + request.Title;
-                    CurrentFileTransferProgress = request.ModifiedAt > 0L ? (int)((double)request.CreatedAt / (double)request.ModifiedAt * 100d) : 100;
+                    CurrentFileTransferProgress = request.ModifiedAt > 0L ? (int)((double)request.CreatedAt / request.ModifiedAt * 100d) : 100;
                 }
             }
             if ((request.Format & FormatKind.Last) != 0 && receiveWriter != null)
