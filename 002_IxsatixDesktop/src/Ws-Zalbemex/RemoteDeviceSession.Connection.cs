@@ -63,7 +63,7 @@ internal sealed partial class RemoteDeviceSession : IStream
         messageRouter.ReadAll(ChunkSource.FileTransfer, data => OnTransferItem(Decode<MediaItem>(data)));
         messageRouter.ReadAll(ChunkSource.FileTransferAck, data => OnTransferAcknowledged(Decode<ShareEntry>(data)));
         messageRouter.ReadAll(ChunkSource.FileTransferCancel, data => OnTransferCancelled());
-        messageRouter.ReadAll(ChunkSource.FolderContent, data => OnFolderContent(data));
+        messageRouter.ReadAll(ChunkSource.FolderContent, OnFolderContent);
         messageRouter.ReadAll(ChunkSource.Disconnect, data => DeviceConnectionStatus = ConnectionStatus.Disconnected);
     }
 

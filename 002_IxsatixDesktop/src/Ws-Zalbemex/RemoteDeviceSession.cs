@@ -1548,8 +1548,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         }
         if (request.Track != 0)
         {
-            ShareEntry acknowledgement = new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.Success };
-            Dispatch(ChunkSource.FileTransferAck, acknowledgement, ConnectionState4.Default);
+            Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.Success }, ConnectionState4.Default);
         }
     }
 
