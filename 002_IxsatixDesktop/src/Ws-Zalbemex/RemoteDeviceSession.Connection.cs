@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using RemoteAccessSdk.Results;
-using Serilog;
 
 internal sealed partial class RemoteDeviceSession : IStream
 {
