@@ -3,10 +3,10 @@
 /// </summary>
 internal sealed class ServiceContext
 {
-    private readonly ConnectionOptions2 options;
+    private readonly ServerConnectionOptions options;
     private readonly IRequestDispatcher dispatcher;
 
-    public ServiceContext(ConnectionOptions2 options, IRequestDispatcher dispatcher)
+    public ServiceContext(ServerConnectionOptions options, IRequestDispatcher dispatcher)
     {
         this.options = options;
         this.dispatcher = dispatcher;
@@ -14,7 +14,7 @@ internal sealed class ServiceContext
 
     public JwtSessionClient CreateSessionClient(ConnectFlags flags, IMessageHandler handler, IPolicyService policies)
     {
-        var client = new JwtSessionClient(options.ProxyAddress, handler, dispatcher, policies, (flags & ConnectFlags.DeviceConnection) != 0);
+        var client = new JwtSessionClient(options.ServerAddress, handler, dispatcher, policies, (flags & ConnectFlags.DeviceConnection) != 0);
         client.Configure(options);
         return client;
     }

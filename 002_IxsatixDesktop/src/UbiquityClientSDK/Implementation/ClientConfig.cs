@@ -9,7 +9,7 @@ internal sealed class ClientConfig
 	{
 	}
 
-	public void Apply(IExtendedHandler handler)
+	public void SetChannel(IExtendedHandler handler)
 	{
 		channel = handler;
 	}

@@ -63,7 +63,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// </summary>
 	public void Apply(bool interactive)
 	{
-		ConnectionEnums current;
+		ServerConnection current;
 		lock (syncRoot)
 		{
 			isLastDisconnectionInteractive = interactive;
@@ -109,7 +109,7 @@ internal sealed partial class ClientModel : IEventPublisher
 		{
 			if (connectTask == null || connectTask.IsFaulted || connectTask.IsCanceled)
 			{
-				ConnectionEnums created = new ConnectionEnums(GetServerUri(), proxySettings);
+				ServerConnection created = new ServerConnection(GetServerUri(), proxySettings);
 				created.PacketReceived += OnPacketReceived;
 				created.Closed += OnConnectionClosed;
 				connection = created;

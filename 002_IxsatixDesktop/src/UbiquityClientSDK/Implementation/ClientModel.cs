@@ -10,7 +10,7 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	IMessageSink2 messageSink;
 	ConnectFlags connectFlags;
 	IMessageHandler messageHandler;
-	ConnectionEnums connection;
+	ServerConnection connection;
 	ObservableDictionary<byte[], RemoteDeviceSession> sessions;
 	object syncRoot = new object();
 	List<ByteChunk> pendingChunks = new List<ByteChunk>();
@@ -27,11 +27,11 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	bool isDisposed;
 	bool isFlushing;
 	string serverAddress;
-	string serverAddress2;
+	string hostName;
 	int successPort;
 	int forcePort;
-	ConnectionEnums.ConnectionProtocol successMode;
-	ConnectionEnums.ConnectionProtocol forceMode;
+	ServerConnection.ConnectionProtocol successMode;
+	ServerConnection.ConnectionProtocol forceMode;
 	ServerEntry proxySettings;
 	bool isLastConnectionInteractive;
 	bool isLastDisconnectionInteractive = true;
@@ -289,12 +289,12 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	}
 
 	/// <summary>
-	/// Called by UI element to set the address to connect to.
+	/// Called by UI element to set the host name of the server.
 	/// </summary>
-	public string ServerAddress2
+	public string HostName
 	{
-		get { return serverAddress2; }
-		set { serverAddress2 = value; }
+		get { return hostName; }
+		set { hostName = value; }
 	}
 
 	/// <summary>
@@ -318,7 +318,7 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	/// <summary>
 	/// Called by UI element to set the success mode to use after changing connection address.
 	/// </summary>
-	public ConnectionEnums.ConnectionProtocol SuccessMode
+	public ServerConnection.ConnectionProtocol SuccessMode
 	{
 		get { return successMode; }
 		set { successMode = value; }
@@ -327,7 +327,7 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	/// <summary>
 	/// Called by UI element to set the force mode to use after changing connection address.
 	/// </summary>
-	public ConnectionEnums.ConnectionProtocol ForceMode
+	public ServerConnection.ConnectionProtocol ForceMode
 	{
 		get { return forceMode; }
 		set { forceMode = value; }

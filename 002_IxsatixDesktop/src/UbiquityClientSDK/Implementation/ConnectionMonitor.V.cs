@@ -22,14 +22,14 @@ internal sealed partial class ConnectionMonitor
 
 	public void Configure(ConfigHandler options)
 	{
-		config.Apply(options);
+		config.SetChannel(options);
 		this.vpnAdapter.UseVPNPromiscuousMode = options.IsReady();
 		this.AttachReadinessProbe(options);
 	}
 
 	public void SetConnectionMode(ConnectionState2 mode)
 	{
-		protocolState = mode;
+		addressMode = mode;
 	}
 
 	public void SetAddresses(AddressPair[] addresses)
@@ -39,14 +39,14 @@ internal sealed partial class ConnectionMonitor
 
 	public Task<ValueObject2> ConnectRequestAsync()
 	{
-		return SendConnectionRequestAsync_InternalAsync();
+		return SendConnectionRequestAsync();
 	}
 
 	public async Task DisconnectRequestAsync()
 	{
 		state = ConnectionState.Disconnected;
 		vpnAdapter.Stop(true);
-		if (connectedClients_Backing.Count > 0)
+		if (connectedClientList.Count > 0)
 		{
 			IExtendedHandler channel = config.GetChannel();
 			try
@@ -76,7 +76,7 @@ internal sealed partial class ConnectionMonitor
 
 	void ReplaceConnectedClients(List<AddressPair> clients)
 	{
-		connectedClients_Backing = clients;
+		connectedClientList = clients;
 		ConnectedClients = clients;
 	}
 
@@ -121,7 +121,7 @@ internal sealed partial class ConnectionMonitor
 				break;
 			case rt.Connected:
 				state = ConnectionState.Connected;
-				connectCompletion.TrySetResult(new ValueObject2.ListValue(connectedClients_Backing));
+				connectCompletion.TrySetResult(new ValueObject2.ListValue(connectedClientList));
 				break;
 			case rt.Stopped:
 				state = ConnectionState.Disconnected;
@@ -145,7 +145,7 @@ internal sealed partial class ConnectionMonitor
 
 			var clients = new List<AddressPair> { new AddressPair(address, mask) };
 			var routes = new List<AddressPair>(vpnAdapter.RoutingRules);
-			if (protocolState == ConnectionState2.WithRoutes)
+			if (addressMode == ConnectionState2.WithRoutes)
 			{
 				routes.AddRange(requestedAddresses);
 				clients.AddRange(requestedAddresses);

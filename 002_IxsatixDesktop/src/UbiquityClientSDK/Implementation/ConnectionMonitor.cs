@@ -7,9 +7,9 @@ using System.Threading.Tasks;
 /// </summary>
 internal sealed partial class ConnectionMonitor : IProtocolSink
 {
-	ConnectionState2 protocolState;
+	ConnectionState2 addressMode;
 	IEnumerable<AddressPair> connectedClients;
-	List<AddressPair> connectedClients_Backing;
+	List<AddressPair> connectedClientList;
 	readonly ClientConfig config;
 	RemoteDeviceSession session;
 	IVpnInitiator vpnAdapter;
@@ -40,7 +40,7 @@ internal sealed partial class ConnectionMonitor : IProtocolSink
 
 	private static int _connectTimeoutMS = 60000;
 
-	internal async Task<ValueObject2> SendConnectionRequestAsync_InternalAsync()
+	internal async Task<ValueObject2> SendConnectionRequestAsync()
 	{
 		// Already connected — nothing to do; return the current client list.
 		if (state == ConnectionState.Connected)

@@ -43,10 +43,10 @@ internal sealed partial class JwtSessionClient : IMessageSink2
         authCompletion.TrySetResult(state);
     }
 
-    internal void Configure(ConnectionOptions2 options)
+    internal void Configure(ServerConnectionOptions options)
     {
-        model.ServerAddress2 = options.HostName;
-        model.ForcePort = options.ProxyPort;
+        model.HostName = options.HostName;
+        model.ForcePort = options.ServerPort;
         model.ForceMode = options.Protocol;
         model.ProxySettings = options.ProxySettings ?? new ServerEntry();
     }

@@ -138,8 +138,8 @@ internal sealed class OperationFailedException2 : System.Exception {
     public OperationFailedException2(string message, System.Exception innerException) : base(message, innerException) {
     }
 }
-internal sealed partial class RequestException : IWatcher {
-    public RequestException() {
+internal sealed partial class InlineWatcher : IWatcher {
+    public InlineWatcher() {
     }
 }
 internal sealed class MessageEventArgs2 : System.EventArgs {

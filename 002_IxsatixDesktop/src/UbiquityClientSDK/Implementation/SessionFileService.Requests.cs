@@ -8,7 +8,7 @@ using Google.Protobuf.WellKnownTypes;
 /// <summary>
 /// The file service of a session: requests go to the device through the session, whose answers come back through the Handle calls.
 /// </summary>
-internal sealed partial class ServerProfile
+internal sealed partial class SessionFileService
 {
 	private static readonly TimeSpan ResponseTimeout = TimeSpan.FromMilliseconds(30000);
 

@@ -10,7 +10,7 @@ using Serilog;
 /// through the HTTP or SOCKS5 proxy of the proxy settings. Each WebSocket message is one packet of
 /// <see cref="FieldInfoCache"/>.
 /// </summary>
-internal sealed class ConnectionEnums : IDisposable
+internal sealed class ServerConnection : IDisposable
 {
 	/// <summary>
 	/// How the server address and port are chosen.
@@ -27,7 +27,7 @@ internal sealed class ConnectionEnums : IDisposable
 	ServerStatus status = ServerStatus.Disconnected;
 	string sslError;
 
-	public ConnectionEnums(Uri serverUri, ServerEntry proxySettings)
+	public ServerConnection(Uri serverUri, ServerEntry proxySettings)
 	{
 		this.serverUri = serverUri;
 		this.proxySettings = proxySettings;
@@ -129,7 +129,7 @@ internal sealed class ConnectionEnums : IDisposable
 		}
 		catch (Exception ex)
 		{
-			Log.Logger.Error(ex, nameof(ConnectionEnums));
+			Log.Logger.Error(ex, nameof(ServerConnection));
 			return;
 		}
 		PacketReceived?.Invoke(packet);

@@ -2,14 +2,14 @@
 /// The host of the library's device connections: a host without a user interface.
 /// It names the VPN adapter and builds the VPN parts of each device session.
 /// </summary>
-internal sealed class MainViewModel : IMessageHandler, IRecordCodec
+internal sealed class HeadlessHost : IMessageHandler, IRecordCodec
 {
     private readonly IWatcher watcher;
     private readonly PlatformInfo settings = new PlatformInfo();
     private readonly NoopHandler hostFeatures = new NoopHandler();
     private string adapterName;
 
-    public MainViewModel(IWatcher watcher)
+    public HeadlessHost(IWatcher watcher)
     {
         this.watcher = watcher;
     }
@@ -36,7 +36,7 @@ internal sealed class MainViewModel : IMessageHandler, IRecordCodec
 
     public IDocumentService GetDocumentService()
     {
-        return new ServerProfile();
+        return new SessionFileService();
     }
 
     public ITransferService GetTransferService()

@@ -12,25 +12,25 @@ public partial class RemoteAccess
     /// <param name="authenticationToken">The auth token that will be used in the login request with the server.</param>
     public async Task<ConnectToDeviceResult> ConnectToDeviceAsync(Guid deviceId, string authenticationToken)
     {
-        var channelOptions = new MainViewModel(new RequestException());
-        channelOptions.SetAdapterName(BrandingResources.AppResources.VpnAdapterName);
+        var host = new HeadlessHost(new InlineWatcher());
+        host.SetAdapterName(BrandingResources.AppResources.VpnAdapterName);
 
-        var proxyOptions = new ConnectionOptions2()
+        var connectionOptions = new ServerConnectionOptions()
         {
-            ProxyAddress = _remoteAccessSettings.ServerAddress,
+            ServerAddress = _remoteAccessSettings.ServerAddress,
             HostName = _remoteAccessSettings.GetServerName(),
-            Protocol = ConnectionEnums.ConnectionProtocol.UserDefined,
-            ProxyPort = _remoteAccessSettings.Port,
+            Protocol = ServerConnection.ConnectionProtocol.UserDefined,
+            ServerPort = _remoteAccessSettings.Port,
             ProxySettings = GetProxyOptions(_remoteAccessSettings.ProxySettings)
         };
 
         var plugin = new DefaultPayloadHandler();
-        var proxy = new ServiceContext(proxyOptions, new SimpleHandler());
-        var proxyClient = proxy.CreateSessionClient(ConnectFlags.DeviceConnection, channelOptions, plugin);
+        var serviceContext = new ServiceContext(connectionOptions, new SimpleHandler());
+        var sessionClient = serviceContext.CreateSessionClient(ConnectFlags.DeviceConnection, host, plugin);
 
         try
         {
-            var deviceLoginResponse = await proxyClient.LoginAsync(authenticationToken, false);
+            var deviceLoginResponse = await sessionClient.LoginAsync(authenticationToken, false);
             if (deviceLoginResponse is JwtSessionClient.LoginResult.FailureResult error)
             {
                 switch (error.GetError())
@@ -42,10 +42,10 @@ public partial class RemoteAccess
                 }
             }
 
-            var connectDeviceResponse = await proxyClient.ConnectDeviceAsync(deviceId);
-            if (connectDeviceResponse is JwtSessionClient.AuthState.DeviceConnectError unknown_uh_oh)
+            var connectDeviceResponse = await sessionClient.ConnectDeviceAsync(deviceId);
+            if (connectDeviceResponse is JwtSessionClient.AuthState.DeviceConnectError connectError)
             {
-                return GetConnectToDeviceResult(unknown_uh_oh);
+                return GetConnectToDeviceResult(connectError);
             }
             else
             {
@@ -61,9 +61,9 @@ public partial class RemoteAccess
     }
 
     /// <summary>The result for the server's refusal of a device connect (also of <see cref="IDeviceClient.ReconnectAsync"/>).</summary>
-    internal static ConnectToDeviceResult GetConnectToDeviceResult(JwtSessionClient.AuthState.DeviceConnectError unknown_uh_oh)
+    internal static ConnectToDeviceResult GetConnectToDeviceResult(JwtSessionClient.AuthState.DeviceConnectError connectError)
     {
-        switch (unknown_uh_oh.GetErrorCode())
+        switch (connectError.GetErrorCode())
         {
             case DeviceConnectErrorCode.DeviceNotFound:
                 return new ConnectToDeviceResult.DeviceNotFound();
@@ -76,7 +76,7 @@ public partial class RemoteAccess
             case DeviceConnectErrorCode.VersionMismatch:
                 return new ConnectToDeviceResult.VersionMismatch();
             default:
-                return new ConnectToDeviceResult.GenericError(unknown_uh_oh.GetMessage());
+                return new ConnectToDeviceResult.GenericError(connectError.GetMessage());
         }
     }
 }
