@@ -32,7 +32,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// <summary>
 	/// Adds a dispatcher that receives the result events of this model.
 	/// </summary>
-	public void Apply(IEventDispatcher dispatcher)
+	public void AddDispatcher(IEventDispatcher dispatcher)
 	{
 		lock (syncRoot)
 		{
@@ -43,7 +43,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// <summary>
 	/// Connects to the server if needed and sends the login with the given JWT.
 	/// </summary>
-	public void Apply(string jwt, bool refreshing)
+	public void Login(string jwt, bool refreshing)
 	{
 		isLastConnectionInteractive = !refreshing;
 		_ = LoginAsync(jwt, refreshing);
@@ -52,7 +52,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// <summary>
 	/// Asks the server to connect to the device with the given id.
 	/// </summary>
-	public void Apply(Guid deviceId)
+	public void ConnectDevice(Guid deviceId)
 	{
 		requestedDevice = deviceId;
 		connection?.Send(new Blob2 { Value = deviceId.ToByteArray() });
@@ -61,7 +61,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// <summary>
 	/// Closes the connection to the server and ends the device sessions.
 	/// </summary>
-	public void Apply(bool interactive)
+	public void Disconnect(bool interactive)
 	{
 		ServerConnection current;
 		lock (syncRoot)

@@ -27,7 +27,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
             throw new ObjectDisposedException(TextLookup.GetString(-380271117));
         }
         authCompletion.Start();
-        model.Apply(deviceId);
+        model.ConnectDevice(deviceId);
         _ = Task.Run(WatchRefreshTimeoutAsync);
         return await authCompletion.GetTask();
     }
@@ -51,12 +51,12 @@ internal sealed partial class JwtSessionClient : IMessageSink2
         model.ProxySettings = options.ProxySettings ?? new ServerEntry();
     }
 
-    private void Configure(string serverEndpoint)
+    private void SetEndpoint(string serverEndpoint)
     {
         endpoint = serverEndpoint;
     }
 
-    private void Configure(bool deviceConnection)
+    private void CreateModel(bool deviceConnection)
     {
         connectFlags = deviceConnection ? ConnectFlags.DeviceConnection : ConnectFlags.None;
         model = new ClientModel(this, messageHandler);
@@ -66,7 +66,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
     /// <summary>
     /// Fails the pending login or device connection with the given error.
     /// </summary>
-    private void Configure(Exception error)
+    private void FailPending(Exception error)
     {
         loginCompletion.TrySetException(error);
         authCompletion.TrySetException(error);
@@ -79,7 +79,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
 
     private Task CloseAsync()
     {
-        model?.Apply(true);
+        model?.Disconnect(true);
         return Task.CompletedTask;
     }
 
@@ -91,7 +91,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
         }
         if (disposing)
         {
-            model?.Apply(true);
+            model?.Disconnect(true);
             model = null;
         }
         disposed = true;

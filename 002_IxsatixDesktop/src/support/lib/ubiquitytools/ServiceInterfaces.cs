@@ -35,10 +35,10 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     private System.Collections.Generic.Dictionary<byte[], RoutePair> routesByKey = new System.Collections.Generic.Dictionary<byte[], RoutePair>(new ByteArrayComparer());
     private readonly CompletionSource<LoginResult> loginCompletion = new CompletionSource<LoginResult>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
     private readonly CompletionSource<AuthState> authCompletion = new CompletionSource<AuthState>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
-    internal JwtSessionClient(string endpoint, IMessageHandler handler, IRequestDispatcher requestDispatcher, IPolicyService policies, bool enabled = false) {
+    internal JwtSessionClient(string endpoint, IMessageHandler handler, IRequestDispatcher requestDispatcher, IPolicyService policies, bool deviceConnection = false) {
         messageHandler = handler;
-        Configure(endpoint);
-        Configure(enabled);
+        SetEndpoint(endpoint);
+        CreateModel(deviceConnection);
         dispatcher = requestDispatcher;
         policyService = policies;
     }
@@ -59,15 +59,15 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     private async System.Threading.Tasks.Task WatchLoginTimeoutAsync() {
         await System.Threading.Tasks.Task.Delay(TimeoutMilliseconds);
         if (!loginCompletion.GetTask().IsCompleted) {
-            model.Apply(false);
-            Configure(new System.TimeoutException(TextLookup.GetString(-380271191)));
+            model.Disconnect(false);
+            FailPending(new System.TimeoutException(TextLookup.GetString(-380271191)));
         }
     }
     private async System.Threading.Tasks.Task WatchSessionTimeoutAsync() {
         await System.Threading.Tasks.Task.Delay(TimeoutMilliseconds);
         if (!loginCompletion.GetTask().IsCompleted) {
-            model.Apply(false);
-            Configure(new System.TimeoutException(TextLookup.GetString(-380271191)));
+            model.Disconnect(false);
+            FailPending(new System.TimeoutException(TextLookup.GetString(-380271191)));
         }
     }
     public async System.Threading.Tasks.Task<LoginResult> LoginAsync(string jwt, bool refreshing) {
@@ -79,15 +79,15 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
             return new LoginResult.FailureResult(LoginError.InvalidJwt, TextLookup.GetString(-380271136));
         }
         loginCompletion.Start();
-        model.Apply(jwt, false);
+        model.Login(jwt, false);
         _ = System.Threading.Tasks.Task.Run(RefreshAsync);
         return await loginCompletion.GetTask();
     }
     private async System.Threading.Tasks.Task WatchRefreshTimeoutAsync() {
         await System.Threading.Tasks.Task.Delay(TimeoutMilliseconds);
         if (!authCompletion.GetTask().IsCompleted) {
-            model.Apply(false);
-            Configure(new System.TimeoutException(TextLookup.GetString(-380271191)));
+            model.Disconnect(false);
+            FailPending(new System.TimeoutException(TextLookup.GetString(-380271191)));
         }
     }
     public abstract record LoginResult {
@@ -260,7 +260,7 @@ internal sealed partial class TunnelClient : System.ComponentModel.INotifyProper
         workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(RunWorker));
         workerThread.IsBackground = true;
         workerThread.Start();
-        clientModel.Apply(this);
+        clientModel.AddDispatcher(this);
     }
     public static string Tag = TextLookup.GetString(-380252427);
     public void Dispose() {
