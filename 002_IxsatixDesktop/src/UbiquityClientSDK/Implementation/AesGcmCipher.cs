@@ -17,8 +17,8 @@ internal sealed partial class AesGcmCipher : IBlockCipher, IDisposable
 		if (key == null || key.Length != 32)
 			throw new ArgumentException(TextLookup.GetText(-380263914), TextLookup.GetText(-380264041));
 
-		encrypter = new AesGcm((byte[])key.Clone(), 16);
-		decrypter = new AesGcm((byte[])key.Clone(), 16);
+		encrypter = new AesGcm((byte[])key.Clone(), TagSize);
+		decrypter = new AesGcm((byte[])key.Clone(), TagSize);
 	}
 
 	public void Dispose()
