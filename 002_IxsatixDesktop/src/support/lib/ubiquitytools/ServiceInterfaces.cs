@@ -1,12 +1,12 @@
-internal sealed partial class ServiceException2 : System.ApplicationException {
+internal sealed partial class ServiceException : System.ApplicationException {
     private ResultCode code;
-    public ServiceException2(string message, string detail, ResultCode resultCode) : base(string.Concat(message, TextLookup.GetString(-380258596), detail)) {
+    public ServiceException(string message, string detail, ResultCode resultCode) : base(string.Concat(message, TextLookup.GetString(-380258596), detail)) {
         SetCode(resultCode);
     }
-    public ServiceException2(string message, ResultCode resultCode) : base(message) {
+    public ServiceException(string message, ResultCode resultCode) : base(message) {
         SetCode(resultCode);
     }
-    public ServiceException2(string message) : this(message, ResultCode.Failure) {
+    public ServiceException(string message) : this(message, ResultCode.Failure) {
     }
 }
 internal sealed class SessionEventArgs : System.EventArgs {

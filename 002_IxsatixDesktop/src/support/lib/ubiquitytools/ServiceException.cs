@@ -1,4 +1,4 @@
-internal sealed partial class ServiceException2
+internal sealed partial class ServiceException
 {
     private void SetCode(ResultCode resultCode)
     {
