@@ -24,9 +24,9 @@ public partial class RemoteAccess
             ProxySettings = GetProxyOptions(_remoteAccessSettings.ProxySettings)
         };
 
-        var plugin = new DefaultPayloadHandler();
+        var policies = new DefaultPayloadHandler();
         var serviceContext = new ServiceContext(connectionOptions, new SimpleHandler());
-        var sessionClient = serviceContext.CreateSessionClient(ConnectFlags.DeviceConnection, host, plugin);
+        var sessionClient = serviceContext.CreateSessionClient(ConnectFlags.DeviceConnection, host, policies);
 
         try
         {

@@ -12,9 +12,9 @@ internal sealed class ServiceContext
         this.dispatcher = dispatcher;
     }
 
-    public JwtSessionClient CreateSessionClient(ConnectFlags flags, IMessageHandler handler, IPolicyService policies)
+    public JwtSessionClient CreateSessionClient(ConnectFlags flags, IMessageHandler host, IPolicyService policies)
     {
-        var client = new JwtSessionClient(options.ServerAddress, handler, dispatcher, policies, (flags & ConnectFlags.DeviceConnection) != 0);
+        var client = new JwtSessionClient(options.ServerAddress, host, dispatcher, policies, (flags & ConnectFlags.DeviceConnection) != 0);
         client.Configure(options);
         return client;
     }

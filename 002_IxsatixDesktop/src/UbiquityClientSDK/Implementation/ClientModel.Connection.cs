@@ -186,7 +186,7 @@ internal sealed partial class ClientModel : IEventPublisher
 		RemoteDeviceSession session;
 		try
 		{
-			RemoteDevice device = new RemoteDevice(this, messageHandler.GetSettings())
+			RemoteDevice device = new RemoteDevice(this, host.GetSettings())
 			{
 				GUID = reply.Content ?? requestedDevice.ToByteArray(),
 				Name = reply.Name,
@@ -202,7 +202,7 @@ internal sealed partial class ClientModel : IEventPublisher
 				IsOwn = reply.IsPinned,
 				IsOnline = reply.IsOpen,
 			};
-			session = new RemoteDeviceSession(device, this, this, reply.Priority, messageHandler);
+			session = new RemoteDeviceSession(device, this, this, reply.Priority, host);
 			session.DeviceConnectionStatus = global::ConnectionStatus.Connected;
 		}
 		catch (Exception ex)

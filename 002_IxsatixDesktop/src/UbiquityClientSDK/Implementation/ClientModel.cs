@@ -9,7 +9,7 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 {
 	IMessageSink2 messageSink;
 	ConnectFlags connectFlags;
-	IMessageHandler messageHandler;
+	IMessageHandler host;
 	ServerConnection connection;
 	ObservableDictionary<byte[], RemoteDeviceSession> sessions;
 	object syncRoot = new object();
@@ -40,12 +40,12 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	/// Initializes a new instance of the <see cref="ClientModel"/> class.
 	/// </summary>
 	/// <param name="messageSink">The sink that supplies the connect flags.</param>
-	/// <param name="messageHandler">The message handler.</param>
-	public ClientModel(IMessageSink2 messageSink, IMessageHandler messageHandler)
+	/// <param name="host">The host the client runs in.</param>
+	public ClientModel(IMessageSink2 messageSink, IMessageHandler host)
 	{
 		this.messageSink = messageSink;
 		this.connectFlags = messageSink.GetConnectFlags();
-		this.messageHandler = messageHandler;
+		this.host = host;
 		SupervisorID = Guid.NewGuid().ToByteArray();
 		ProxySettings = new ServerEntry();
 		sessions = new ObservableDictionary<byte[], RemoteDeviceSession>(new ByteArrayComparer());

@@ -28,7 +28,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
         }
         authCompletion.Start();
         model.ConnectDevice(deviceId);
-        _ = Task.Run(WatchRefreshTimeoutAsync);
+        _ = Task.Run(WatchDeviceConnectTimeoutAsync);
         return await authCompletion.GetTask();
     }
 
@@ -59,7 +59,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
     private void CreateModel(bool deviceConnection)
     {
         connectFlags = deviceConnection ? ConnectFlags.DeviceConnection : ConnectFlags.None;
-        model = new ClientModel(this, messageHandler);
+        model = new ClientModel(this, host);
         model.ServerAddress = endpoint;
     }
 
@@ -72,7 +72,7 @@ internal sealed partial class JwtSessionClient : IMessageSink2
         authCompletion.TrySetException(error);
     }
 
-    private Task RefreshAsync()
+    private Task WatchTimeoutAsync()
     {
         return isRefreshing ? WatchSessionTimeoutAsync() : WatchLoginTimeoutAsync();
     }

@@ -26,7 +26,7 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     private ClientModel model;
     private readonly IRequestDispatcher dispatcher;
     private readonly IPolicyService policyService;
-    private readonly IMessageHandler messageHandler;
+    private readonly IMessageHandler host;
     private string token;
     private bool isActive;
     private bool isRefreshing;
@@ -36,7 +36,7 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     private readonly CompletionSource<LoginResult> loginCompletion = new CompletionSource<LoginResult>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
     private readonly CompletionSource<AuthState> authCompletion = new CompletionSource<AuthState>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
     internal JwtSessionClient(string endpoint, IMessageHandler handler, IRequestDispatcher requestDispatcher, IPolicyService policies, bool deviceConnection = false) {
-        messageHandler = handler;
+        host = handler;
         SetEndpoint(endpoint);
         CreateModel(deviceConnection);
         dispatcher = requestDispatcher;
@@ -80,10 +80,10 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
         }
         loginCompletion.Start();
         model.Login(jwt, false);
-        _ = System.Threading.Tasks.Task.Run(RefreshAsync);
+        _ = System.Threading.Tasks.Task.Run(WatchTimeoutAsync);
         return await loginCompletion.GetTask();
     }
-    private async System.Threading.Tasks.Task WatchRefreshTimeoutAsync() {
+    private async System.Threading.Tasks.Task WatchDeviceConnectTimeoutAsync() {
         await System.Threading.Tasks.Task.Delay(TimeoutMilliseconds);
         if (!authCompletion.GetTask().IsCompleted) {
             model.Disconnect(false);
