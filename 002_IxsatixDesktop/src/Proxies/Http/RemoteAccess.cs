@@ -31,7 +31,7 @@ public partial class RemoteAccess
     {
         _remoteAccessSettings = remoteAccessSettings;
 
-        string logFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+        string logFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
             AppResources.LogFolder,
             "Log_.txt");
 
@@ -40,7 +40,7 @@ public partial class RemoteAccess
             .Enrich.WithProperty("Version", Assembly.GetExecutingAssembly().GetName().Version)
             .Enrich.WithExceptionDetails()
             .Enrich.FromLogContext()
-            .WriteTo.File(logFolder, restrictedToMinimumLevel: LogEventLevel.Information, retainedFileCountLimit: 3,
+            .WriteTo.File(logFile, restrictedToMinimumLevel: LogEventLevel.Information, retainedFileCountLimit: 3,
             rollOnFileSizeLimit: true,
             fileSizeLimitBytes: 1048576)
             .CreateLogger();

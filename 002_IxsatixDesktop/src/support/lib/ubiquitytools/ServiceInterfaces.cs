@@ -204,8 +204,8 @@ internal partial struct ValidationResult {
     private bool isValid;
     private string message;
     public ValidationResult(bool valid, string text) {
-        SetValue(valid);
-        SetValue(text);
+        SetValid(valid);
+        SetMessage(text);
     }
 }
 internal sealed partial class TunnelClient : System.ComponentModel.INotifyPropertyChanged, System.IDisposable, IEventDispatcher {

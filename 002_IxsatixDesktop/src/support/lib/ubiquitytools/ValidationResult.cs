@@ -1,11 +1,11 @@
 internal partial struct ValidationResult
 {
-    private void SetValue(bool valid)
+    private void SetValid(bool valid)
     {
         isValid = valid;
     }
 
-    private void SetValue(string text)
+    private void SetMessage(string text)
     {
         message = text;
     }
