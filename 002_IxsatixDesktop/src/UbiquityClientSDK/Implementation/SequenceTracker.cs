@@ -21,9 +21,7 @@ internal sealed partial class SequenceTracker
 
 		SetPortSet(false);
 
-		DateTime expire = DateTime.UtcNow;
-		expire = expire.AddSeconds(10.0);
-		SetTicks(expire.Ticks);
+		SetTicks(DateTime.UtcNow.AddSeconds(10.0).Ticks);
 		
 		SetPort(port);
 
