@@ -8,7 +8,7 @@ public abstract record ConnectVpnResult
 
     public record SetVirtualEthernetAdapterIPError : ConnectVpnResult, IError
     {
-        public new string Error => "Cannot set the IP address of the virtual NIC.";
+        public string Error => "Cannot set the IP address of the virtual NIC.";
     }
 
     public record Succeeded(IReadOnlyCollection<AddressAndMask> AddressesAndMasks) : ConnectVpnResult, IOk;
@@ -17,11 +17,11 @@ public abstract record ConnectVpnResult
 
     public record UnreachableService : ConnectVpnResult, IError
     {
-        public new string Error => "The remote does not have network access.";
+        public string Error => "The remote does not have network access.";
     }
 
     public record VirtualEthernetAdapterNotInstalled : ConnectVpnResult, IError
     {
-        public new string Error => "The virtual Ethernet adapter is not installed.";
+        public string Error => "The virtual Ethernet adapter is not installed.";
     }
 }
