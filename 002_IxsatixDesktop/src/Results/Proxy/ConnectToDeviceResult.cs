@@ -28,7 +28,7 @@ public abstract record ConnectToDeviceResult
     /// <summary>
     /// Successfully started a connection to the endpoint.
     /// <br />
-    ///<b>NOTE!</b> It can still fail to connect if the endpoint reject the connection (<see cref="ConnectionResult.ConnectionRejectedByRemoteUser"/>).
+    ///<b>NOTE!</b> It can still fail to connect if the endpoint reject the connection (<see cref="ConnectionRejectedByRemoteUser"/>).
     ///<br />
     ///On error from trying to connect, the device client will still be returned, just that accessing anything the device will throw an <see cref="NotConnectedError"/> until <see cref="IDeviceClient.ReconnectAsync"/> is called.
     ///<br/>
