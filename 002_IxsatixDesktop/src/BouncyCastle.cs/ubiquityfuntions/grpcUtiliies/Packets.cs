@@ -478,12 +478,12 @@ internal interface IDocumentService2
    internal Task<IReadOnlyCollection<ProfileKey>> GetFolderContentAsync(string path);
    internal Task<string> GetTemporaryFolderAsync();
    internal Task<int> GetAvailableSpaceOnOSDiskAsync();
-   internal Task<FileSyncService.OperationResult> DownloadFileAsync(string source, string target, OverwriteDecision item);
-   internal Task<FileSyncService.OperationResult> UploadFileAsync(string source, string target, OverwriteDecision item);
+   internal Task<FileSyncService.OperationResult> DownloadFileAsync(string source, string target, OverwriteDecision overwrite);
+   internal Task<FileSyncService.OperationResult> UploadFileAsync(string source, string target, OverwriteDecision overwrite);
    internal Task<FileSyncService.RenameResultCode> RenameAsync(string source, string target);
    internal void Handle(RemoteDeviceSession session);
    internal void Handle(RemoteDeviceSession.TransferReportKind kind, CopyResult result, string source, string target);
-   internal void Handle(IReadOnlyCollection<LicenseRecord> licenses);
+   internal void Handle(IReadOnlyCollection<LicenseRecord> items);
 }
 
 [InternalUse]
@@ -931,7 +931,7 @@ internal struct CwWrapper
 internal interface IConnection : IDisposable
 {
    void SetTransferActive(bool value);
-   void RefreshDirectory(string text);
+   void RefreshDirectory(string directory);
    string GetCurrentDirectory();
 }
 
@@ -973,7 +973,7 @@ internal struct Availability
 
 internal interface IRemoteStore : IDisposable, IAsyncDisposable
 {
-   Task<JwtSessionClient.LoginResult> LoginAsync(string text, bool flag);
+   Task<JwtSessionClient.LoginResult> LoginAsync(string jwt, bool refreshing);
    Task<JwtSessionClient.AuthState> ConnectDeviceAsync(Guid id);
 }
 

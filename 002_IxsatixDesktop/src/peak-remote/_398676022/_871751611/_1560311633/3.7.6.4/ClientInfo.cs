@@ -7,11 +7,11 @@ internal sealed class ClientInfo
 	public uint ProtocolVersion;
 	public uint ProtocolFlags;
 	public long ClientVersion;
-	public int OsMajor;
-	public int OsMinor;
-	public string Name;
-	public string Notes;
-	public string Path;
-	public int OemId;
-	public long Timestamp;
+	public int SystemFamily;
+	public int OSPlatformID;
+	public string PrivateIP;
+	public string PrivateBridgeIP;
+	public string PrivateWANIP;
+	public int TAP;
+	public long FirmwareVersion;
 }

@@ -35,13 +35,13 @@ internal sealed partial class RemoteDevice : IDeviceInfo, INotifyPropertyChanged
         ProtocolVersion = clientInfo.ProtocolVersion;
         ProtocolFlags = clientInfo.ProtocolFlags;
         ClientVersion = clientInfo.ClientVersion;
-        SystemFamily = (SystemFamily)clientInfo.OsMajor;
-        OSPlatformID = clientInfo.OsMinor;
-        PrivateIP = clientInfo.Name;
-        PrivateBridgeIP = clientInfo.Notes;
-        PrivateWANIP = clientInfo.Path;
-        TAP = clientInfo.OemId;
-        FirmwareVersion = new ZENSATIA.Common.ZENSATIAVersion(clientInfo.Timestamp);
+        SystemFamily = (SystemFamily)clientInfo.SystemFamily;
+        OSPlatformID = clientInfo.OSPlatformID;
+        PrivateIP = clientInfo.PrivateIP;
+        PrivateBridgeIP = clientInfo.PrivateBridgeIP;
+        PrivateWANIP = clientInfo.PrivateWANIP;
+        TAP = clientInfo.TAP;
+        FirmwareVersion = new ZENSATIA.Common.ZENSATIAVersion(clientInfo.FirmwareVersion);
         IsOwn = false;
         GUID = [];
         ID = 0;
@@ -69,8 +69,8 @@ internal sealed partial class RemoteDevice : IDeviceInfo, INotifyPropertyChanged
     public IReadOnlyList<DisplayInfo> DisplaysList => displays.AsReadOnly();
 
 
-    private readonly List<IIdentityService> subdevices = new List<IIdentityService>();
-    public IEnumerable<IIdentityService> Subdevices => subdevices.AsReadOnly();
+    private readonly List<ISubdevice> subdevices = new List<ISubdevice>();
+    public IEnumerable<ISubdevice> Subdevices => subdevices.AsReadOnly();
 
 
 

@@ -1,6 +1,6 @@
 /// <summary>
 /// A subdevice reached through a device.
 /// </summary>
-internal interface IIdentityService
+internal interface ISubdevice
 {
 }
