@@ -36,7 +36,7 @@ public sealed class DesktopServiceFixture : IDisposable
         }
         Assert.True(File.Exists(AppResources.UnixDomainSocketPath), "the DesktopService did not open its socket");
 
-        var socket = new EmptyTextHolder();
+        var socket = new UnixDomainSocketsConnectionFactory();
         socket.ConnectTo(AppResources.UnixDomainSocketPath);
         Channel = GrpcChannel.ForAddress("http://localhost", new GrpcChannelOptions { HttpHandler = socket.ToGrpcHandler() });
     }

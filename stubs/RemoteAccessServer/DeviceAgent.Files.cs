@@ -42,7 +42,7 @@ internal sealed partial class DeviceAgent
 
     private Task OnRenameRequest(NamePair request)
     {
-        string source = OnDisk(request.Text0, rootAllowed: false), target = OnDisk(request.Text1, rootAllowed: false);
+        string source = OnDisk(request.Source, rootAllowed: false), target = OnDisk(request.Target, rootAllowed: false);
         return Change(target != null && (File.Exists(source) || Directory.Exists(source)), () =>
         {
             if (Directory.Exists(source))
@@ -59,14 +59,14 @@ internal sealed partial class DeviceAgent
     /// <summary>The temporary folder of this machine.</summary>
     private Task OnTemporaryFolder()
     {
-        return Reply(ChunkSource.TemporaryFolder, new NameItem { Value = Path.GetTempPath() });
+        return Reply(DeviceMessageKind.TemporaryFolder, new NameItem { Value = Path.GetTempPath() });
     }
 
     /// <summary>The free space, in MB, of this machine's system disk.</summary>
     private Task OnAvailableDiskSpace()
     {
         DriveInfo disk = new DriveInfo(OperatingSystem.IsWindows() ? Path.GetPathRoot(Environment.SystemDirectory) : "/");
-        return Reply(ChunkSource.AvailableDiskSpace, new Counter2 { Value = (int)(disk.AvailableFreeSpace / (1024 * 1024)) });
+        return Reply(DeviceMessageKind.AvailableDiskSpace, new Counter2 { Value = (int)(disk.AvailableFreeSpace / (1024 * 1024)) });
     }
 
     /// <summary>Makes a change when its path is there, then answers with the content of the folder it changed; with nothing when a path is missing or the change fails.</summary>
@@ -91,15 +91,15 @@ internal sealed partial class DeviceAgent
     {
         FileSystemInfo[] entries = Directory.Exists(path) ? new DirectoryInfo(path).GetFileSystemInfos()
             : File.Exists(path) ? new FileSystemInfo[] { new FileInfo(path) } : null;
-        return Reply(ChunkSource.FolderContent, entries == null ? null : new ItemList
+        return Reply(DeviceMessageKind.FolderContent, entries == null ? null : new ItemList
         {
             Items = new ArrayList(entries.Select(entry => new FileMetadata2
             {
-                Text0 = entry.Name,
-                LongValue5 = entry is FileInfo file ? file.Length : 0,
-                Flag11 = entry is DirectoryInfo,
-                Timestamp12 = entry.CreationTimeUtc,
-                Timestamp13 = entry.LastWriteTimeUtc,
+                Name = entry.Name,
+                Size = entry is FileInfo file ? file.Length : 0,
+                IsDirectory = entry is DirectoryInfo,
+                CreationTime = entry.CreationTimeUtc,
+                LastWriteTime = entry.LastWriteTimeUtc,
             }).ToArray()),
         });
     }

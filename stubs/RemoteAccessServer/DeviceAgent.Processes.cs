@@ -10,9 +10,9 @@ internal sealed partial class DeviceAgent
     /// <summary>The processes of this machine.</summary>
     private Task OnProcessList()
     {
-        return Reply(ChunkSource.ProcessList, new ItemList
+        return Reply(DeviceMessageKind.ProcessList, new ItemList
         {
-            Items = new ArrayList(Process.GetProcesses().Select(process => new CodeLabel { Number0 = process.Id, Text1 = process.ProcessName }).ToArray()),
+            Items = new ArrayList(Process.GetProcesses().Select(process => new CodeLabel { ProcessId = process.Id, ProcessName = process.ProcessName }).ToArray()),
         });
     }
 
@@ -30,7 +30,7 @@ internal sealed partial class DeviceAgent
         {
             started = false;
         }
-        return Reply(ChunkSource.StartProcess, new Flag2 { Value = started });
+        return Reply(DeviceMessageKind.StartProcess, new Flag2 { Value = started });
     }
 
     /// <summary>Ends the process with the given id; false when there is none.</summary>
@@ -48,6 +48,6 @@ internal sealed partial class DeviceAgent
         {
             ended = false;
         }
-        return Reply(ChunkSource.EndProcess, new Flag2 { Value = ended });
+        return Reply(DeviceMessageKind.EndProcess, new Flag2 { Value = ended });
     }
 }

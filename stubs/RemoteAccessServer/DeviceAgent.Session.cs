@@ -13,7 +13,7 @@ internal sealed partial class DeviceAgent
     private Task OnDisconnect()
     {
         IsGone = true;
-        return Reply(ChunkSource.Disconnect, null);
+        return Reply(DeviceMessageKind.Disconnect, null);
     }
 
     /// <summary>Restarts the device: its agent goes offline and leaves the session, then answers; it is back online after a moment.</summary>
@@ -27,6 +27,6 @@ internal sealed partial class DeviceAgent
             Console.WriteLine($"{device.Name}: back online");
         });
         await OnDisconnect();
-        await Reply(ChunkSource.Restart, null);
+        await Reply(DeviceMessageKind.Restart, null);
     }
 }

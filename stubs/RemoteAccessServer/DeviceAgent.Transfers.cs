@@ -13,43 +13,43 @@ internal sealed partial class DeviceAgent
     /// <summary>An item of an upload: a folder, a question about a file, or a chunk of one; acknowledged with what happened.</summary>
     private async Task OnTransferItem(MediaItem item)
     {
-        if (item.Format == FormatKind.End)
+        if (item.Flags == TransferFlags.End)
         {
             transferWriter?.Dispose();
             transferWriter = null;
             return;
         }
-        string path = OnDisk(Path.Join(item.Artist, item.Title), rootAllowed: false);
-        bool overwrite = (item.Format & FormatKind.Overwrite) != 0;
+        string path = OnDisk(Path.Join(item.Folder, item.Name), rootAllowed: false);
+        bool overwrite = (item.Flags & TransferFlags.Overwrite) != 0;
         CopyResult result = CopyResult.Success;
         long length = 0;
         try
         {
             if (path == null)
             {
-                result = item.IsHidden ? CopyResult.CannotCreateDirectory : CopyResult.CannotWrite;
+                result = item.IsDirectory ? CopyResult.CannotCreateDirectory : CopyResult.CannotWrite;
             }
-            else if (item.IsHidden)
+            else if (item.IsDirectory)
             {
                 result = Directory.Exists(path) ? CopyResult.DirectoryAlreadyExists : CopyResult.Success;
                 Directory.CreateDirectory(path);
             }
-            else if ((item.Format & FormatKind.Query) != 0)
+            else if ((item.Flags & TransferFlags.Query) != 0)
             {
-                result = !Directory.Exists(OnDisk(item.Artist)) ? CopyResult.DirectoryDoesNotExist
+                result = !Directory.Exists(OnDisk(item.Folder)) ? CopyResult.DirectoryDoesNotExist
                     : File.Exists(path) ? CopyResult.ExistingFile : CopyResult.FileDoesntExist;
                 length = result == CopyResult.ExistingFile ? new FileInfo(path).Length : 0;
             }
             else
             {
-                if ((item.Format & FormatKind.First) != 0)
+                if ((item.Flags & TransferFlags.First) != 0)
                 {
                     transferWriter?.Dispose();
                     transferWriter = null;
-                    transferWriter = new BinaryWriter(File.Open(path, (item.Format & FormatKind.Resume) != 0 ? FileMode.Append : FileMode.Create));
+                    transferWriter = new BinaryWriter(File.Open(path, (item.Flags & TransferFlags.Resume) != 0 ? FileMode.Append : FileMode.Create));
                 }
-                transferWriter?.Write(await ZLibCompression.DecompressAsync(item.Thumbnail, 0));
-                if ((item.Format & FormatKind.Last) != 0)
+                transferWriter?.Write(await ZLibCompression.DecompressAsync(item.CompressedData, 0));
+                if ((item.Flags & TransferFlags.Last) != 0)
                 {
                     transferWriter?.Dispose();
                     transferWriter = null;
@@ -58,15 +58,15 @@ internal sealed partial class DeviceAgent
         }
         catch (UnauthorizedAccessException)
         {
-            result = item.IsHidden ? CopyResult.CannotCreateDirectoryForUnauthorizedAccess : overwrite ? CopyResult.CannotOverwriteForUnauthorizedAccess : CopyResult.CannotWriteForUnauthorizedAccess;
+            result = item.IsDirectory ? CopyResult.CannotCreateDirectoryForUnauthorizedAccess : overwrite ? CopyResult.CannotOverwriteForUnauthorizedAccess : CopyResult.CannotWriteForUnauthorizedAccess;
         }
         catch (IOException)
         {
-            result = item.IsHidden ? CopyResult.CannotCreateDirectory : overwrite ? CopyResult.CannotOverwrite : CopyResult.CannotWrite;
+            result = item.IsDirectory ? CopyResult.CannotCreateDirectory : overwrite ? CopyResult.CannotOverwrite : CopyResult.CannotWrite;
         }
-        if (item.Track != 0)
+        if (item.Sequence != 0)
         {
-            await Reply(ChunkSource.FileTransferAck, new ShareEntry { Name = item.Title, Folder = item.Artist, Sequence = item.Track, Result = result, Length = length });
+            await Reply(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = item.Name, Folder = item.Folder, Sequence = item.Sequence, Result = result, Length = length });
         }
     }
 
@@ -105,9 +105,9 @@ internal sealed partial class DeviceAgent
             catch (Exception ex)
             {
                 Console.WriteLine($"{device.Name}: cannot send {request.Signature}: {ex.Message}");
-                await Reply(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Signature, Folder = request.Header, Result = CopyResult.CannotReadFile });
+                await Reply(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Signature, Folder = request.Header, Result = CopyResult.CannotReadFile });
             }
-            await Reply(ChunkSource.FileTransfer, new MediaItem { Format = FormatKind.End });
+            await Reply(DeviceMessageKind.FileTransfer, new MediaItem { Flags = TransferFlags.End });
         });
         return Task.CompletedTask;
     }
@@ -117,7 +117,7 @@ internal sealed partial class DeviceAgent
         ShareEntry? answer;
         if (Directory.Exists(source))
         {
-            answer = await SendTransferItemAsync(new MediaItem { Format = FormatKind.First, IsHidden = true, Title = name, Artist = folder });
+            answer = await SendTransferItemAsync(new MediaItem { Flags = TransferFlags.First, IsDirectory = true, Name = name, Folder = folder });
             foreach (string entry in answer?.Result == CopyResult.Success ? Directory.GetFileSystemEntries(source) : [])
             {
                 await SendTransferAsync(entry, Path.GetFileName(entry), Path.Join(folder, name));
@@ -125,29 +125,29 @@ internal sealed partial class DeviceAgent
             return;
         }
         using FileStream stream = File.OpenRead(source);
-        answer = await SendTransferItemAsync(new MediaItem { Format = FormatKind.Query, Title = name, Artist = folder });
+        answer = await SendTransferItemAsync(new MediaItem { Flags = TransferFlags.Query, Name = name, Folder = folder });
         if (answer?.Result is not (CopyResult.ExistingFile or CopyResult.FileDoesntExist or CopyResult.DirectoryDoesNotExist))
         {
             return;
         }
         long sent = stream.Seek(answer.Value.Length, SeekOrigin.Begin);
-        FormatKind first = FormatKind.First;
+        TransferFlags first = TransferFlags.First;
         do
         {
-            byte[] chunk = new byte[Math.Min(ProtocolConstants.HardLimit, stream.Length - sent)];
+            byte[] chunk = new byte[Math.Min(ProtocolConstants.MaxTransferChunkSize, stream.Length - sent)];
             stream.ReadExactly(chunk);
             sent += chunk.Length;
             answer = await SendTransferItemAsync(new MediaItem
             {
-                Format = first | FormatKind.Data | (sent == stream.Length ? FormatKind.Last : FormatKind.None),
-                Title = name,
-                Artist = folder,
-                Priority = chunk.Length,
-                CreatedAt = sent,
-                ModifiedAt = stream.Length,
-                Thumbnail = await ZLibCompression.CompressAsync(chunk, CompressionLevel.Optimal),
+                Flags = first | TransferFlags.Data | (sent == stream.Length ? TransferFlags.Last : TransferFlags.None),
+                Name = name,
+                Folder = folder,
+                ChunkLength = chunk.Length,
+                TransferredLength = sent,
+                TotalLength = stream.Length,
+                CompressedData = await ZLibCompression.CompressAsync(chunk, CompressionLevel.Optimal),
             });
-            first = FormatKind.None;
+            first = TransferFlags.None;
         }
         while (answer?.Result == CopyResult.Success && sent < stream.Length);
     }
@@ -155,13 +155,13 @@ internal sealed partial class DeviceAgent
     /// <summary>Sends an item of a download and waits for the client's acknowledgement; null when the client cancelled.</summary>
     private async Task<ShareEntry?> SendTransferItemAsync(MediaItem item)
     {
-        item.Track = ++transferSequence;
+        item.Sequence = ++transferSequence;
         transferAcknowledge = new TaskCompletionSource<ShareEntry?>(TaskCreationOptions.RunContinuationsAsynchronously);
         if (transferCancelled)
         {
             return null;
         }
-        await Reply(ChunkSource.FileTransfer, item);
+        await Reply(DeviceMessageKind.FileTransfer, item);
         return await transferAcknowledge.Task;
     }
 

@@ -13,7 +13,7 @@ internal sealed partial class DeviceAgent
         if (!device.NetworkAccess || device.Networks.Count == 0)
         {
             Console.WriteLine($"{device.Name}: VPN refused, no network access");
-            return Reply(ChunkSource.VpnRoutingRules, new AddressInfo());
+            return Reply(DeviceMessageKind.VpnRoutingRules, new AddressInfo());
         }
         List<(uint Address, uint Mask)> networks = device.Networks.Select(Network).ToList();
         (uint own, uint mask) = networks[0];
@@ -22,11 +22,11 @@ internal sealed partial class DeviceAgent
         {
             client--;
         }
-        return Reply(ChunkSource.VpnRoutingRules, new AddressInfo
+        return Reply(DeviceMessageKind.VpnRoutingRules, new AddressInfo
         {
-            Text0 = Text(client),
-            Text1 = Text(mask),
-            Text2 = string.Join(";", networks.Select(network => $"{Text(network.Address & network.Mask)}|{Text(network.Mask)}")),
+            TapIP = Text(client),
+            TapMask = Text(mask),
+            RoutingRules = string.Join(";", networks.Select(network => $"{Text(network.Address & network.Mask)}|{Text(network.Mask)}")),
         });
     }
 
@@ -34,21 +34,21 @@ internal sealed partial class DeviceAgent
     private Task OnVpnFirewallRules(ListHolder client)
     {
         Console.WriteLine($"{device.Name}: VPN accepts packets from {string.Join(", ", client.Values)}");
-        return Reply(ChunkSource.VpnFirewallRules, new ListHolder { Values = device.Networks.Select(network => network.Split('/')[0]).ToList() });
+        return Reply(DeviceMessageKind.VpnFirewallRules, new ListHolder { Values = device.Networks.Select(network => network.Split('/')[0]).ToList() });
     }
 
     /// <summary>Switches the device's end of the tunnel on or off, and confirms it.</summary>
     private Task OnVpnTunnel(Switch tunnel)
     {
-        Console.WriteLine($"{device.Name}: VPN tunnel {tunnel.Number1} {(tunnel.Flag0 ? "started" : "stopped")}");
-        return Reply(ChunkSource.VpnTunnel, tunnel);
+        Console.WriteLine($"{device.Name}: VPN tunnel {tunnel.SessionSeed} {(tunnel.Enabled ? "started" : "stopped")}");
+        return Reply(DeviceMessageKind.VpnTunnel, tunnel);
     }
 
     private static (uint Address, uint Mask) Network(string network)
     {
         string[] parts = network.Split('/');
         int prefix = int.Parse(parts[1]);
-        return (StringConverterCache.IpToUInt(parts[0]), prefix == 0 ? 0 : uint.MaxValue << (32 - prefix));
+        return (IpAddressConverter.IpToUInt(parts[0]), prefix == 0 ? 0 : uint.MaxValue << (32 - prefix));
     }
 
     private static string Text(uint address)

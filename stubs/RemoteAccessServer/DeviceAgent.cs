@@ -19,9 +19,9 @@ internal sealed partial class DeviceAgent
     private static readonly long AgentVersion = new ZENSATIAVersion(7, 9, 0, 0).ToNumber();
 
     private readonly DeviceRecord device;
-    private readonly Func<ChunkSource, object, Task> send;
+    private readonly Func<DeviceMessageKind, object, Task> send;
 
-    public DeviceAgent(DeviceRecord device, Func<ChunkSource, object, Task> send)
+    public DeviceAgent(DeviceRecord device, Func<DeviceMessageKind, object, Task> send)
     {
         this.device = device;
         this.send = send;
@@ -34,49 +34,49 @@ internal sealed partial class DeviceAgent
         string privateIP = networks.Count > 0 ? networks[0].Split('|')[0] : "127.0.0.1";
         return new ResourceRecord
         {
-            IsActive = true,
-            Content = device.Id.ToByteArray(),
+            IsConnected = true,
+            DeviceGuid = device.Id.ToByteArray(),
             Name = device.Name,
-            Flags = device.ProtocolVersion,
-            Length = AgentVersion,
-            Host = "127.0.0.1",
-            Path = privateIP,
-            Query = string.Join(";", networks),
-            Fragment = privateIP,
-            Priority = connectionId,
-            Parent = ItemRef.RemoteAccessFileRead | ItemRef.RemoteAccessFileWrite | ItemRef.RemoteAccessVPN | ItemRef.RemoteAccessSystem,
-            Level = OperatingSystem.IsLinux() ? LinuxPlatform : 0,
-            IsPinned = true,
-            IsOpen = true,
+            ProtocolVersion = device.ProtocolVersion,
+            ClientVersion = AgentVersion,
+            PublicIP = "127.0.0.1",
+            PrivateIP = privateIP,
+            PrivateBridgeIP = string.Join(";", networks),
+            PrivateWANIP = privateIP,
+            ConnectionID = connectionId,
+            PositivePermissionMask = PermissionFlags.RemoteAccessFileRead | PermissionFlags.RemoteAccessFileWrite | PermissionFlags.RemoteAccessVPN | PermissionFlags.RemoteAccessSystem,
+            OSPlatformID = OperatingSystem.IsLinux() ? LinuxPlatform : 0,
+            IsOwn = true,
+            IsOnline = true,
         };
     }
 
     /// <summary>Decodes a message from the client's session and hands it to the method for its kind.</summary>
-    public Task Receive(ChunkSource kind, byte[] payload)
+    public Task Receive(DeviceMessageKind kind, byte[] payload)
     {
         object message = payload == null || payload.Length == 0 ? null : FieldInfoCache.Deserialize(payload, 0, payload.Length);
         switch (kind)
         {
-            // One line a kind, e.g. case ChunkSource.FolderContentRequest: return OnFolderContentRequest((NameItem)message);
-            case ChunkSource.FileTransfer: return OnTransferItem((MediaItem)message);
-            case ChunkSource.FileTransferAck: return OnTransferAcknowledged((ShareEntry)message);
-            case ChunkSource.FileTransferRequest: return OnTransferRequest((ProtocolMessage)message);
-            case ChunkSource.FileTransferCancel: return OnTransferCancelled();
-            case ChunkSource.FileTimestamps: return OnFileTimestamps((TimestampSet)message);
-            case ChunkSource.FolderContentRequest: return OnFolderContentRequest((NameItem)message);
-            case ChunkSource.CreateFolderRequest: return OnCreateFolderRequest((NameItem)message);
-            case ChunkSource.DeleteRequest: return OnDeleteRequest((NameItem)message);
-            case ChunkSource.RenameRequest: return OnRenameRequest((NamePair)message);
-            case ChunkSource.TemporaryFolder: return OnTemporaryFolder();
-            case ChunkSource.AvailableDiskSpace: return OnAvailableDiskSpace();
-            case ChunkSource.VpnRoutingRules: return OnVpnRoutingRules();
-            case ChunkSource.VpnFirewallRules: return OnVpnFirewallRules((ListHolder)message);
-            case ChunkSource.VpnTunnel: return OnVpnTunnel((Switch)message);
-            case ChunkSource.ProcessList: return OnProcessList();
-            case ChunkSource.StartProcess: return OnStartProcess((NameItem)message);
-            case ChunkSource.EndProcess: return OnEndProcess((Index2)message);
-            case ChunkSource.Restart: return OnRestart();
-            case ChunkSource.Disconnect: return OnDisconnect();
+            // One line a kind, e.g. case DeviceMessageKind.FolderContentRequest: return OnFolderContentRequest((NameItem)message);
+            case DeviceMessageKind.FileTransfer: return OnTransferItem((MediaItem)message);
+            case DeviceMessageKind.FileTransferAck: return OnTransferAcknowledged((ShareEntry)message);
+            case DeviceMessageKind.FileTransferRequest: return OnTransferRequest((ProtocolMessage)message);
+            case DeviceMessageKind.FileTransferCancel: return OnTransferCancelled();
+            case DeviceMessageKind.FileTimestamps: return OnFileTimestamps((TimestampSet)message);
+            case DeviceMessageKind.FolderContentRequest: return OnFolderContentRequest((NameItem)message);
+            case DeviceMessageKind.CreateFolderRequest: return OnCreateFolderRequest((NameItem)message);
+            case DeviceMessageKind.DeleteRequest: return OnDeleteRequest((NameItem)message);
+            case DeviceMessageKind.RenameRequest: return OnRenameRequest((NamePair)message);
+            case DeviceMessageKind.TemporaryFolder: return OnTemporaryFolder();
+            case DeviceMessageKind.AvailableDiskSpace: return OnAvailableDiskSpace();
+            case DeviceMessageKind.VpnRoutingRules: return OnVpnRoutingRules();
+            case DeviceMessageKind.VpnFirewallRules: return OnVpnFirewallRules((ListHolder)message);
+            case DeviceMessageKind.VpnTunnel: return OnVpnTunnel((Switch)message);
+            case DeviceMessageKind.ProcessList: return OnProcessList();
+            case DeviceMessageKind.StartProcess: return OnStartProcess((NameItem)message);
+            case DeviceMessageKind.EndProcess: return OnEndProcess((Index2)message);
+            case DeviceMessageKind.Restart: return OnRestart();
+            case DeviceMessageKind.Disconnect: return OnDisconnect();
             default:
                 Console.WriteLine($"{device.Name}: no handler for {kind} ({message?.GetType().Name ?? "empty"})");
                 return Task.CompletedTask;
@@ -84,7 +84,7 @@ internal sealed partial class DeviceAgent
     }
 
     /// <summary>Sends a message of the given kind to the client's session.</summary>
-    private Task Reply(ChunkSource kind, object message)
+    private Task Reply(DeviceMessageKind kind, object message)
     {
         return send(kind, message);
     }

@@ -63,37 +63,37 @@ internal sealed class ProxyServer
                 }
             }
             // Answers a session's message with a message of the same kind.
-            Task Answer(Chunk3 chunk, object message) => Send(new Chunk3 { Data0 = FieldInfoCache.Serialize(message), Number1 = chunk.Number1, Number2 = chunk.Number2 });
+            Task Answer(Chunk3 chunk, object message) => Send(new Chunk3 { Payload = FieldInfoCache.Serialize(message), Kind = chunk.Kind, ConnectionId = chunk.ConnectionId });
             await foreach (object packet in ReceiveAsync(socket))
             {
                 switch (packet)
                 {
                     case ExpiringToken login:
-                        string refusal = Tokens.Check(settings.SigningKey, login.Text0);
+                        string refusal = Tokens.Check(settings.SigningKey, login.Jwt);
                         loggedIn = refusal == null;
                         Console.WriteLine($"Login: {refusal ?? "accepted"}");
-                        await Send(new Bundle2 { AuthResult = loggedIn ? AuthResult.Ok : AuthResult.Unauthorized, Text0 = refusal });
+                        await Send(new Bundle2 { AuthResult = loggedIn ? AuthResult.Ok : AuthResult.Unauthorized, FailureReason = refusal });
                         break;
                     case Blob2 request when loggedIn:
                         await Send(Connect(new Guid(request.Value), agents, Send));
                         break;
-                    case Chunk3 chunk when (ChunkSource)chunk.Number1 == ChunkSource.Reconnect && loggedIn:
-                        await Answer(chunk, Connect(new Guid(FieldInfoCache.Deserialize<Blob2>(chunk.Data0).Value), agents, Send));
+                    case Chunk3 chunk when (DeviceMessageKind)chunk.Kind == DeviceMessageKind.Reconnect && loggedIn:
+                        await Answer(chunk, Connect(new Guid(FieldInfoCache.Deserialize<Blob2>(chunk.Payload).Value), agents, Send));
                         break;
-                    case Chunk3 chunk when (ChunkSource)chunk.Number1 == ChunkSource.SessionComment && agents.ContainsKey(chunk.Number2):
-                        comments[chunk.Number2] = FieldInfoCache.Deserialize<TextHolder>(chunk.Data0).Value;
-                        Console.WriteLine($"Session comment of connection {chunk.Number2}: {comments[chunk.Number2]}");
-                        await Answer(chunk, new TextHolder { Value = comments[chunk.Number2] });
+                    case Chunk3 chunk when (DeviceMessageKind)chunk.Kind == DeviceMessageKind.SessionComment && agents.ContainsKey(chunk.ConnectionId):
+                        comments[chunk.ConnectionId] = FieldInfoCache.Deserialize<TextHolder>(chunk.Payload).Value;
+                        Console.WriteLine($"Session comment of connection {chunk.ConnectionId}: {comments[chunk.ConnectionId]}");
+                        await Answer(chunk, new TextHolder { Value = comments[chunk.ConnectionId] });
                         break;
-                    case Chunk3 chunk when agents.TryGetValue(chunk.Number2, out DeviceAgent agent):
-                        await agent.Receive((ChunkSource)chunk.Number1, chunk.Data0);
-                        if (agent.IsGone && agents.Remove(chunk.Number2))
+                    case Chunk3 chunk when agents.TryGetValue(chunk.ConnectionId, out DeviceAgent agent):
+                        await agent.Receive((DeviceMessageKind)chunk.Kind, chunk.Payload);
+                        if (agent.IsGone && agents.Remove(chunk.ConnectionId))
                         {
                             lock (syncLock)
                             {
                                 liveConnections--;
                             }
-                            Console.WriteLine($"Disconnected connection {chunk.Number2}");
+                            Console.WriteLine($"Disconnected connection {chunk.ConnectionId}");
                         }
                         break;
                     default:
@@ -148,9 +148,9 @@ internal sealed class ProxyServer
         }
         DeviceAgent agent = new DeviceAgent(device, (kind, message) => send(new Chunk3
         {
-            Data0 = message == null ? Array.Empty<byte>() : FieldInfoCache.Serialize(message),
-            Number1 = (int)kind,
-            Number2 = connectionId,
+            Payload = message == null ? Array.Empty<byte>() : FieldInfoCache.Serialize(message),
+            Kind = (int)kind,
+            ConnectionId = connectionId,
         }));
         agents[connectionId] = agent;
         Console.WriteLine($"Connected {device.Name} as connection {connectionId}");
@@ -160,7 +160,7 @@ internal sealed class ProxyServer
     private static ResourceRecord Refuse(DeviceConnectErrorCode code, string message)
     {
         Console.WriteLine($"Device connect refused: {code}: {message}");
-        return new ResourceRecord { Owner = code, Alias = message };
+        return new ResourceRecord { ErrorCode = code, ErrorMessage = message };
     }
 
     private static async IAsyncEnumerable<object> ReceiveAsync(WebSocket socket)

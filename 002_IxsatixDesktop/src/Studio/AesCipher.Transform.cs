@@ -2,7 +2,7 @@ using System;
 
 internal sealed partial class AesCipher
 {
-    public byte[] __ne3cb382312d542abece10ba6(byte[] data, int offset, int count)
+    public byte[] EncryptSegment(byte[] data, int offset, int count)
     {
         lock (_encryptLock)
         {

@@ -1,6 +1,6 @@
 internal sealed class ClientEntry
 {
-    private HostAddress _Address;
+    private ProxyType _Address;
     private string _Version;
     private int _BuildNumber;
     private string _CultureInfoName;

@@ -1,6 +1,6 @@
 internal sealed class ServerEntry
 {
-    private HostAddress _ProxyType;
+    private ProxyType _ProxyType;
     private string _Version;
     private int _BuildNumber;
     private string _CultureInfoName;
@@ -10,7 +10,7 @@ internal sealed class ServerEntry
     private string _ProxyAddress;
     private int _Port;
 
-    public HostAddress ProxyType
+    public ProxyType ProxyType
     {
         get => _ProxyType;
         set => _ProxyType = value;

@@ -1,4 +1,4 @@
-internal sealed class ConfigHandler : IExtendedHandler, IReadinessProbe
+internal sealed class ConfigHandler : IVirtualAdapterConfigurator, IPromiscuousModeSetting
 {
     private IRoutingService routingService;
     private bool enabled;
@@ -17,7 +17,7 @@ internal sealed class ConfigHandler : IExtendedHandler, IReadinessProbe
         routingService = helper;
     }
 
-    public bool IsReady()
+    public bool UsePromiscuousMode()
     {
         return enabled;
     }

@@ -11,7 +11,7 @@ using System.Net.NetworkInformation;
 
 internal interface IBlockCipher : IDisposable
 {
-    byte[] __ne3cb382312d542abece10ba6(byte[] data, int offset, int count);
+    byte[] EncryptSegment(byte[] data, int offset, int count);
 
     byte[] DecryptSegment(byte[] data, int offset, int count);
 
@@ -44,8 +44,8 @@ internal sealed class FieldOrderComparer : IComparer<FieldInfo>
 
     public int Compare(FieldInfo left, FieldInfo right)
     {
-        int leftOrder = (left.GetCustomAttributes(typeof(OrderAttribute), inherit: true)[0] as OrderAttribute).aqm();
-        int rightOrder = (right.GetCustomAttributes(typeof(OrderAttribute), inherit: true)[0] as OrderAttribute).aqm();
+        int leftOrder = (left.GetCustomAttributes(typeof(OrderAttribute), inherit: true)[0] as OrderAttribute).GetOrder();
+        int rightOrder = (right.GetCustomAttributes(typeof(OrderAttribute), inherit: true)[0] as OrderAttribute).GetOrder();
         return leftOrder.CompareTo(rightOrder);
     }
 }

@@ -22,16 +22,16 @@ internal interface IMessageConnection
 /// <summary>
 /// Handles a message a connection received.
 /// </summary>
-internal delegate void MessageReceivedHandler(object sender, lx e);
+internal delegate void MessageReceivedHandler(object sender, MessageReceivedEventArgs e);
 
 /// <summary>
-/// A message a connection received: <see cref="chu"/> bytes of <see cref="chs"/> from <see cref="cht"/>.
+/// A message a connection received: <see cref="Count"/> bytes of <see cref="Data"/> from <see cref="Offset"/>.
 /// </summary>
-internal sealed class lx : EventArgs
+internal sealed class MessageReceivedEventArgs : EventArgs
 {
-    public byte[] chs;
-    public int cht;
-    public int chu;
+    public byte[] Data;
+    public int Offset;
+    public int Count;
 }
 
 /// <summary>

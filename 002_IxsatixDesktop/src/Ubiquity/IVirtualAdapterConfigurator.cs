@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 /// <summary>
 /// Configures the virtual adapter of the VPN through the helper service.
 /// </summary>
-internal interface IExtendedHandler
+internal interface IVirtualAdapterConfigurator
 {
     Task EnsureConnectedAsync();
 

@@ -6,7 +6,7 @@ using System.ComponentModel;
 /// </summary>
 internal interface IVpnInitiator : INotifyPropertyChanged, IDisposable
 {
-    rt vpnStatus { get; }
+    VpnStatus vpnStatus { get; }
 
     string CurrentTapIP { get; }
 

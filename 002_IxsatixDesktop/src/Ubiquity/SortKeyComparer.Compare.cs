@@ -3,7 +3,7 @@ using System.Collections.Generic;
 internal sealed partial class SortKeyComparer
 {
     /// <summary>Folders first, then by the selected key, ascending for a positive order, descending for a negative one.</summary>
-    public int Compare(LicenseRecord x, LicenseRecord y)
+    public int Compare(FolderItem x, FolderItem y)
     {
         if (x.IsDirectory() != y.IsDirectory())
         {

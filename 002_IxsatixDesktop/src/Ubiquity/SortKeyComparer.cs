@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal sealed partial class SortKeyComparer : IComparer<LicenseRecord>
+internal sealed partial class SortKeyComparer : IComparer<FolderItem>
 {
     private SortKeySelector keySelector;
 

@@ -1,4 +1,4 @@
 /// <summary>
 /// Picks the value folder entries are sorted by.
 /// </summary>
-internal delegate IComparable SortKeySelector(LicenseRecord record);
+internal delegate IComparable SortKeySelector(FolderItem record);

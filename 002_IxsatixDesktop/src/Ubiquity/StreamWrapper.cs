@@ -7,7 +7,7 @@ internal sealed class StreamWrapper : IDisposable
 
     public StreamWrapper(Stream stream)
     {
-        baseStream = stream ?? throw new ArgumentNullException(TextLookup.gae(-380261385));
+        baseStream = stream ?? throw new ArgumentNullException(TextLookup.Get(-380261385));
     }
 
     public void Dispose()

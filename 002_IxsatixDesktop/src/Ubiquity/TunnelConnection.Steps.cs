@@ -9,7 +9,7 @@ internal sealed partial class TunnelConnection
     private const int StepWaitMilliseconds = 500;
     private const int MaxP2PAttempts = 60;
 
-    public override rt vpnStatus => status;
+    public override VpnStatus vpnStatus => status;
 
     // The answer the device agent owes to the current step's request.
     private Task pendingAnswer;
@@ -67,24 +67,24 @@ internal sealed partial class TunnelConnection
     }
 
     // The VPN status that the connection state shows.
-    private rt GetVpnStatus()
+    private VpnStatus GetVpnStatus()
     {
         switch (connectionState)
         {
             case ConnectionState.CS1_ConnectingP2P:
-                return rt.ConnectingP2P;
+                return VpnStatus.ConnectingP2P;
             case ConnectionState.CS2_ObtainingRoutingRules:
-                return rt.ObtainingRoutingRules;
+                return VpnStatus.ObtainingRoutingRules;
             case ConnectionState.CS31_ExchangingFirewallRules:
-                return rt.ExchangingFirewallRules;
+                return VpnStatus.ExchangingFirewallRules;
             case ConnectionState.CS32_SetIP:
-                return rt.SettingIP;
+                return VpnStatus.SettingIP;
             case ConnectionState.CS33_StartingUp:
-                return rt.StartingUp;
+                return VpnStatus.StartingUp;
             case ConnectionState.CS4_Connected:
-                return rt.Connected;
+                return VpnStatus.Connected;
             default:
-                return rt.Stopped;
+                return VpnStatus.Stopped;
         }
     }
 
@@ -186,21 +186,21 @@ internal sealed partial class TunnelConnection
     // Asks the device agent for the routing rules of its networks and the address of this end of the tunnel.
     private bool ObtainRoutingRules()
     {
-        if (!Exchange(ChunkSource.VpnRoutingRules, null, out AddressInfo rules))
+        if (!Exchange(DeviceMessageKind.VpnRoutingRules, null, out AddressInfo rules))
         {
             return false;
         }
-        if (string.IsNullOrEmpty(rules.Text0))
+        if (string.IsNullOrEmpty(rules.TapIP))
         {
             // A device without network access assigns no address.
             Fail(ConnectionState.CS2_ObtainingRoutingRules, VpnConnectResult.NoIPAssignableToVPN);
             return false;
         }
-        remoteRoutes = rules.Text2.Split(';').Select(network => StringConverterCache.IpToUInt(network.Split('|')[0])).ToArray();
-        RoutingRules = rules.Text2.Split(';').Select(network => network.Split('|')).Select(parts => new AddressPair(parts[0], parts[1])).ToArray();
+        remoteRoutes = rules.RoutingRules.Split(';').Select(network => IpAddressConverter.IpToUInt(network.Split('|')[0])).ToArray();
+        RoutingRules = rules.RoutingRules.Split(';').Select(network => network.Split('|')).Select(parts => new AddressPair(parts[0], parts[1])).ToArray();
         hasRoutingRules = true;
-        CurrentTapIP = rules.Text0;
-        CurrentTapMask = rules.Text1;
+        CurrentTapIP = rules.TapIP;
+        CurrentTapMask = rules.TapMask;
         return true;
     }
 
@@ -208,22 +208,22 @@ internal sealed partial class TunnelConnection
     private bool ExchangeFirewallRules()
     {
         ListHolder own = new ListHolder { Values = [CurrentTapIP] };
-        if (!Exchange(ChunkSource.VpnFirewallRules, own, out ListHolder answer))
+        if (!Exchange(DeviceMessageKind.VpnFirewallRules, own, out ListHolder answer))
         {
             return false;
         }
-        firewallRules = answer.Values.Select(StringConverterCache.IpToUInt).ToArray();
+        firewallRules = answer.Values.Select(IpAddressConverter.IpToUInt).ToArray();
         return true;
     }
 
     // Starts carrying the packets of the virtual adapter through the tunnel: the device's end switches on.
     private bool StartTunnel()
     {
-        return Exchange(ChunkSource.VpnTunnel, new Switch { Flag0 = true, Number1 = sessionSeed }, out Switch _);
+        return Exchange(DeviceMessageKind.VpnTunnel, new Switch { Enabled = true, SessionSeed = sessionSeed }, out Switch _);
     }
 
     // Sends a step's request to the device agent once, then tells whether its answer has come.
-    private bool Exchange<T>(ChunkSource kind, object request, out T answer)
+    private bool Exchange<T>(DeviceMessageKind kind, object request, out T answer)
     {
         answer = default;
         Task<T> pending = pendingAnswer as Task<T>;

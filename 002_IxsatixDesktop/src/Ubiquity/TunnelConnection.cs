@@ -18,7 +18,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
 
     public override int ConnectionProgress
     {
-        get => (int)GetVpnStatus() * 100 / (int)rt.Connected;
+        get => (int)GetVpnStatus() * 100 / (int)VpnStatus.Connected;
         set { }
     }
 
@@ -26,7 +26,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
 
     public override HostEndpoint VpnDisconnection => disconnection;
 
-    public TunnelConnection(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor device, IEventSource source, IRecordCodec codec)
+    public TunnelConnection(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor device, IEventSource source, IVpnFactory codec)
         : base(session, publisher, device, codec)
     {
         syncRoot = new object();
@@ -36,7 +36,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
         batchQueue = new BatchQueue();
         inboundChannels = new ChannelRegistry();
         outboundChannels = new ChannelRegistry();
-        statistics = new TrafficMonitor(session.PlatformContext.__n53b3d5b02896eb612f25022b());
+        statistics = new TrafficMonitor(session.PlatformContext.GetWatcher());
         sessionSeed = ConnectionClock.NewSeed();
         workerThread = new Thread(RunWorker)
         {
@@ -54,7 +54,7 @@ internal sealed partial class TunnelConnection : VpnConnectionBase
     private byte[] keyMaterial = new byte[8] { 0, 0, 0, 0, 0, 0, 0, 0 };
     private Thread workerThread;
     private bool stopRequested;
-    private rt status;
+    private VpnStatus status;
     private RoutingInfo routingInfo;
     private uint[] localRoutes;
     private uint[] remoteRoutes;

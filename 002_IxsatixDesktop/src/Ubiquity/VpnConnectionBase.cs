@@ -8,13 +8,13 @@ internal abstract class VpnConnectionBase : IVpnInitiator
     protected readonly RemoteDeviceSession session;
     protected readonly IEventPublisher publisher;
     protected readonly DeviceDescriptor device;
-    protected readonly IRecordCodec codec;
+    protected readonly IVpnFactory codec;
     private string currentTapIP;
     private string currentTapMask;
     private bool isVPNReady;
     private bool useVPNPromiscuousMode;
 
-    protected VpnConnectionBase(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor device, IRecordCodec codec)
+    protected VpnConnectionBase(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor device, IVpnFactory codec)
     {
         this.session = session;
         this.publisher = publisher;
@@ -24,7 +24,7 @@ internal abstract class VpnConnectionBase : IVpnInitiator
 
     public event PropertyChangedEventHandler PropertyChanged;
 
-    public abstract rt vpnStatus { get; }
+    public abstract VpnStatus vpnStatus { get; }
 
     public abstract int ConnectionProgress { get; set; }
 

@@ -5,7 +5,7 @@ using System.Net.Sockets;
 
 internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPropertyChanged
 {
-    public rt vpnStatus => default;
+    public VpnStatus vpnStatus => default;
 
     public bool IsVPNConnected => false;
 
@@ -18,7 +18,7 @@ internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPro
     }
 
     public VpnConnectResult ErrorCode => VpnConnectResult.None;
-    public HostEndpoint VpnDisconnection => new HostEndpoint(default(HostAddress), string.Empty);
+    public HostEndpoint VpnDisconnection => new HostEndpoint(default(ProxyType), string.Empty);
 
     public string CurrentTapIP
     {

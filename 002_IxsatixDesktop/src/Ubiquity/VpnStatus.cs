@@ -1,7 +1,7 @@
 /// <summary>
 /// The status of a VPN tunnel, in the order of its connection steps.
 /// </summary>
-internal enum rt
+internal enum VpnStatus
 {
     Stopped,
     ConnectingP2P,

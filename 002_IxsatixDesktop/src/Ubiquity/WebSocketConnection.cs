@@ -50,7 +50,7 @@ internal sealed partial class WebSocketConnection : IMessageConnection, IDisposa
             {
                 await socket.CloseAsync(
                     WebSocketCloseStatus.NormalClosure,
-                    TextLookup.gae(-380269012),
+                    TextLookup.Get(-380269012),
                     new CancellationTokenSource(TimeSpan.FromSeconds(5)).Token);
             }
         }
@@ -91,7 +91,7 @@ internal sealed partial class WebSocketConnection : IMessageConnection, IDisposa
 
                 if (result.EndOfMessage)
                 {
-                    dataReceived?.Invoke(this, new lx { chs = message.ToArray(), cht = 0, chu = message.Count });
+                    dataReceived?.Invoke(this, new MessageReceivedEventArgs { Data = message.ToArray(), Offset = 0, Count = message.Count });
                     message.Clear();
                 }
             }

@@ -1,7 +1,7 @@
 /// <summary>
 /// The kind of a message exchanged with the device; received messages are routed by it.
 /// </summary>
-internal enum ChunkSource
+internal enum DeviceMessageKind
 {
 	FileTransfer,
 	FileTransferAck,

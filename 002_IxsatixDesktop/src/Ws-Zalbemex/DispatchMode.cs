@@ -1,7 +1,7 @@
 /// <summary>
 /// How a message is sent to the device.
 /// </summary>
-internal enum ConnectionState4
+internal enum DispatchMode
 {
 	Default,
 }

@@ -1,6 +1,6 @@
 using System.Net;
 
-internal static class StringConverterCache
+internal static class IpAddressConverter
 {
 	/// <summary>An IPv4 address as a number, first byte highest.</summary>
 	public static uint IpToUInt(string address)

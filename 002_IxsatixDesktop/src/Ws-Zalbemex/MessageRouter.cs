@@ -4,14 +4,14 @@ using System.Collections.Generic;
 /// <summary>
 /// Hands the messages a session receives to the callbacks registered for their source.
 /// </summary>
-internal sealed class MessageRouter : IBlobReader
+internal sealed class MessageRouter : IMessageRouter
 {
 	private readonly Lock syncLock = new Lock();
-	private readonly Dictionary<ChunkSource, Action<byte[]>> onceHandlers = new Dictionary<ChunkSource, Action<byte[]>>();
-	private readonly Dictionary<ChunkSource, Action<byte[]>> handlers = new Dictionary<ChunkSource, Action<byte[]>>();
+	private readonly Dictionary<DeviceMessageKind, Action<byte[]>> onceHandlers = new Dictionary<DeviceMessageKind, Action<byte[]>>();
+	private readonly Dictionary<DeviceMessageKind, Action<byte[]>> handlers = new Dictionary<DeviceMessageKind, Action<byte[]>>();
 
 	/// <summary>Calls <paramref name="callback"/> with the next message from <paramref name="source"/>.</summary>
-	public void Read(ChunkSource source, Action<byte[]> callback)
+	public void Read(DeviceMessageKind source, Action<byte[]> callback)
 	{
 		lock (syncLock)
 		{
@@ -20,7 +20,7 @@ internal sealed class MessageRouter : IBlobReader
 	}
 
 	/// <summary>Calls <paramref name="callback"/> with every message from <paramref name="source"/>.</summary>
-	public void ReadAll(ChunkSource source, Action<byte[]> callback)
+	public void ReadAll(DeviceMessageKind source, Action<byte[]> callback)
 	{
 		lock (syncLock)
 		{
@@ -29,7 +29,7 @@ internal sealed class MessageRouter : IBlobReader
 	}
 
 	/// <summary>Delivers a received message; false when nothing waits for its source.</summary>
-	public bool Read(ChunkSource source, byte[] buffer)
+	public bool Read(DeviceMessageKind source, byte[] buffer)
 	{
 		Action<byte[]> callback;
 		lock (syncLock)

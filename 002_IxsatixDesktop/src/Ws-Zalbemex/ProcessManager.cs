@@ -21,8 +21,8 @@ internal sealed class ProcessManager : IProcessService
 
 	public async Task<IReadOnlyCollection<ProcessInfo>> GetProcessListAsync()
 	{
-		ItemList list = await session.RequestAsync<ItemList>(ChunkSource.ProcessList, null);
-		return list.Items.Cast<CodeLabel>().Select(process => new ProcessInfo(process.Number0, process.Text1)).ToArray();
+		ItemList list = await session.RequestAsync<ItemList>(DeviceMessageKind.ProcessList, null);
+		return list.Items.Cast<CodeLabel>().Select(process => new ProcessInfo(process.ProcessId, process.ProcessName)).ToArray();
 	}
 
 	/// <summary>Starts the file on the device; false when the device cannot execute it.</summary>
@@ -31,7 +31,7 @@ internal sealed class ProcessManager : IProcessService
 		isStartingProcess = true;
 		try
 		{
-			return (await session.RequestAsync<Flag2>(ChunkSource.StartProcess, new NameItem { Value = filePath })).Value;
+			return (await session.RequestAsync<Flag2>(DeviceMessageKind.StartProcess, new NameItem { Value = filePath })).Value;
 		}
 		finally
 		{
@@ -42,6 +42,6 @@ internal sealed class ProcessManager : IProcessService
 	/// <summary>Ends the process; false when the device has no such process.</summary>
 	public async Task<bool> EndProcessAsync(int processId)
 	{
-		return (await session.RequestAsync<Flag2>(ChunkSource.EndProcess, new Index2 { Value = processId })).Value;
+		return (await session.RequestAsync<Flag2>(DeviceMessageKind.EndProcess, new Index2 { Value = processId })).Value;
 	}
 }

@@ -1,5 +1,5 @@
 internal static class ProtocolConstants
 {
 	/// <summary>Largest file chunk sent in one transfer message.</summary>
-	public const int HardLimit = 65536;
+	public const int MaxTransferChunkSize = 65536;
 }

@@ -12,7 +12,7 @@ internal sealed partial class RemoteDeviceSession : IStream
     private EventHandler connectedHandlers;
     private EventHandler closedHandlers;
     private ChatEventHandler sessionEventHandlers;
-    private readonly ConcurrentDictionary<ChunkSource, SemaphoreSlim> requestLocks = new ConcurrentDictionary<ChunkSource, SemaphoreSlim>();
+    private readonly ConcurrentDictionary<DeviceMessageKind, SemaphoreSlim> requestLocks = new ConcurrentDictionary<DeviceMessageKind, SemaphoreSlim>();
 
     private void OnPropertyChanged(string propertyName)
     {
@@ -59,11 +59,11 @@ internal sealed partial class RemoteDeviceSession : IStream
     private void StartConnecting()
     {
         stopwatch?.Restart();
-        messageRouter.ReadAll(ChunkSource.FileTransfer, data => OnTransferItem(Decode<MediaItem>(data)));
-        messageRouter.ReadAll(ChunkSource.FileTransferAck, data => OnTransferAcknowledged(Decode<ShareEntry>(data)));
-        messageRouter.ReadAll(ChunkSource.FileTransferCancel, data => OnTransferCancelled());
-        messageRouter.ReadAll(ChunkSource.FolderContent, OnFolderContent);
-        messageRouter.ReadAll(ChunkSource.Disconnect, data => DeviceConnectionStatus = ConnectionStatus.Disconnected);
+        messageRouter.ReadAll(DeviceMessageKind.FileTransfer, data => OnTransferItem(Decode<MediaItem>(data)));
+        messageRouter.ReadAll(DeviceMessageKind.FileTransferAck, data => OnTransferAcknowledged(Decode<ShareEntry>(data)));
+        messageRouter.ReadAll(DeviceMessageKind.FileTransferCancel, data => OnTransferCancelled());
+        messageRouter.ReadAll(DeviceMessageKind.FolderContent, OnFolderContent);
+        messageRouter.ReadAll(DeviceMessageKind.Disconnect, data => DeviceConnectionStatus = ConnectionStatus.Disconnected);
     }
 
     private void OnConnected()
@@ -101,7 +101,7 @@ internal sealed partial class RemoteDeviceSession : IStream
     }
 
     /// <summary>Sends <paramref name="state"/> to the device as a message of kind <paramref name="source"/>.</summary>
-    public void Dispatch(ChunkSource source, object state, ConnectionState4 connectionState)
+    public void Dispatch(DeviceMessageKind source, object state, DispatchMode connectionState)
     {
         if (IsDeviceDisconnected)
         {
@@ -118,7 +118,7 @@ internal sealed partial class RemoteDeviceSession : IStream
 
     /// <summary>Sends a request of kind <paramref name="source"/> to the device and gives its answer, a message of the same kind.
     /// The router holds one waiting answer a kind, so the requests of a kind go one at a time.</summary>
-    internal async Task<T> RequestAsync<T>(ChunkSource source, object request)
+    internal async Task<T> RequestAsync<T>(DeviceMessageKind source, object request)
     {
         SemaphoreSlim requestLock = requestLocks.GetOrAdd(source, _ => new SemaphoreSlim(1, 1));
         await requestLock.WaitAsync();
@@ -126,7 +126,7 @@ internal sealed partial class RemoteDeviceSession : IStream
         {
             CompletionSource<byte[]> answer = new CompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
             messageRouter.Read(source, data => answer.TrySetResult(data));
-            Dispatch(source, request, ConnectionState4.Default);
+            Dispatch(source, request, DispatchMode.Default);
             return Decode<T>(await answer.GetTask().WaitAsync(TimeSpan.FromMilliseconds(AcknowledgeTimeoutMilliseconds)));
         }
         finally
@@ -205,19 +205,19 @@ internal sealed partial class RemoteDeviceSession : IStream
     /// <summary>Sets the comment of this session; the server keeps it and answers with the comment it holds.</summary>
     public Task SetSessionCommentAsync(string comment)
     {
-        return RequestAsync<TextHolder>(ChunkSource.SessionComment, new TextHolder { Value = comment });
+        return RequestAsync<TextHolder>(DeviceMessageKind.SessionComment, new TextHolder { Value = comment });
     }
 
-    /// <summary>Restarts the device; its agent leaves the session (<see cref="ChunkSource.Disconnect"/>) before it answers.</summary>
+    /// <summary>Restarts the device; its agent leaves the session (<see cref="DeviceMessageKind.Disconnect"/>) before it answers.</summary>
     public Task RestartDeviceAsync()
     {
-        return RequestAsync<object>(ChunkSource.Restart, null);
+        return RequestAsync<object>(DeviceMessageKind.Restart, null);
     }
 
     /// <summary>Closes the connection to the device.</summary>
     public async Task DisconnectAsync()
     {
-        await RequestAsync<object>(ChunkSource.Disconnect, null);
+        await RequestAsync<object>(DeviceMessageKind.Disconnect, null);
         DeviceConnectionStatus = ConnectionStatus.Disconnected;
     }
 
@@ -232,7 +232,7 @@ internal sealed partial class RemoteDeviceSession : IStream
         ResourceRecord reply;
         try
         {
-            reply = await RequestAsync<ResourceRecord>(ChunkSource.Reconnect, new Blob2 { Value = DeviceID });
+            reply = await RequestAsync<ResourceRecord>(DeviceMessageKind.Reconnect, new Blob2 { Value = DeviceID });
         }
         catch
         {
@@ -245,7 +245,7 @@ internal sealed partial class RemoteDeviceSession : IStream
             DeviceConnectionStatus = ConnectionStatus.Disconnected;
             return refusal;
         }
-        ConnectionID = reply.Priority;
+        ConnectionID = reply.ConnectionID;
         DeviceConnectionStatus = ConnectionStatus.Connected;
         return null;
     }

@@ -42,7 +42,7 @@ internal sealed partial class RemoteDeviceSession
         };
         IsTransferingFiles = true;
         await SendTransferQueueAsync();
-        SendTransferItem(new MediaItem { Format = FormatKind.End });
+        SendTransferItem(new MediaItem { Flags = TransferFlags.End });
         if (acknowledgeTimedOut)
         {
             throw new TimeoutException();
@@ -60,13 +60,13 @@ internal sealed partial class RemoteDeviceSession
         CancellationTokenSource timeout = downloadTimeout = new CancellationTokenSource(AcknowledgeTimeoutMilliseconds);
         downloadCompletion.Start();
         IsTransferingFiles = true;
-        Dispatch(ChunkSource.FileTransferRequest, new ProtocolMessage
+        Dispatch(DeviceMessageKind.FileTransferRequest, new ProtocolMessage
         {
             IsCompressed = false,
             Header = split > 0 ? remotePath.Substring(0, split) : remotePath.Substring(0, split + 1),
             Signature = remotePath.TrimEnd('/', '\\').Substring(split + 1),
             Payload = localFolder
-        }, ConnectionState4.Default);
+        }, DispatchMode.Default);
         try
         {
             return await downloadCompletion.GetTask().WaitAsync(timeout.Token);
@@ -89,11 +89,11 @@ internal sealed partial class RemoteDeviceSession
 
     private void SendTransferItem(MediaItem item)
     {
-        if (item.Track != 0)
+        if (item.Sequence != 0)
         {
             Interlocked.Increment(ref pendingAcknowledges);
         }
-        Dispatch(ChunkSource.FileTransfer, item, ConnectionState4.Default);
+        Dispatch(DeviceMessageKind.FileTransfer, item, DispatchMode.Default);
     }
 
     /// <summary>Waits until no more than <paramref name="window"/> sent items are unacknowledged; false when the transfer stops.</summary>
@@ -133,7 +133,7 @@ internal sealed partial class RemoteDeviceSession
     private void CancelTransfer()
     {
         overwriteDecision = OverwriteDecision.Cancel;
-        Dispatch(ChunkSource.FileTransferCancel, null, ConnectionState4.Default);
+        Dispatch(DeviceMessageKind.FileTransferCancel, null, DispatchMode.Default);
     }
 
     /// <summary>Takes the decision the transfer was started with for a target that exists.</summary>
@@ -153,7 +153,7 @@ internal sealed partial class RemoteDeviceSession
 
     public void Navigate(string path)
     {
-        Dispatch(ChunkSource.FolderContentRequest, new NameItem { Value = path }, ConnectionState4.Default);
+        Dispatch(DeviceMessageKind.FolderContentRequest, new NameItem { Value = path }, DispatchMode.Default);
     }
 
     public void Navigate()
@@ -171,12 +171,12 @@ internal sealed partial class RemoteDeviceSession
         Navigate(path);
     }
 
-    /// <summary>The device's answer to <see cref="ChunkSource.FolderContentRequest"/> and to the requests that change a folder.</summary>
+    /// <summary>The device's answer to <see cref="DeviceMessageKind.FolderContentRequest"/> and to the requests that change a folder.</summary>
     private void OnFolderContent(byte[] data)
     {
         // A device that found no such path answers with no entry list at all.
         documentService?.Handle(Decode<ItemList>(data).Items?.Cast<FileMetadata2>()
-            .Select(entry => new LicenseRecord(entry.Text0, entry.Flag11, entry.LongValue5, entry.Timestamp12.UtcDateTime, entry.Timestamp13.UtcDateTime))
+            .Select(entry => new FolderItem(entry.Name, entry.IsDirectory, entry.Size, entry.CreationTime.UtcDateTime, entry.LastWriteTime.UtcDateTime))
             .ToList());
     }
 }

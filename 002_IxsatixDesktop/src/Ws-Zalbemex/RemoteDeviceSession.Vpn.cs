@@ -1,13 +1,13 @@
 internal sealed partial class RemoteDeviceSession
 {
-    private ConnectionMonitor vpnClient;
+    private VpnClient vpnClient;
 
     /// <summary>Returns the VPN client of this session; every call returns the same one.</summary>
-    public IProtocolSink CreateClient()
+    public IVpnClient CreateClient()
     {
         lock (syncLock)
         {
-            return vpnClient ??= new ConnectionMonitor(new ClientConfig(), this, new ConfigHandler());
+            return vpnClient ??= new VpnClient(new ClientConfig(), this, new ConfigHandler());
         }
     }
 }

@@ -14,7 +14,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
 {
     public static uint DefaultRemoteDesktopEncoding = 2u;
 
-    private readonly IMessageHandler platformContext;
+    private readonly IClientHost platformContext;
     private readonly IUIFeatures uiFeatures;
     private readonly IMessageSink remoteFeatures;
     private readonly IConnection localSystemBehaviour;
@@ -90,9 +90,9 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private ObservableCollection<string> recentPaths;
     private string fileExchangeLog;
     private string fullPath;
-    private LicenseRecord selectedFile;
-    private ObservableCollection<LicenseRecord> folderItems = new ObservableCollection<LicenseRecord>();
-    private List<LicenseRecord> selectedFiles;
+    private FolderItem selectedFile;
+    private ObservableCollection<FolderItem> folderItems = new ObservableCollection<FolderItem>();
+    private List<FolderItem> selectedFiles;
     private bool suppressNavigation;
     private AutoResetEvent transferSignal = new AutoResetEvent(false);
     private IFileBrowser partnerControl;
@@ -115,7 +115,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     private string lastReceivedFilePath;
     private string currentFileTransferName;
 
-    public RemoteDeviceSession(RemoteDevice device, ClientModel model, IEventPublisher publisher, int connectionId, IMessageHandler handler)
+    public RemoteDeviceSession(RemoteDevice device, ClientModel model, IEventPublisher publisher, int connectionId, IClientHost handler)
         : this(device, publisher, handler)
     {
         ConnectionID = connectionId;
@@ -131,7 +131,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         publisher.Register(this);
     }
 
-    public RemoteDeviceSession(RemoteDevice device, IEnumerable<string> participants, PacketChannel channel, IEventPublisher publisher, IDataSource2 dataSource, IMessageHandler handler)
+    public RemoteDeviceSession(RemoteDevice device, IEnumerable<string> participants, PacketChannel channel, IEventPublisher publisher, IDataSource2 dataSource, IClientHost handler)
         : this(device, publisher, handler)
     {
         ObservableCollection<string> participantList = new ObservableCollection<string>();
@@ -145,7 +145,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         publisher.Register(this);
     }
 
-    private RemoteDeviceSession(RemoteDevice device, IEventPublisher publisher, IMessageHandler handler)
+    private RemoteDeviceSession(RemoteDevice device, IEventPublisher publisher, IClientHost handler)
     {
         platformContext = handler;
         documentService = handler.GetDocumentService();
@@ -193,7 +193,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
 
     public IProcessService ProcessManager => processManager;
 
-    public IMessageHandler PlatformContext => platformContext;
+    public IClientHost PlatformContext => platformContext;
 
     public IMessageSink RemoteFeatures => remoteFeatures;
 
@@ -205,7 +205,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
 
     public ITransferService TransferService => transferService;
 
-    public IBlobReader MessageRouter => messageRouter;
+    public IMessageRouter MessageRouter => messageRouter;
 
     public ClientModel ServerProtocol => serverProtocol;
 
@@ -557,7 +557,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             for (int i = 0; i < entries.Length; i++)
             {
                 string[] parts = entries[i].Split('|');
-                privateBridgeIpLongs[i] = StringConverterCache.IpToUInt(parts[0]);
+                privateBridgeIpLongs[i] = IpAddressConverter.IpToUInt(parts[0]);
             }
             OnPropertyChanged(TextLookup.Get(-380248053));
             OnPropertyChanged(TextLookup.Get(-380247980));
@@ -593,7 +593,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 try
                 {
-                    tapIpLongs = new uint[] { StringConverterCache.IpToUInt(tapIP) };
+                    tapIpLongs = new uint[] { IpAddressConverter.IpToUInt(tapIP) };
                 }
                 catch
                 {
@@ -683,7 +683,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             if (deviceConnectionStatus == ConnectionStatus.Disconnected)
             {
                 OnDisconnected();
-                if (CanVPN && VpnInitiator.vpnStatus != rt.Stopped)
+                if (CanVPN && VpnInitiator.vpnStatus != VpnStatus.Stopped)
                 {
                     VpnInitiator.Stop(true);
                 }
@@ -783,7 +783,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         }
     }
 
-    public ObservableCollection<LicenseRecord> FolderItems
+    public ObservableCollection<FolderItem> FolderItems
     {
         get { return folderItems; }
         set
@@ -835,7 +835,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         }
     }
 
-    public List<LicenseRecord> SelectedFiles
+    public List<FolderItem> SelectedFiles
     {
         get { return selectedFiles; }
         set
@@ -845,7 +845,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         }
     }
 
-    public LicenseRecord SelectedFile
+    public FolderItem SelectedFile
     {
         get { return selectedFile; }
         set
@@ -964,7 +964,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 return false;
             }
-            foreach (LicenseRecord record in SelectedFiles)
+            foreach (FolderItem record in SelectedFiles)
             {
                 if (record.GetName() == TextLookup.Get(-380240459))
                 {
@@ -983,7 +983,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         transferSequence = 0;
         transferFileCount = 0;
         lastCopyResult = CopyResult.Success;
-        int chunkSize = ProtocolConstants.HardLimit;
+        int chunkSize = ProtocolConstants.MaxTransferChunkSize;
         while (transferQueue.Count > 0)
         {
             ProtocolMessage message = transferQueue[0];
@@ -1013,13 +1013,13 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     {
         MediaItem directoryItem = new MediaItem
         {
-            Format = FormatKind.First,
-            IsHidden = true,
-            Priority = 0,
-            Title = message.Signature,
-            Artist = message.Payload,
-            Track = ++transferSequence,
-            Thumbnail = null
+            Flags = TransferFlags.First,
+            IsDirectory = true,
+            ChunkLength = 0,
+            Name = message.Signature,
+            Folder = message.Payload,
+            Sequence = ++transferSequence,
+            CompressedData = null
         };
         SendTransferItem(directoryItem);
         ReportTransfer(TransferReportKind.DirectoryCreated, CopyResult.None, message.Signature, message.Payload);
@@ -1115,7 +1115,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 Created = directory.CreationTime,
                 Modified = directory.LastWriteTime
             };
-            Dispatch(ChunkSource.FileTimestamps, timestamps, ConnectionState4.Default);
+            Dispatch(DeviceMessageKind.FileTimestamps, timestamps, DispatchMode.Default);
         }
         catch (Exception ex)
         {
@@ -1129,14 +1129,14 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         try
         {
             ReportTransfer(TransferReportKind.Started, CopyResult.None, message.Signature, message.Payload);
-            FormatKind mode = FormatKind.None;
+            TransferFlags mode = TransferFlags.None;
             long resumeFrom = 0L;
             MediaItem query = new MediaItem
             {
-                Format = FormatKind.Query,
-                Title = message.Signature,
-                Artist = message.Payload,
-                Track = ++transferSequence
+                Flags = TransferFlags.Query,
+                Name = message.Signature,
+                Folder = message.Payload,
+                Sequence = ++transferSequence
             };
             SendTransferItem(query);
             if (!WaitForAcknowledge(0))
@@ -1148,11 +1148,11 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 case CopyResult.ExistingFile:
                     if (overwriteDecision == OverwriteDecision.Ask)
                     {
-                        AskOverwrite(query.Artist + TextLookup.Get(-380259890) + query.Title, false, ClientVersion);
+                        AskOverwrite(query.Folder + TextLookup.Get(-380259890) + query.Name, false, ClientVersion);
                     }
                     if (overwriteDecision == OverwriteDecision.Overwrite || overwriteDecision == OverwriteDecision.OverwriteAll)
                     {
-                        mode = FormatKind.Overwrite;
+                        mode = TransferFlags.Overwrite;
                         if (overwriteDecision == OverwriteDecision.Overwrite)
                         {
                             overwriteDecision = OverwriteDecision.Ask;
@@ -1161,7 +1161,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                     else if (overwriteDecision == OverwriteDecision.Resume || overwriteDecision == OverwriteDecision.ResumeAll)
                     {
                         resumeFrom = resumeOffset;
-                        mode = FormatKind.Resume;
+                        mode = TransferFlags.Resume;
                         if (overwriteDecision == OverwriteDecision.Resume)
                         {
                             overwriteDecision = OverwriteDecision.Ask;
@@ -1207,16 +1207,16 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         byte[] compressed = await ZLibCompression.CompressAsync(chunk, CompressionLevel.Optimal);
                         MediaItem item = new MediaItem
                         {
-                            Format = (sent == 0L ? FormatKind.First : FormatKind.None) | (sent + chunk.Length == total ? FormatKind.Last : FormatKind.None) | FormatKind.Data | mode,
-                            Priority = chunk.Length,
-                            Title = message.Signature,
-                            Artist = message.Payload,
-                            Track = ++transferSequence,
-                            Thumbnail = compressed
+                            Flags = (sent == 0L ? TransferFlags.First : TransferFlags.None) | (sent + chunk.Length == total ? TransferFlags.Last : TransferFlags.None) | TransferFlags.Data | mode,
+                            ChunkLength = chunk.Length,
+                            Name = message.Signature,
+                            Folder = message.Payload,
+                            Sequence = ++transferSequence,
+                            CompressedData = compressed
                         };
                         sent += chunk.Length;
                         SendTransferItem(item);
-                        if ((item.Format & FormatKind.First) == FormatKind.First)
+                        if ((item.Flags & TransferFlags.First) == TransferFlags.First)
                         {
                             if (!WaitForAcknowledge(0))
                             {
@@ -1253,7 +1253,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         Created = fileInfo.CreationTime,
                         Modified = fileInfo.LastWriteTime
                     };
-                    Dispatch(ChunkSource.FileTimestamps, timestamps, ConnectionState4.Default);
+                    Dispatch(DeviceMessageKind.FileTimestamps, timestamps, DispatchMode.Default);
                 }
                 catch (Exception ex)
                 {
@@ -1272,9 +1272,9 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     {
         if (!platformContext.IsHeadless())
         {
-            CurrentFileTransferName = request.Title;
+            CurrentFileTransferName = request.Name;
         }
-        if (request.Format == FormatKind.End)
+        if (request.Flags == TransferFlags.End)
         {
             ReportTransfer(TransferReportKind.Completed, CopyResult.None, string.Empty, string.Empty);
             IsTransferingFiles = false;
@@ -1300,18 +1300,18 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             return;
         }
-        if (request.IsHidden)
+        if (request.IsDirectory)
         {
             try
             {
-                string directoryPath = CombineTransferPath(request.Artist, request.Title) ?? throw new ArgumentException(null, nameof(request));
+                string directoryPath = CombineTransferPath(request.Folder, request.Name) ?? throw new ArgumentException(null, nameof(request));
                 if (Directory.Exists(directoryPath))
                 {
                     if (overwriteDecision == OverwriteDecision.Ask)
                     {
                         if (ProtocolVersion >= 1007u)
                         {
-                            AskOverwrite(request.Artist + TextLookup.Get(-380259890) + request.Title, true, ClientVersion);
+                            AskOverwrite(request.Folder + TextLookup.Get(-380259890) + request.Name, true, ClientVersion);
                         }
                         else
                         {
@@ -1328,7 +1328,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         {
                             overwriteDecision = OverwriteDecision.Ask;
                         }
-                        Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.SkipCopy }, ConnectionState4.Default);
+                        Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.SkipCopy }, DispatchMode.Default);
                         return;
                     }
                     else if (overwriteDecision == OverwriteDecision.Cancel)
@@ -1339,31 +1339,31 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 }
                 else
                 {
-                    ReportTransfer(TransferReportKind.DirectoryCreated, CopyResult.None, request.Title, request.Artist);
+                    ReportTransfer(TransferReportKind.DirectoryCreated, CopyResult.None, request.Name, request.Folder);
                     Directory.CreateDirectory(directoryPath);
                 }
             }
             catch
             {
-                Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.CannotCreateDirectory }, ConnectionState4.Default);
-                ReportTransfer(TransferReportKind.Failed, CopyResult.CannotCreateDirectory, request.Title, request.Artist);
+                Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.CannotCreateDirectory }, DispatchMode.Default);
+                ReportTransfer(TransferReportKind.Failed, CopyResult.CannotCreateDirectory, request.Name, request.Folder);
                 return;
             }
         }
         else
         {
-            if ((request.Format & FormatKind.Query) == FormatKind.Query)
+            if ((request.Flags & TransferFlags.Query) == TransferFlags.Query)
             {
-                if (request.Artist != string.Empty && !Directory.Exists(TransferPaths.ResolvePath(request.Artist)))
+                if (request.Folder != string.Empty && !Directory.Exists(TransferPaths.ResolvePath(request.Folder)))
                 {
-                    Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Result = CopyResult.DirectoryDoesNotExist, Sequence = request.Track, Name = request.Title, Folder = request.Artist }, ConnectionState4.Default);
+                    Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Result = CopyResult.DirectoryDoesNotExist, Sequence = request.Sequence, Name = request.Name, Folder = request.Folder }, DispatchMode.Default);
                 }
                 else
                 {
-                    string filePath = CombineTransferPath(request.Artist, request.Title);
+                    string filePath = CombineTransferPath(request.Folder, request.Name);
                     if (filePath == null)
                     {
-                        Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.CannotWrite }, ConnectionState4.Default);
+                        Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.CannotWrite }, DispatchMode.Default);
                         return;
                     }
                     if (File.Exists(filePath))
@@ -1398,7 +1398,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                             {
                                 overwriteDecision = OverwriteDecision.Ask;
                             }
-                            Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.SkipCopy }, ConnectionState4.Default);
+                            Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.SkipCopy }, DispatchMode.Default);
                             return;
                         }
                         else if (overwriteDecision == OverwriteDecision.Cancel)
@@ -1426,34 +1426,34 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         }
                         catch
                         {
-                            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotOverwrite, request.Title, request.Artist);
-                            Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.CannotOverwrite }, ConnectionState4.Default);
+                            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotOverwrite, request.Name, request.Folder);
+                            Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.CannotOverwrite }, DispatchMode.Default);
                             return;
                         }
-                        Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Result = CopyResult.ExistingFile, Sequence = request.Track, Name = request.Title, Folder = request.Artist, Length = existingFile != null ? existingFile.Length : 0L }, ConnectionState4.Default);
+                        Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Result = CopyResult.ExistingFile, Sequence = request.Sequence, Name = request.Name, Folder = request.Folder, Length = existingFile != null ? existingFile.Length : 0L }, DispatchMode.Default);
                     }
                     else
                     {
-                        Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Result = CopyResult.FileDoesntExist, Sequence = request.Track, Name = request.Title, Folder = request.Artist, Length = 0L }, ConnectionState4.Default);
+                        Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Result = CopyResult.FileDoesntExist, Sequence = request.Sequence, Name = request.Name, Folder = request.Folder, Length = 0L }, DispatchMode.Default);
                     }
                     return;
                 }
             }
-            else if ((request.Format & FormatKind.First) == FormatKind.First)
+            else if ((request.Flags & TransferFlags.First) == TransferFlags.First)
             {
                 receiveWriter?.Close();
                 receiveWriter = null;
-                if (!Directory.Exists(TransferPaths.ResolvePath(request.Artist)))
+                if (!Directory.Exists(TransferPaths.ResolvePath(request.Folder)))
                 {
-                    ReportTransfer(TransferReportKind.Failed, CopyResult.DirectoryDoesNotExist, string.Empty, request.Artist);
+                    ReportTransfer(TransferReportKind.Failed, CopyResult.DirectoryDoesNotExist, string.Empty, request.Folder);
                 }
                 else
                 {
-                    string filePath = CombineTransferPath(request.Artist, request.Title);
+                    string filePath = CombineTransferPath(request.Folder, request.Name);
                     if (filePath == null)
                     {
-                        ReportTransfer(TransferReportKind.Failed, CopyResult.CannotWrite, request.Title, request.Artist);
-                        Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.CannotWrite }, ConnectionState4.Default);
+                        ReportTransfer(TransferReportKind.Failed, CopyResult.CannotWrite, request.Name, request.Folder);
+                        Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.CannotWrite }, DispatchMode.Default);
                         return;
                     }
                     if (File.Exists(filePath))
@@ -1488,7 +1488,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                             {
                                 overwriteDecision = OverwriteDecision.Ask;
                             }
-                            Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.SkipCopy }, ConnectionState4.Default);
+                            Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.SkipCopy }, DispatchMode.Default);
                             return;
                         }
                         else if (overwriteDecision == OverwriteDecision.Cancel)
@@ -1509,46 +1509,46 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         }
                         catch
                         {
-                            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotOverwrite, request.Title, request.Artist);
-                            Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.CannotOverwrite }, ConnectionState4.Default);
+                            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotOverwrite, request.Name, request.Folder);
+                            Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.CannotOverwrite }, DispatchMode.Default);
                             return;
                         }
                     }
                     try
                     {
                         receiveWriter = new BinaryWriter(File.Open(filePath, FileMode.Append));
-                        ReportTransfer(TransferReportKind.Started, CopyResult.None, request.Title, request.Artist);
+                        ReportTransfer(TransferReportKind.Started, CopyResult.None, request.Name, request.Folder);
                     }
                     catch (Exception ex)
                     {
                         CopyResult result = ex is UnauthorizedAccessException ? CopyResult.CannotWriteForUnauthorizedAccess : CopyResult.CannotWrite;
-                        ReportTransfer(TransferReportKind.Failed, result, request.Title, request.Artist);
+                        ReportTransfer(TransferReportKind.Failed, result, request.Name, request.Folder);
                         receiveWriter = null;
-                        Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = result }, ConnectionState4.Default);
+                        Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = result }, DispatchMode.Default);
                         return;
                     }
                 }
             }
-            if ((request.Format & FormatKind.Data) != 0 && receiveWriter != null && receiveWriter.BaseStream.CanWrite)
+            if ((request.Flags & TransferFlags.Data) != 0 && receiveWriter != null && receiveWriter.BaseStream.CanWrite)
             {
-                byte[] data = await ZLibCompression.DecompressAsync(request.Thumbnail, 0);
+                byte[] data = await ZLibCompression.DecompressAsync(request.CompressedData, 0);
                 receiveWriter.Write(data, 0, data.Length);
                 if (!platformContext.IsHeadless())
                 {
-                    CurrentFileTransferName = request.Title;
-                    lastReceivedFilePath = request.Artist + TextLookup.Get(-380259890) + request.Title;
-                    CurrentFileTransferProgress = request.ModifiedAt > 0L ? (int)((double)request.CreatedAt / request.ModifiedAt * 100d) : 100;
+                    CurrentFileTransferName = request.Name;
+                    lastReceivedFilePath = request.Folder + TextLookup.Get(-380259890) + request.Name;
+                    CurrentFileTransferProgress = request.TotalLength > 0L ? (int)((double)request.TransferredLength / request.TotalLength * 100d) : 100;
                 }
             }
-            if ((request.Format & FormatKind.Last) != 0 && receiveWriter != null)
+            if ((request.Flags & TransferFlags.Last) != 0 && receiveWriter != null)
             {
                 receiveWriter.Close();
                 receiveWriter = null;
             }
         }
-        if (request.Track != 0)
+        if (request.Sequence != 0)
         {
-            Dispatch(ChunkSource.FileTransferAck, new ShareEntry { Name = request.Title, Folder = request.Artist, Sequence = request.Track, Result = CopyResult.Success }, ConnectionState4.Default);
+            Dispatch(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.Folder, Sequence = request.Sequence, Result = CopyResult.Success }, DispatchMode.Default);
         }
     }
 

@@ -2,7 +2,7 @@
 /// The host of the library's device connections: a host without a user interface.
 /// It names the VPN adapter and builds the VPN parts of each device session.
 /// </summary>
-internal sealed class HeadlessHost : IMessageHandler, IRecordCodec
+internal sealed class HeadlessHost : IClientHost, IVpnFactory
 {
     private readonly IWatcher watcher;
     private readonly PlatformInfo settings = new PlatformInfo();
@@ -29,7 +29,7 @@ internal sealed class HeadlessHost : IMessageHandler, IRecordCodec
         return settings;
     }
 
-    public IRecordCodec GetVpnFactory()
+    public IVpnFactory GetVpnFactory()
     {
         return this;
     }
@@ -59,7 +59,7 @@ internal sealed class HeadlessHost : IMessageHandler, IRecordCodec
         return hostFeatures;
     }
 
-    public IWatcher __n53b3d5b02896eb612f25022b()
+    public IWatcher GetWatcher()
     {
         return watcher;
     }
@@ -89,22 +89,22 @@ internal sealed class HeadlessHost : IMessageHandler, IRecordCodec
         return false;
     }
 
-    public IVpnInitiator CreateVpnInitiator(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor adapter, IEventSource source, IRecordCodec factory)
+    public IVpnInitiator CreateVpnInitiator(RemoteDeviceSession session, IEventPublisher publisher, DeviceDescriptor adapter, IEventSource source, IVpnFactory factory)
     {
         return new TunnelConnection(session, publisher, adapter, source, factory);
     }
 
-    public DeviceDescriptor CreateAdapter(IRecordCodec factory)
+    public DeviceDescriptor CreateAdapter(IVpnFactory factory)
     {
         return new NamedResource(adapterName);
     }
 
-    public IEventSource CreateSettings(RemoteDeviceSession session, ClientModel model, IRecordCodec factory)
+    public IEventSource CreateSettings(RemoteDeviceSession session, ClientModel model, IVpnFactory factory)
     {
         return new PlatformConnection(session, model, adapterName);
     }
 
-    public IEventSource CreateSettings(RemoteDeviceSession session, IDataSource2 source, IRecordCodec factory)
+    public IEventSource CreateSettings(RemoteDeviceSession session, IDataSource2 source, IVpnFactory factory)
     {
         return new PlatformConnection(session, null, adapterName);
     }

@@ -50,16 +50,16 @@ public partial class RemoteAccess
     private ServerEntry GetProxyOptions(IProxySettings proxySettings)
     {
         if (proxySettings == null)
-            return new ServerEntry { ProxyType = HostAddress.None };
+            return new ServerEntry { ProxyType = ProxyType.None };
 
         switch (proxySettings)
         {
             case NoProxySettings:
-                return new ServerEntry { ProxyType = HostAddress.None };
+                return new ServerEntry { ProxyType = ProxyType.None };
             case HttpProxySettings httpProxySettings:
                 return new ServerEntry
                 {
-                    ProxyType = HostAddress.HTTP,
+                    ProxyType = ProxyType.HTTP,
                     UserName = httpProxySettings.Username,
                     Password = httpProxySettings.Password,
                     Address = httpProxySettings.Address,
@@ -68,7 +68,7 @@ public partial class RemoteAccess
             case Socks5ProxySettings socks5ProxySettings:
                 return new ServerEntry
                 {
-                    ProxyType = HostAddress.SOCKS5,
+                    ProxyType = ProxyType.SOCKS5,
                     Address = socks5ProxySettings.Address,
                     Port = socks5ProxySettings.Port
                 };

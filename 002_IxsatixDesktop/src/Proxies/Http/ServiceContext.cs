@@ -12,7 +12,7 @@ internal sealed class ServiceContext
         this.dispatcher = dispatcher;
     }
 
-    public JwtSessionClient CreateSessionClient(ConnectFlags flags, IMessageHandler host, IPolicyService policies)
+    public JwtSessionClient CreateSessionClient(ConnectFlags flags, IClientHost host, IPolicyService policies)
     {
         var client = new JwtSessionClient(options.ServerAddress, host, dispatcher, policies, (flags & ConnectFlags.DeviceConnection) != 0);
         client.Configure(options);

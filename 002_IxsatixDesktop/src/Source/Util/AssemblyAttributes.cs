@@ -22,7 +22,7 @@ sealed class OrderAttribute : Attribute
 		this.order = order;
 	}
 
-	public int aqm() {
+	public int GetOrder() {
 		return order;
 	}
 }

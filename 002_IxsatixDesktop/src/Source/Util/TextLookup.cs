@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The string table: one id range for all strings, read under four names.
+/// The string table: one id range for all strings, read under three names.
 /// </summary>
 internal static class TextLookup
 {
@@ -144,11 +144,6 @@ internal static class TextLookup
 	}
 
 	public static string GetText(int id)
-	{
-		return Get(id);
-	}
-
-	public static string gae(int id)
 	{
 		return Get(id);
 	}

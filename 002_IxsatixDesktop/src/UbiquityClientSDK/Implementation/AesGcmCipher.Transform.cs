@@ -9,7 +9,7 @@ internal sealed partial class AesGcmCipher
 	const int NonceSize = 12;
 	const int TagSize = 16;
 
-	public byte[] __ne3cb382312d542abece10ba6(byte[] data, int offset, int count)
+	public byte[] EncryptSegment(byte[] data, int offset, int count)
 	{
 		byte[] sealedData = new byte[NonceSize + count + TagSize];
 		Span<byte> nonce = sealedData.AsSpan(0, NonceSize);

@@ -3,18 +3,18 @@
 /// </summary>
 internal sealed class ClientConfig
 {
-	IExtendedHandler channel;
+	IVirtualAdapterConfigurator channel;
 
 	public ClientConfig()
 	{
 	}
 
-	public void SetChannel(IExtendedHandler handler)
+	public void SetChannel(IVirtualAdapterConfigurator handler)
 	{
 		channel = handler;
 	}
 
-	public IExtendedHandler GetChannel()
+	public IVirtualAdapterConfigurator GetChannel()
 	{
 		return channel;
 	}

@@ -83,9 +83,9 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// <summary>
 	/// Sends a message of a device session to its device.
 	/// </summary>
-	public void Send(RemoteDeviceSession session, ChunkSource source, byte[] payload)
+	public void Send(RemoteDeviceSession session, DeviceMessageKind source, byte[] payload)
 	{
-		connection?.Send(new Chunk3 { Data0 = payload, Number1 = (int)source, Number2 = session.ConnectionID });
+		connection?.Send(new Chunk3 { Payload = payload, Kind = (int)source, ConnectionId = session.ConnectionID });
 	}
 
 	async Task LoginAsync(string jwt, bool refreshing)
@@ -94,7 +94,7 @@ internal sealed partial class ClientModel : IEventPublisher
 		try
 		{
 			await EnsureConnectedAsync();
-			connection?.Send(new ExpiringToken { Text0 = jwt, Flag1 = refreshing, Time3 = DateTime.UtcNow });
+			connection?.Send(new ExpiringToken { Jwt = jwt, Refreshing = refreshing, SentAtUtc = DateTime.UtcNow });
 		}
 		catch (Exception ex)
 		{
@@ -154,11 +154,11 @@ internal sealed partial class ClientModel : IEventPublisher
 	void OnLogin(Bundle2 reply)
 	{
 		isLoggedIn = reply.AuthResult == AuthResult.Ok;
-		Log.Logger.Information("Login to {Server}: {Result:l}", serverAddress, reply.Text0 ?? reply.AuthResult.ToString());
+		Log.Logger.Information("Login to {Server}: {Result:l}", serverAddress, reply.FailureReason ?? reply.AuthResult.ToString());
 		IsSendingMessagesBeforeLogin = false;
 		messageSink.OnResult(isLoggedIn
 			? new JwtSessionClient.LoginResult.SuccessResult()
-			: new JwtSessionClient.LoginResult.FailureResult(JwtSessionClient.LoginError.InvalidLogin, reply.Text0));
+			: new JwtSessionClient.LoginResult.FailureResult(JwtSessionClient.LoginError.InvalidLogin, reply.FailureReason));
 		List<IEventDispatcher> dispatchers;
 		lock (syncRoot)
 		{
@@ -176,7 +176,7 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// </summary>
 	void OnDeviceConnect(ResourceRecord reply)
 	{
-		Log.Logger.Information("Device {Device}: {Result:l}", requestedDevice, reply.IsActive ? "connected to " + reply.Name : reply.Owner + ": " + reply.Alias);
+		Log.Logger.Information("Device {Device}: {Result:l}", requestedDevice, reply.IsConnected ? "connected to " + reply.Name : reply.ErrorCode + ": " + reply.ErrorMessage);
 		JwtSessionClient.AuthState.DeviceConnectError error = GetConnectError(reply);
 		if (error != null)
 		{
@@ -188,21 +188,21 @@ internal sealed partial class ClientModel : IEventPublisher
 		{
 			RemoteDevice device = new RemoteDevice(this, host.GetSettings())
 			{
-				GUID = reply.Content ?? requestedDevice.ToByteArray(),
+				GUID = reply.DeviceGuid ?? requestedDevice.ToByteArray(),
 				Name = reply.Name,
-				ProtocolVersion = reply.Flags,
-				ProtocolFlags = reply.Attributes,
-				ClientVersion = reply.Length,
-				PublicIP = reply.Host,
-				PrivateIP = reply.Path,
-				PrivateBridgeIP = reply.Query,
-				PrivateWANIP = reply.Fragment,
-				PositivePermissionMask = reply.Parent,
-				OSPlatformID = reply.Level,
-				IsOwn = reply.IsPinned,
-				IsOnline = reply.IsOpen,
+				ProtocolVersion = reply.ProtocolVersion,
+				ProtocolFlags = reply.ProtocolFlags,
+				ClientVersion = reply.ClientVersion,
+				PublicIP = reply.PublicIP,
+				PrivateIP = reply.PrivateIP,
+				PrivateBridgeIP = reply.PrivateBridgeIP,
+				PrivateWANIP = reply.PrivateWANIP,
+				PositivePermissionMask = reply.PositivePermissionMask,
+				OSPlatformID = reply.OSPlatformID,
+				IsOwn = reply.IsOwn,
+				IsOnline = reply.IsOnline,
 			};
-			session = new RemoteDeviceSession(device, this, this, reply.Priority, host);
+			session = new RemoteDeviceSession(device, this, this, reply.ConnectionID, host);
 			session.DeviceConnectionStatus = global::ConnectionStatus.Connected;
 		}
 		catch (Exception ex)
@@ -221,12 +221,12 @@ internal sealed partial class ClientModel : IEventPublisher
 	/// </summary>
 	internal static JwtSessionClient.AuthState.DeviceConnectError GetConnectError(ResourceRecord reply)
 	{
-		if (!reply.IsActive)
+		if (!reply.IsConnected)
 		{
-			return new JwtSessionClient.AuthState.DeviceConnectError(reply.Owner, reply.Alias);
+			return new JwtSessionClient.AuthState.DeviceConnectError(reply.ErrorCode, reply.ErrorMessage);
 		}
-		return reply.Flags / 1000 != ProtocolGeneration
-			? new JwtSessionClient.AuthState.DeviceConnectError(DeviceConnectErrorCode.VersionMismatch, $"The device's agent speaks protocol {reply.Flags}")
+		return reply.ProtocolVersion / 1000 != ProtocolGeneration
+			? new JwtSessionClient.AuthState.DeviceConnectError(DeviceConnectErrorCode.VersionMismatch, $"The device's agent speaks protocol {reply.ProtocolVersion}")
 			: null;
 	}
 
@@ -237,9 +237,9 @@ internal sealed partial class ClientModel : IEventPublisher
 	{
 		foreach (RemoteDeviceSession session in sessions.Values)
 		{
-			if (session.ConnectionID == chunk.Number2)
+			if (session.ConnectionID == chunk.ConnectionId)
 			{
-				session.MessageRouter.Read((ChunkSource)chunk.Number1, chunk.Data0);
+				session.MessageRouter.Read((DeviceMessageKind)chunk.Kind, chunk.Payload);
 				return;
 			}
 		}

@@ -9,7 +9,7 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 {
 	IMessageSink2 messageSink;
 	ConnectFlags connectFlags;
-	IMessageHandler host;
+	IClientHost host;
 	ServerConnection connection;
 	ObservableDictionary<byte[], RemoteDeviceSession> sessions;
 	object syncRoot = new object();
@@ -41,7 +41,7 @@ internal sealed partial class ClientModel : INotifyPropertyChanged
 	/// </summary>
 	/// <param name="messageSink">The sink that supplies the connect flags.</param>
 	/// <param name="host">The host the client runs in.</param>
-	public ClientModel(IMessageSink2 messageSink, IMessageHandler host)
+	public ClientModel(IMessageSink2 messageSink, IClientHost host)
 	{
 		this.messageSink = messageSink;
 		this.connectFlags = messageSink.GetConnectFlags();

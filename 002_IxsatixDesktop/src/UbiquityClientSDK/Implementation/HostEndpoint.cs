@@ -3,10 +3,10 @@
 /// </summary>
 internal readonly struct HostEndpoint
 {
-	private readonly HostAddress address;
+	private readonly ProxyType address;
 	private readonly string hostName;
 
-	public HostEndpoint(HostAddress address, string hostName)
+	public HostEndpoint(ProxyType address, string hostName)
 	{
 		this.address = address;
 		this.hostName = hostName;

@@ -1,13 +1,13 @@
 /// <summary>
 /// The host a client runs in: its settings and the host services its device sessions use.
 /// </summary>
-internal interface IMessageHandler
+internal interface IClientHost
 {
 	PlatformInfo GetSettings();
 
 	IUpdateHandler GetUpdateHandler();
 
-	IRecordCodec GetVpnFactory();
+	IVpnFactory GetVpnFactory();
 
 	IDocumentService GetDocumentService();
 
@@ -19,7 +19,7 @@ internal interface IMessageHandler
 
 	IConnection CreateConnection(RemoteDeviceSession session);
 
-	IWatcher __n53b3d5b02896eb612f25022b();
+	IWatcher GetWatcher();
 
 	bool IsRemoteSupportOnly();
 

@@ -3,15 +3,15 @@ using System.Threading.Tasks;
 /// <summary>
 /// The VPN client of a device connection: connects and disconnects the VPN of its session.
 /// </summary>
-internal interface IProtocolSink
+internal interface IVpnClient
 {
 	void Configure(ConfigHandler options);
 
-	void SetConnectionMode(ConnectionState2 mode);
+	void SetConnectionMode(VpnAddressMode mode);
 
 	void SetAddresses(AddressPair[] addresses);
 
-	Task<ValueObject2> ConnectRequestAsync();
+	Task<VpnConnectResponse> ConnectRequestAsync();
 
 	Task DisconnectRequestAsync();
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// The kind of proxy a connection goes through.
 /// </summary>
-internal enum HostAddress
+internal enum ProxyType
 {
 	None,
 	HTTP,

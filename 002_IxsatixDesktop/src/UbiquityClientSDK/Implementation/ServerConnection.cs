@@ -66,10 +66,10 @@ internal sealed class ServerConnection : IDisposable
 		ClientWebSocket socket = new ClientWebSocket();
 		try
 		{
-			socket.Options.Proxy = null; // HostAddress.None (NoProxySettings): directly, not through the system proxy
-			if (proxySettings != null && proxySettings.ProxyType != HostAddress.None)
+			socket.Options.Proxy = null; // ProxyType.None (NoProxySettings): directly, not through the system proxy
+			if (proxySettings != null && proxySettings.ProxyType != ProxyType.None)
 			{
-				string scheme = proxySettings.ProxyType == HostAddress.SOCKS5 ? "socks5" : Uri.UriSchemeHttp;
+				string scheme = proxySettings.ProxyType == ProxyType.SOCKS5 ? "socks5" : Uri.UriSchemeHttp;
 				WebProxy proxy = new WebProxy(new UriBuilder(scheme, proxySettings.Address, proxySettings.Port).Uri);
 				if (!string.IsNullOrEmpty(proxySettings.UserName))
 				{
@@ -120,12 +120,12 @@ internal sealed class ServerConnection : IDisposable
 		transport?.Dispose();
 	}
 
-	void OnDataReceived(object sender, lx e)
+	void OnDataReceived(object sender, MessageReceivedEventArgs e)
 	{
 		object packet;
 		try
 		{
-			packet = FieldInfoCache.Deserialize(e.chs, e.cht, e.chu);
+			packet = FieldInfoCache.Deserialize(e.Data, e.Offset, e.Count);
 		}
 		catch (Exception ex)
 		{

@@ -35,7 +35,7 @@ internal sealed partial class SessionFileService
 		}
 	}
 
-	void IDocumentService2.Handle(IReadOnlyCollection<LicenseRecord> licenses)
+	void IDocumentService2.Handle(IReadOnlyCollection<FolderItem> licenses)
 	{
 		records = licenses?.ToList();
 		folderContentCompletion.TrySetResult(true);
@@ -43,43 +43,43 @@ internal sealed partial class SessionFileService
 
 	Task IDocumentService2.CreateFolderAsync(string path)
 	{
-		return RequestFolderAsync(ChunkSource.CreateFolderRequest, new NameItem { Value = path });
+		return RequestFolderAsync(DeviceMessageKind.CreateFolderRequest, new NameItem { Value = path });
 	}
 
-	async Task<FileSyncService.DeleteResultCode> IDocumentService2.DeleteAsync(string path)
+	async Task<FileServiceResults.DeleteResultCode> IDocumentService2.DeleteAsync(string path)
 	{
-		return await RequestFolderAsync(ChunkSource.DeleteRequest, new NameItem { Value = path }) != null ? FileSyncService.DeleteResultCode.Success : FileSyncService.DeleteResultCode.RemoteFileNotFound;
+		return await RequestFolderAsync(DeviceMessageKind.DeleteRequest, new NameItem { Value = path }) != null ? FileServiceResults.DeleteResultCode.Success : FileServiceResults.DeleteResultCode.RemoteFileNotFound;
 	}
 
 	async Task<bool> IDocumentService2.ExistsAsync(string path)
 	{
-		return await RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path }) != null;
+		return await RequestFolderAsync(DeviceMessageKind.FolderContentRequest, new NameItem { Value = path }) != null;
 	}
 
 	async Task<string> IDocumentService2.GetTemporaryFolderAsync()
 	{
-		return (await session.RequestAsync<NameItem>(ChunkSource.TemporaryFolder, null)).Value;
+		return (await session.RequestAsync<NameItem>(DeviceMessageKind.TemporaryFolder, null)).Value;
 	}
 
 	async Task<int> IDocumentService2.GetAvailableSpaceOnOSDiskAsync()
 	{
-		return (await session.RequestAsync<Counter2>(ChunkSource.AvailableDiskSpace, null)).Value;
+		return (await session.RequestAsync<Counter2>(DeviceMessageKind.AvailableDiskSpace, null)).Value;
 	}
 
-	async Task<FileSyncService.RenameResultCode> IDocumentService2.RenameAsync(string source, string target)
+	async Task<FileServiceResults.RenameResultCode> IDocumentService2.RenameAsync(string source, string target)
 	{
-		return await RequestFolderAsync(ChunkSource.RenameRequest, new NamePair { Text0 = source, Text1 = target }) != null ? FileSyncService.RenameResultCode.Success : FileSyncService.RenameResultCode.RemoteFileNotFound;
+		return await RequestFolderAsync(DeviceMessageKind.RenameRequest, new NamePair { Source = source, Target = target }) != null ? FileServiceResults.RenameResultCode.Success : FileServiceResults.RenameResultCode.RemoteFileNotFound;
 	}
 
 	/// <summary>Sends a request that the device answers with a folder's content; null when it found no such path.
 	/// The answers of these requests are all of one kind, so they go one at a time.</summary>
-	private async Task<List<LicenseRecord>> RequestFolderAsync(ChunkSource kind, object request)
+	private async Task<List<FolderItem>> RequestFolderAsync(DeviceMessageKind kind, object request)
 	{
 		await folderRequestLock.WaitAsync();
 		try
 		{
 			folderContentCompletion.Start();
-			session.Dispatch(kind, request, ConnectionState4.Default);
+			session.Dispatch(kind, request, DispatchMode.Default);
 			await folderContentCompletion.GetTask().WaitAsync(ResponseTimeout);
 			return records;
 		}
@@ -89,10 +89,10 @@ internal sealed partial class SessionFileService
 		}
 	}
 
-	async Task<IReadOnlyCollection<ProfileKey>> IDocumentService2.GetFolderContentAsync(string path)
+	async Task<IReadOnlyCollection<FolderContentItem>> IDocumentService2.GetFolderContentAsync(string path)
 	{
-		List<LicenseRecord> content = await RequestFolderAsync(ChunkSource.FolderContentRequest, new NameItem { Value = path });
-		return (content ?? new List<LicenseRecord>()).Select(record => new ProfileKey
+		List<FolderItem> content = await RequestFolderAsync(DeviceMessageKind.FolderContentRequest, new NameItem { Value = path });
+		return (content ?? new List<FolderItem>()).Select(record => new FolderContentItem
 		{
 			Name = record.GetName(),
 			IsFolder = record.IsDirectory(),
@@ -102,29 +102,29 @@ internal sealed partial class SessionFileService
 		}).ToArray();
 	}
 
-	async Task<FileSyncService.OperationResult> IDocumentService2.DownloadFileAsync(string source, string target, OverwriteDecision item)
+	async Task<FileServiceResults.OperationResult> IDocumentService2.DownloadFileAsync(string source, string target, OverwriteDecision item)
 	{
 		transferError = CopyResult.None;
 		return ToOperationResult(await session.DownloadAsync(source, target, item));
 	}
 
-	async Task<FileSyncService.OperationResult> IDocumentService2.UploadFileAsync(string source, string target, OverwriteDecision item)
+	async Task<FileServiceResults.OperationResult> IDocumentService2.UploadFileAsync(string source, string target, OverwriteDecision item)
 	{
 		transferError = CopyResult.None;
 		return ToOperationResult(await session.UploadAsync(source, target, item));
 	}
 
-	private FileSyncService.OperationResult ToOperationResult(bool completed)
+	private FileServiceResults.OperationResult ToOperationResult(bool completed)
 	{
 		if (!completed)
 		{
-			return new FileSyncService.OperationResult.PendingResult();
+			return new FileServiceResults.OperationResult.CancelledResult();
 		}
 		if (transferError != CopyResult.None)
 		{
-			return new FileSyncService.OperationResult.ErrorResult(transferError);
+			return new FileServiceResults.OperationResult.ErrorResult(transferError);
 		}
-		return new FileSyncService.OperationResult.SuccessResult();
+		return new FileServiceResults.OperationResult.SuccessResult();
 	}
 
 	private static Timestamp ToTimestamp(DateTime? time)

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 internal sealed partial class SessionFileService : IDocumentService
 {
 	RemoteDeviceSession session;
-	List<LicenseRecord> records = new List<LicenseRecord>();
+	List<FolderItem> records = new List<FolderItem>();
 	string description;
 	string displayName;
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// How a VPN connect request sets the addresses of the virtual adapter.
 /// </summary>
-internal enum ConnectionState2
+internal enum VpnAddressMode
 {
 	Default,
 	WithRoutes,

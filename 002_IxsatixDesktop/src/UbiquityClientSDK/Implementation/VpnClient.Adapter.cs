@@ -5,9 +5,9 @@ using System.Threading.Tasks;
 using Grpc.Core;
 using Serilog;
 
-internal sealed partial class ConnectionMonitor
+internal sealed partial class VpnClient
 {
-	IReadinessProbe readinessProbe;
+	IPromiscuousModeSetting readinessProbe;
 	AddressPair[] requestedAddresses = new AddressPair[0];
 	readonly List<string> addedRoutes = new List<string>();
 
@@ -23,11 +23,11 @@ internal sealed partial class ConnectionMonitor
 	public void Configure(ConfigHandler options)
 	{
 		config.SetChannel(options);
-		this.vpnAdapter.UseVPNPromiscuousMode = options.IsReady();
+		this.vpnAdapter.UseVPNPromiscuousMode = options.UsePromiscuousMode();
 		this.AttachReadinessProbe(options);
 	}
 
-	public void SetConnectionMode(ConnectionState2 mode)
+	public void SetConnectionMode(VpnAddressMode mode)
 	{
 		addressMode = mode;
 	}
@@ -37,7 +37,7 @@ internal sealed partial class ConnectionMonitor
 		requestedAddresses = addresses;
 	}
 
-	public Task<ValueObject2> ConnectRequestAsync()
+	public Task<VpnConnectResponse> ConnectRequestAsync()
 	{
 		return SendConnectionRequestAsync();
 	}
@@ -48,7 +48,7 @@ internal sealed partial class ConnectionMonitor
 		vpnAdapter.Stop(true);
 		if (connectedClientList.Count > 0)
 		{
-			IExtendedHandler channel = config.GetChannel();
+			IVirtualAdapterConfigurator channel = config.GetChannel();
 			try
 			{
 				await Task.Run(() =>
@@ -85,14 +85,14 @@ internal sealed partial class ConnectionMonitor
 		vpnAdapter.IsVPNReady = false;
 	}
 
-	void AttachReadinessProbe(IReadinessProbe probe)
+	void AttachReadinessProbe(IPromiscuousModeSetting probe)
 	{
 		readinessProbe = probe;
 	}
 
 	void PrepareTunnel()
 	{
-		vpnAdapter.UseVPNPromiscuousMode = readinessProbe.IsReady();
+		vpnAdapter.UseVPNPromiscuousMode = readinessProbe.UsePromiscuousMode();
 		ApplyAdapterSettings();
 	}
 
@@ -103,8 +103,8 @@ internal sealed partial class ConnectionMonitor
 			return;
 		}
 
-		rt status = vpnAdapter.vpnStatus;
-		if (state == ConnectionState.Connected && status == rt.Stopped)
+		VpnStatus status = vpnAdapter.vpnStatus;
+		if (state == ConnectionState.Connected && status == VpnStatus.Stopped)
 		{
 			_ = DisconnectRequestAsync();
 			return;
@@ -116,23 +116,23 @@ internal sealed partial class ConnectionMonitor
 
 		switch (status)
 		{
-			case rt.SettingIP:
+			case VpnStatus.SettingIP:
 				_ = Task.Run(AssignAdapterAddresses);
 				break;
-			case rt.Connected:
+			case VpnStatus.Connected:
 				state = ConnectionState.Connected;
-				connectCompletion.TrySetResult(new ValueObject2.ListValue(connectedClientList));
+				connectCompletion.TrySetResult(new VpnConnectResponse.Connected(connectedClientList));
 				break;
-			case rt.Stopped:
+			case VpnStatus.Stopped:
 				state = ConnectionState.Disconnected;
-				connectCompletion.TrySetResult(new ValueObject2.ItemValue(ErrorCode2.ServiceUnreachable));
+				connectCompletion.TrySetResult(new VpnConnectResponse.Refused(ErrorCode2.ServiceUnreachable));
 				break;
 		}
 	}
 
 	void AssignAdapterAddresses()
 	{
-		IExtendedHandler channel = config.GetChannel();
+		IVirtualAdapterConfigurator channel = config.GetChannel();
 		string address = vpnAdapter.CurrentTapIP;
 		string mask = vpnAdapter.CurrentTapMask;
 		try
@@ -145,7 +145,7 @@ internal sealed partial class ConnectionMonitor
 
 			var clients = new List<AddressPair> { new AddressPair(address, mask) };
 			var routes = new List<AddressPair>(vpnAdapter.RoutingRules);
-			if (addressMode == ConnectionState2.WithRoutes)
+			if (addressMode == VpnAddressMode.WithRoutes)
 			{
 				routes.AddRange(requestedAddresses);
 				clients.AddRange(requestedAddresses);
@@ -179,7 +179,7 @@ internal sealed partial class ConnectionMonitor
 	{
 		state = ConnectionState.Disconnected;
 		vpnAdapter.Stop(false);
-		connectCompletion.TrySetResult(new ValueObject2.ItemValue(error));
+		connectCompletion.TrySetResult(new VpnConnectResponse.Refused(error));
 	}
 
 	void FailConnection(Exception exception)

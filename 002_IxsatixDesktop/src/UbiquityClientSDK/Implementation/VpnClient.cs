@@ -5,24 +5,24 @@ using System.Threading.Tasks;
 /// <summary>
 /// Drives the VPN initiator of a remote device session through a connection attempt.
 /// </summary>
-internal sealed partial class ConnectionMonitor : IProtocolSink
+internal sealed partial class VpnClient : IVpnClient
 {
-	ConnectionState2 addressMode;
+	VpnAddressMode addressMode;
 	IEnumerable<AddressPair> connectedClients;
 	List<AddressPair> connectedClientList;
 	readonly ClientConfig config;
 	RemoteDeviceSession session;
 	IVpnInitiator vpnAdapter;
 	ConnectionState state;
-	readonly CompletionSource<ValueObject2> connectCompletion = new CompletionSource<ValueObject2>(TaskCreationOptions.None);
+	readonly CompletionSource<VpnConnectResponse> connectCompletion = new CompletionSource<VpnConnectResponse>(TaskCreationOptions.None);
 
 	/// <summary>
-	/// Initializes a new instance of the <see cref="ConnectionMonitor"/> class.
+	/// Initializes a new instance of the <see cref="VpnClient"/> class.
 	/// </summary>
 	/// <param name="config">The client configuration.</param>
 	/// <param name="session">The remote device session whose VPN initiator is used.</param>
 	/// <param name="readinessProbe">Decides whether the VPN initiator runs in promiscuous mode.</param>
-	internal ConnectionMonitor(ClientConfig config, RemoteDeviceSession session, IReadinessProbe readinessProbe)
+	internal VpnClient(ClientConfig config, RemoteDeviceSession session, IPromiscuousModeSetting readinessProbe)
 	{
 		this.config = config;
 		this.state = ConnectionState.Disconnected;
@@ -33,19 +33,19 @@ internal sealed partial class ConnectionMonitor : IProtocolSink
 		vpnAdapter = session.VpnInitiator;
 
 		this.vpnAdapter.PropertyChanged += ConnectionInitiatorPropertyChanged;
-		this.vpnAdapter.UseVPNPromiscuousMode = readinessProbe.IsReady();
+		this.vpnAdapter.UseVPNPromiscuousMode = readinessProbe.UsePromiscuousMode();
 		this.ApplyAdapterSettings();
 		this.AttachReadinessProbe(readinessProbe);
 	}
 
 	private static int _connectTimeoutMS = 60000;
 
-	internal async Task<ValueObject2> SendConnectionRequestAsync()
+	internal async Task<VpnConnectResponse> SendConnectionRequestAsync()
 	{
 		// Already connected — nothing to do; return the current client list.
 		if (state == ConnectionState.Connected)
 		{
-			return new ValueObject2.ListValue((IReadOnlyList<AddressPair>)ConnectedClients);
+			return new VpnConnectResponse.Connected((IReadOnlyList<AddressPair>)ConnectedClients);
 		}
 
 		connectCompletion.Start();

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 /// <summary>
 /// The answer to a VPN connect request.
 /// </summary>
-internal abstract record ValueObject2
+internal abstract record VpnConnectResponse
 {
-	internal sealed record ListValue : ValueObject2
+	internal sealed record Connected : VpnConnectResponse
 	{
 		private readonly IReadOnlyList<AddressPair> _addresses;
 
-		public ListValue(IReadOnlyList<AddressPair> addresses)
+		public Connected(IReadOnlyList<AddressPair> addresses)
 		{
 			_addresses = addresses;
 		}
@@ -20,11 +20,11 @@ internal abstract record ValueObject2
 		}
 	}
 
-	internal sealed record ItemValue : ValueObject2
+	internal sealed record Refused : VpnConnectResponse
 	{
 		private readonly ErrorCode2 _error;
 
-		public ItemValue(ErrorCode2 error)
+		public Refused(ErrorCode2 error)
 		{
 			_error = error;
 		}

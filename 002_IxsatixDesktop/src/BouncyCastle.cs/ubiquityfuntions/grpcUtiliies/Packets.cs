@@ -92,7 +92,7 @@ internal interface IToggleable2
 {
    bool IsEnabled();
    void SetEnabled(bool enabled);
-   bool TryHandle(ChunkSource source, object state);
+   bool TryHandle(DeviceMessageKind source, object state);
 }
 
 [InternalUse]
@@ -168,10 +168,10 @@ internal struct FilterSpec
    [Order(1)] public int Number1;
    [Order(2)] public int Number2;
    [Order(3)] public string Text3;
-   [Order(4)] public ItemRef ItemRef4;
-   [Order(5)] public ItemRef ItemRef5;
+   [Order(4)] public PermissionFlags PermissionFlags4;
+   [Order(5)] public PermissionFlags PermissionFlags5;
    [Order(6)] public bool Flag6;
-   [Order(7)] public ItemRef ItemRef7;
+   [Order(7)] public PermissionFlags PermissionFlags7;
 }
 
 [InternalUse]
@@ -282,7 +282,7 @@ internal interface IEventPublisher
 internal struct CacheSlot
 {
    [Order(0)] public int Number0;
-   [Order(1)] public ItemRef ItemRef;
+   [Order(1)] public PermissionFlags PermissionFlags;
    [Order(2)] public ArrayList Items;
 }
 
@@ -333,8 +333,8 @@ internal struct ContactInfo2
 [InternalUse]
 internal struct CodeLabel
 {
-   [Order(0)] public int Number0;
-   [Order(1)] public string Text1;
+   [Order(0)] public int ProcessId;
+   [Order(1)] public string ProcessName;
 }
 
 [InternalUse]
@@ -382,9 +382,9 @@ internal struct PreferenceRecord
 [InternalUse]
 internal struct AddressInfo
 {
-   [Order(0)] public string Text0;
-   [Order(1)] public string Text1;
-   [Order(2)] public string Text2;
+   [Order(0)] public string TapIP;
+   [Order(1)] public string TapMask;
+   [Order(2)] public string RoutingRules;
    [Order(3)] public int Number3;
 }
 
@@ -403,10 +403,10 @@ internal struct SchedulePlan
 [InternalUse]
 internal struct ExpiringToken
 {
-   [Order(0)] public string Text0;
-   [Order(1)] public bool Flag1;
+   [Order(0)] public string Jwt;
+   [Order(1)] public bool Refreshing;
    [Order(2)] public long LongValue2;
-   [Order(3)] public DateTime Time3;
+   [Order(3)] public DateTime SentAtUtc;
 }
 
 [InternalUse]
@@ -445,20 +445,20 @@ internal struct ChunkedData
 [InternalUse]
 internal struct FileMetadata2
 {
-   [Order(0)] public string Text0;
+   [Order(0)] public string Name;
    [Order(1)] public int Number1;
    [Order(2)] public byte[] Data2;
    [Order(3)] public uint UnsignedNumber3;
    [Order(4)] public uint UnsignedNumber4;
-   [Order(5)] public long LongValue5;
+   [Order(5)] public long Size;
    [Order(6)] public string Text6;
    [Order(7)] public string Text7;
    [Order(8)] public string Text8;
    [Order(9)] public string Text9;
    [Order(10)] public ChecksumKind ChecksumKind;
-   [Order(11)] public bool Flag11;
-   [Order(12)] public DateTimeOffset Timestamp12;
-   [Order(13)] public DateTimeOffset Timestamp13;
+   [Order(11)] public bool IsDirectory;
+   [Order(12)] public DateTimeOffset CreationTime;
+   [Order(13)] public DateTimeOffset LastWriteTime;
 }
 
 [InternalUse]
@@ -473,17 +473,17 @@ internal struct LinkRecord
 internal interface IDocumentService2
 {
    internal Task CreateFolderAsync(string path);
-   internal Task<FileSyncService.DeleteResultCode> DeleteAsync(string path);
+   internal Task<FileServiceResults.DeleteResultCode> DeleteAsync(string path);
    internal Task<bool> ExistsAsync(string path);
-   internal Task<IReadOnlyCollection<ProfileKey>> GetFolderContentAsync(string path);
+   internal Task<IReadOnlyCollection<FolderContentItem>> GetFolderContentAsync(string path);
    internal Task<string> GetTemporaryFolderAsync();
    internal Task<int> GetAvailableSpaceOnOSDiskAsync();
-   internal Task<FileSyncService.OperationResult> DownloadFileAsync(string source, string target, OverwriteDecision overwrite);
-   internal Task<FileSyncService.OperationResult> UploadFileAsync(string source, string target, OverwriteDecision overwrite);
-   internal Task<FileSyncService.RenameResultCode> RenameAsync(string source, string target);
+   internal Task<FileServiceResults.OperationResult> DownloadFileAsync(string source, string target, OverwriteDecision overwrite);
+   internal Task<FileServiceResults.OperationResult> UploadFileAsync(string source, string target, OverwriteDecision overwrite);
+   internal Task<FileServiceResults.RenameResultCode> RenameAsync(string source, string target);
    internal void Handle(RemoteDeviceSession session);
    internal void Handle(RemoteDeviceSession.TransferReportKind kind, CopyResult result, string source, string target);
-   internal void Handle(IReadOnlyCollection<LicenseRecord> items);
+   internal void Handle(IReadOnlyCollection<FolderItem> items);
 }
 
 [InternalUse]
@@ -583,8 +583,8 @@ internal struct HostEntry
 [InternalUse]
 internal struct NamePair
 {
-   [Order(0)] public string Text0;
-   [Order(1)] public string Text1;
+   [Order(0)] public string Source;
+   [Order(1)] public string Target;
 }
 
 [InternalUse]
@@ -799,7 +799,7 @@ internal struct Subscription
    [Order(0)] public string Text0;
    [Order(1)] public string Text1;
    [Order(2)] public int Number2;
-   [Order(3)] public FormatKind FormatKind;
+   [Order(3)] public TransferFlags TransferFlags;
    [Order(4)] public bool Flag4;
    [Order(5)] public int Number5;
    [Order(6)] public int Number6;
@@ -1025,8 +1025,8 @@ internal struct LayoutInfo
    [Order(1)] public int Number1;
    [Order(2)] public int Number2;
    [Order(3)] public int Number3;
-   [Order(4)] public ItemRef ItemRef4;
-   [Order(5)] public ItemRef ItemRef5;
+   [Order(4)] public PermissionFlags PermissionFlags4;
+   [Order(5)] public PermissionFlags PermissionFlags5;
 }
 
 [InternalUse]
@@ -1044,8 +1044,8 @@ internal interface IWatcher
 [InternalUse]
 internal struct Switch
 {
-   [Order(0)] public bool Flag0;
-   [Order(1)] public int Number1;
+   [Order(0)] public bool Enabled;
+   [Order(1)] public int SessionSeed;
 }
 
 [InternalUse]
@@ -1077,9 +1077,9 @@ internal struct Certificate
 [InternalUse]
 internal struct Chunk3
 {
-   [Order(0)] public byte[] Data0;
-   [Order(1)] public int Number1;
-   [Order(2)] public int Number2;
+   [Order(0)] public byte[] Payload;
+   [Order(1)] public int Kind;
+   [Order(2)] public int ConnectionId;
 }
 
 [InternalUse]
@@ -1108,7 +1108,7 @@ internal struct Message
    [Order(12)] public bool Flag12;
    [Order(13)] public string Text13;
    [Order(14)] public string Text14;
-   [Order(15)] public ItemRef ItemRef;
+   [Order(15)] public PermissionFlags PermissionFlags;
    [Order(16)] public int Number16;
    [Order(17)] public bool Flag17;
    [Order(18)] public bool Flag18;
@@ -1140,7 +1140,7 @@ internal struct Schedule3
 [InternalUse]
 internal struct Bundle2
 {
-   [Order(0)] public string Text0;
+   [Order(0)] public string FailureReason;
    [Order(1)] public List<ExpiringToken> ExpiringTokens;
    [Order(2)] public AuthResult AuthResult;
 }
@@ -1152,14 +1152,14 @@ internal interface IStream : IDisposable, IAsyncDisposable
    void AttachClosed(EventHandler handler);
    void DetachClosed(EventHandler handler);
    internal void Attach(RemoteDeviceSession session);
-   IProtocolSink CreateClient();
+   IVpnClient CreateClient();
 }
 
-internal interface IBlobReader
+internal interface IMessageRouter
 {
-   void Read(ChunkSource source, Action<byte[]> callback);
-   void ReadAll(ChunkSource source, Action<byte[]> callback);
-   bool Read(ChunkSource source, byte[] buffer);
+   void Read(DeviceMessageKind source, Action<byte[]> callback);
+   void ReadAll(DeviceMessageKind source, Action<byte[]> callback);
+   bool Read(DeviceMessageKind source, byte[] buffer);
 }
 
 [InternalUse]

@@ -10,7 +10,7 @@ internal interface IEventSource
 
 	void Unsubscribe(EventHandler<SessionEventArgs> handler);
 
-	void Subscribe(ChunkSource source, object state);
+	void Subscribe(DeviceMessageKind source, object state);
 
 	void Subscribe(bool enabled, int value);
 }

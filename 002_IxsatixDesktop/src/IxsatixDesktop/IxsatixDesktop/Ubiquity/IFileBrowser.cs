@@ -5,7 +5,7 @@ internal interface IFileBrowser
 {
 	IFileBrowser PartnerControl { get; set; }
 
-	ObservableCollection<LicenseRecord> FolderItems { get; set; }
+	ObservableCollection<FolderItem> FolderItems { get; set; }
 
 	string FullPath { get; set; }
 
@@ -17,9 +17,9 @@ internal interface IFileBrowser
 
 	ObservableCollection<string> RecentPaths { get; }
 
-	List<LicenseRecord> SelectedFiles { get; set; }
+	List<FolderItem> SelectedFiles { get; set; }
 
-	LicenseRecord SelectedFile { get; set; }
+	FolderItem SelectedFile { get; set; }
 
 	bool IsRemote { get; }
 

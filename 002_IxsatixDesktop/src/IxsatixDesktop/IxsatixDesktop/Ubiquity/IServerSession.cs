@@ -2,11 +2,11 @@ using System;
 
 internal interface IServerSession
 {
-	IBlobReader MessageRouter { get; }
+	IMessageRouter MessageRouter { get; }
 
 	IDeviceInfo DeviceInfo { get; }
 
-	void Dispatch(ChunkSource source, object state, ConnectionState4 connectionState);
+	void Dispatch(DeviceMessageKind source, object state, DispatchMode connectionState);
 
 	bool Dispatch();
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// The answers of the file service (<see cref="IDocumentService2"/>).
 /// </summary>
-internal static class FileSyncService
+internal static class FileServiceResults
 {
     internal enum DeleteResultCode
     {
@@ -19,7 +19,7 @@ internal static class FileSyncService
     internal abstract record OperationResult
     {
         /// <summary>The transfer was cancelled, its items left undone.</summary>
-        internal sealed record PendingResult : OperationResult;
+        internal sealed record CancelledResult : OperationResult;
 
         /// <summary>Every item was transferred or skipped.</summary>
         internal sealed record SuccessResult : OperationResult;

@@ -45,11 +45,11 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
 
         try
         {
-            FileSyncService.DeleteResultCode result = await inner.DeleteAsync( path );
+            FileServiceResults.DeleteResultCode result = await inner.DeleteAsync( path );
             return result switch
             {
-                FileSyncService.DeleteResultCode.Success => new DeleteFileResult.Succeeded( ),
-                FileSyncService.DeleteResultCode.RemoteFileNotFound => new DeleteFileResult.RemoteFileNotFound( path ),
+                FileServiceResults.DeleteResultCode.Success => new DeleteFileResult.Succeeded( ),
+                FileServiceResults.DeleteResultCode.RemoteFileNotFound => new DeleteFileResult.RemoteFileNotFound( path ),
                 _ => throw new InvalidOperationException( ),
             };
         }
@@ -69,12 +69,12 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
 
         try
         {
-            FileSyncService.OperationResult result = await inner.DownloadFileAsync( remotePath, localPath, behavior.AsServiceBehavior( ) );
+            FileServiceResults.OperationResult result = await inner.DownloadFileAsync( remotePath, localPath, behavior.AsServiceBehavior( ) );
             return result switch
             {
-                FileSyncService.OperationResult.SuccessResult => new DownloadResult.Succeeded( ),
-                FileSyncService.OperationResult.PendingResult => new DownloadResult.Cancelled( ),
-                FileSyncService.OperationResult.ErrorResult failed => failed.GetErrorCode( ) switch
+                FileServiceResults.OperationResult.SuccessResult => new DownloadResult.Succeeded( ),
+                FileServiceResults.OperationResult.CancelledResult => new DownloadResult.Cancelled( ),
+                FileServiceResults.OperationResult.ErrorResult failed => failed.GetErrorCode( ) switch
                 {
                     CopyResult.CannotCreateDirectory => new DownloadResult.CannotCreateLocalFolder( ),
                     CopyResult.CannotWrite or CopyResult.CannotOverwrite => new DownloadResult.CannotWriteLocalFile( ),
@@ -132,7 +132,7 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
 
         try
         {
-            IReadOnlyCollection<ProfileKey> content = await inner.GetFolderContentAsync( path );
+            IReadOnlyCollection<FolderContentItem> content = await inner.GetFolderContentAsync( path );
             return new GetFolderContentResult.Succeeded( [.. content.Select( c => new FileInfo
             {
                 CreationTimeUTC = c.CreationTimeUTC is not null ? c.CreationTimeUTC.ToDateTime( ) : default,
@@ -171,11 +171,11 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
 
         try
         {
-            FileSyncService.RenameResultCode result = await inner.RenameAsync( sourcePath, targetPath );
+            FileServiceResults.RenameResultCode result = await inner.RenameAsync( sourcePath, targetPath );
             return result switch
             {
-                FileSyncService.RenameResultCode.Success => new RenameFileResult.Succeeded( ),
-                FileSyncService.RenameResultCode.RemoteFileNotFound => new RenameFileResult.RemoteFileNotFound( sourcePath ),
+                FileServiceResults.RenameResultCode.Success => new RenameFileResult.Succeeded( ),
+                FileServiceResults.RenameResultCode.RemoteFileNotFound => new RenameFileResult.RemoteFileNotFound( sourcePath ),
                 _ => throw new InvalidOperationException( ),
             };
         }
@@ -195,12 +195,12 @@ internal sealed class FileSystemAdapter( IDocumentService2 inner )
 
         try
         {
-            FileSyncService.OperationResult result = await inner.UploadFileAsync( localPath, remotePath, behavior.AsServiceBehavior( ) );
+            FileServiceResults.OperationResult result = await inner.UploadFileAsync( localPath, remotePath, behavior.AsServiceBehavior( ) );
             return result switch
             {
-                FileSyncService.OperationResult.SuccessResult => new UploadResult.Succeeded( ),
-                FileSyncService.OperationResult.PendingResult => new UploadResult.Cancelled( ),
-                FileSyncService.OperationResult.ErrorResult failed => failed.GetErrorCode( ) switch
+                FileServiceResults.OperationResult.SuccessResult => new UploadResult.Succeeded( ),
+                FileServiceResults.OperationResult.CancelledResult => new UploadResult.Cancelled( ),
+                FileServiceResults.OperationResult.ErrorResult failed => failed.GetErrorCode( ) switch
                 {
                     CopyResult.CannotCreateDirectory => new UploadResult.CannotWriteRemoteFolder( ),
                     CopyResult.CannotWrite or CopyResult.CannotOverwrite => new UploadResult.CannotWriteRemoteFile( ),

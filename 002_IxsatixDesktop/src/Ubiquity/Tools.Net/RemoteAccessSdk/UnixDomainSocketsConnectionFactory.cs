@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 /// <summary>
 /// Carries the HTTP/2 connections of a gRPC client over a Unix domain socket.
 /// </summary>
-internal sealed class EmptyTextHolder
+internal sealed class UnixDomainSocketsConnectionFactory
 {
 	private string _socketPath;
 

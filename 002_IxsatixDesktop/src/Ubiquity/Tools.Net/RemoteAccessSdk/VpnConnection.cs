@@ -10,7 +10,7 @@ using RemoteAccessSdk.Results;
 /// <inheritdoc />
 internal sealed class VpnConnection : IVpn
 {
-	private readonly IProtocolSink _vpnClient;
+	private readonly IVpnClient _vpnClient;
 	private readonly string _domainSocketPath;
 
 	/// <summary>
@@ -20,7 +20,7 @@ internal sealed class VpnConnection : IVpn
 	{
 		this._domainSocketPath = BrandingResources.AppResources.UnixDomainSocketPath;
 
-		var client = new EmptyTextHolder();
+		var client = new UnixDomainSocketsConnectionFactory();
 		client.ConnectTo(this._domainSocketPath);
 
 		var options = new ConfigHandler();
@@ -35,15 +35,15 @@ internal sealed class VpnConnection : IVpn
 	{
 		try
 		{
-			this._vpnClient.SetConnectionMode(ConnectionState2.Default);
+			this._vpnClient.SetConnectionMode(VpnAddressMode.Default);
 			var responseMessage = await this._vpnClient.ConnectRequestAsync();
 			switch (responseMessage)
 			{
-				case ValueObject2.ListValue r:
+				case VpnConnectResponse.Connected r:
 				{
 					return new ConnectVpnResult.Succeeded(r.GetCidrAddresses().Select(c => c.ToAddressAndMask()).ToArray());
 				}
-				case ValueObject2.ItemValue errorResponse:
+				case VpnConnectResponse.Refused errorResponse:
 				{
 					return errorResponse.GetError() switch
 					{
@@ -73,16 +73,16 @@ internal sealed class VpnConnection : IVpn
 	{
 		try
 		{
-			this._vpnClient.SetConnectionMode(ConnectionState2.WithRoutes);
+			this._vpnClient.SetConnectionMode(VpnAddressMode.WithRoutes);
 			this._vpnClient.SetAddresses(addressesToAdd.Select(c => c.ToAddressPair()).ToArray());
 			var responseMessage = await this._vpnClient.ConnectRequestAsync();
 			switch (responseMessage)
 			{
-				case ValueObject2.ListValue r:
+				case VpnConnectResponse.Connected r:
 				{
 					return new ConnectVpnResult.Succeeded(r.GetCidrAddresses().Select(c => c.ToAddressAndMask()).ToArray());
 				}
-				case ValueObject2.ItemValue errorResponse:
+				case VpnConnectResponse.Refused errorResponse:
 				{
 					return errorResponse.GetError() switch
 					{

@@ -42,9 +42,9 @@ internal abstract class RequestHandlerBase : IEventSource
     /// <summary>
     /// Sends a message of the tunnel to the device through the session.
     /// </summary>
-    public void Subscribe(ChunkSource source, object state)
+    public void Subscribe(DeviceMessageKind source, object state)
     {
-        session.Dispatch(source, state, ConnectionState4.Default);
+        session.Dispatch(source, state, DispatchMode.Default);
     }
 
     /// <summary>
@@ -52,6 +52,6 @@ internal abstract class RequestHandlerBase : IEventSource
     /// </summary>
     public void Subscribe(bool enabled, int value)
     {
-        session.Dispatch(ChunkSource.VpnTunnel, new Switch { Flag0 = enabled, Number1 = value }, ConnectionState4.Default);
+        session.Dispatch(DeviceMessageKind.VpnTunnel, new Switch { Enabled = enabled, SessionSeed = value }, DispatchMode.Default);
     }
 }

@@ -26,7 +26,7 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     private ClientModel model;
     private readonly IRequestDispatcher dispatcher;
     private readonly IPolicyService policyService;
-    private readonly IMessageHandler host;
+    private readonly IClientHost host;
     private string token;
     private bool isActive;
     private bool isRefreshing;
@@ -35,7 +35,7 @@ internal sealed partial class JwtSessionClient : IRemoteStore, System.IDisposabl
     private System.Collections.Generic.Dictionary<byte[], RoutePair> routesByKey = new System.Collections.Generic.Dictionary<byte[], RoutePair>(new ByteArrayComparer());
     private readonly CompletionSource<LoginResult> loginCompletion = new CompletionSource<LoginResult>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
     private readonly CompletionSource<AuthState> authCompletion = new CompletionSource<AuthState>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
-    internal JwtSessionClient(string endpoint, IMessageHandler handler, IRequestDispatcher requestDispatcher, IPolicyService policies, bool deviceConnection = false) {
+    internal JwtSessionClient(string endpoint, IClientHost handler, IRequestDispatcher requestDispatcher, IPolicyService policies, bool deviceConnection = false) {
         host = handler;
         SetEndpoint(endpoint);
         CreateModel(deviceConnection);

@@ -1,4 +1,4 @@
-internal interface IReadinessProbe
+internal interface IPromiscuousModeSetting
 {
-	bool IsReady();
+	bool UsePromiscuousMode();
 }

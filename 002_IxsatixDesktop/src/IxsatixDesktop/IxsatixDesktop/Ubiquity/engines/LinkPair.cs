@@ -5,8 +5,8 @@ internal struct LinkPair
 	public int Kind;
 
 	[Order(1)]
-	public ItemRef Source;
+	public PermissionFlags Source;
 
 	[Order(2)]
-	public ItemRef Target;
+	public PermissionFlags Target;
 }

@@ -2,31 +2,31 @@
 internal struct MediaItem
 {
 	[Order(0)]
-	public string Title;
+	public string Name;
 
 	[Order(1)]
-	public string Artist;
+	public string Folder;
 
 	[Order(2)]
-	public int Track;
+	public int Sequence;
 
 	[Order(3)]
-	public FormatKind Format;
+	public TransferFlags Flags;
 
 	[Order(4)]
-	public bool IsHidden;
+	public bool IsDirectory;
 
 	[Order(5)]
-	public int Priority;
+	public int ChunkLength;
 
 	[Order(6)]
-	public long CreatedAt;
+	public long TransferredLength;
 
 	[Order(7)]
-	public long ModifiedAt;
+	public long TotalLength;
 
 	[Order(8)]
-	public byte[] Thumbnail;
+	public byte[] CompressedData;
 
 	[Order(9)]
 	public ConnectionState3 Location;

@@ -1,5 +1,5 @@
 [Flags]
-internal enum FormatKind
+internal enum TransferFlags
 {
 	None = 0,
 	First = 1,

@@ -29,5 +29,5 @@ internal struct AuthRecord
 	public bool IsVerified;
 
 	[Order(9)]
-	public ItemRef Credential;
+	public PermissionFlags Credential;
 }

@@ -1,5 +1,5 @@
 [Flags]
-internal enum ItemRef
+internal enum PermissionFlags
 {
 	AdministratorWriteUsers = 1,
 	AdministratorReadUsers = 2,

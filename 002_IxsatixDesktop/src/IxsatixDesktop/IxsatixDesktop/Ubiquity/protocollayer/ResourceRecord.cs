@@ -2,59 +2,59 @@
 internal struct ResourceRecord
 {
 	[Order(0)]
-	public DeviceConnectErrorCode Owner;
+	public DeviceConnectErrorCode ErrorCode;
 
 	[Order(1)]
-	public byte[] Content;
+	public byte[] DeviceGuid;
 
 	[Order(2)]
 	public string Name;
 
 	[Order(3)]
-	public uint Flags;
+	public uint ProtocolVersion;
 
 	[Order(4)]
-	public uint Attributes;
+	public uint ProtocolFlags;
 
 	[Order(5)]
-	public long Length;
+	public long ClientVersion;
 
 	[Order(6)]
-	public string Host;
+	public string PublicIP;
 
 	[Order(7)]
-	public string Path;
+	public string PrivateIP;
 
 	[Order(8)]
-	public string Query;
+	public string PrivateBridgeIP;
 
 	[Order(9)]
-	public string Fragment;
+	public string PrivateWANIP;
 
 	[Order(10)]
 	public ChecksumKind Kind;
 
 	[Order(11)]
-	public int Priority;
+	public int ConnectionID;
 
 	[Order(12)]
-	public bool IsActive;
+	public bool IsConnected;
 
 	[Order(13)]
-	public string Alias;
+	public string ErrorMessage;
 
 	[Order(14)]
 	public string Description;
 
 	[Order(15)]
-	public ItemRef Parent;
+	public PermissionFlags PositivePermissionMask;
 
 	[Order(16)]
-	public int Level;
+	public int OSPlatformID;
 
 	[Order(17)]
-	public bool IsPinned;
+	public bool IsOwn;
 
 	[Order(18)]
-	public bool IsOpen;
+	public bool IsOnline;
 }

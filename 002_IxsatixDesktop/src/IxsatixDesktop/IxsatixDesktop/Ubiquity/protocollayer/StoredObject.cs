@@ -2,7 +2,7 @@
 internal struct StoredObject
 {
 	[Order(0)]
-	public ItemRef Owner;
+	public PermissionFlags Owner;
 
 	[Order(1)]
 	public uint Flags;

@@ -14,16 +14,16 @@ internal struct LayoutSpec
 	public int Bottom;
 
 	[Order(4)]
-	public ItemRef Start;
+	public PermissionFlags Start;
 
 	[Order(5)]
-	public ItemRef End;
+	public PermissionFlags End;
 
 	[Order(6)]
 	public int Gap;
 
 	[Order(7)]
-	public ItemRef Center;
+	public PermissionFlags Center;
 
 	[Order(8)]
 	public int Span;

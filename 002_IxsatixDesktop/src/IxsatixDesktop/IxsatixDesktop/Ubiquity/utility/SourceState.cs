@@ -2,7 +2,7 @@
 internal struct SourceState
 {
 	[Order(0)]
-	public ItemRef Source;
+	public PermissionFlags Source;
 
 	[Order(1)]
 	public bool IsReady;

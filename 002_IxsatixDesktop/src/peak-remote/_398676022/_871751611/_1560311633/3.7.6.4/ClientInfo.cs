@@ -3,7 +3,7 @@
 /// </summary>
 internal sealed class ClientInfo
 {
-	public ItemRef Permissions;
+	public PermissionFlags Permissions;
 	public uint ProtocolVersion;
 	public uint ProtocolFlags;
 	public long ClientVersion;

@@ -1,4 +1,4 @@
-internal sealed record ProfileKey
+internal sealed record FolderContentItem
 {
     public string Name { get; init; }
 

@@ -24,7 +24,7 @@ internal sealed class PeerConnection
 
 
 
-internal sealed class LicenseRecord
+internal sealed class FolderItem
 {
     private DateTime? lastWriteTime;
     private bool isDirectory;
@@ -37,7 +37,7 @@ internal sealed class LicenseRecord
     private bool lastScreenShotIsInputLocked;
     private DateTime? creationTime;
 
-    public LicenseRecord(string name, bool isDirectory, long size, DateTime? creationTime, DateTime? lastWriteTime)
+    public FolderItem(string name, bool isDirectory, long size, DateTime? creationTime, DateTime? lastWriteTime)
     {
         this.name = name;
         this.isDirectory = isDirectory;

@@ -217,14 +217,14 @@ internal sealed partial class RemoteDevice : IDeviceInfo, INotifyPropertyChanged
     }
 
 
-    private ItemRef permissionMask;
+    private PermissionFlags permissionMask;
 
 
 
     /// <summary>
     ///     The positive permission masks.
     /// </summary>
-    public ItemRef PositivePermissionMask
+    public PermissionFlags PositivePermissionMask
     {
         get
         {
@@ -267,70 +267,70 @@ internal sealed partial class RemoteDevice : IDeviceInfo, INotifyPropertyChanged
 
 
     public bool IsAdministratorWriteUsers => (PositivePermissionMask
-        & ItemRef.AdministratorWriteUsers)
-        == ItemRef.AdministratorWriteUsers;
+        & PermissionFlags.AdministratorWriteUsers)
+        == PermissionFlags.AdministratorWriteUsers;
 
 
     public bool IsAdministratorReadUsers => (PositivePermissionMask
-        & ItemRef.AdministratorReadUsers)
-        == ItemRef.AdministratorReadUsers;
+        & PermissionFlags.AdministratorReadUsers)
+        == PermissionFlags.AdministratorReadUsers;
 
 
     public bool IsAdministratorManageFolders => (PositivePermissionMask
-        & ItemRef.AdministratorManageFolders)
-        == ItemRef.AdministratorManageFolders;
+        & PermissionFlags.AdministratorManageFolders)
+        == PermissionFlags.AdministratorManageFolders;
 
 
     public bool IsAdministratorViewStatistics => (PositivePermissionMask
-        & ItemRef.AdministratorViewStatistics)
-        == ItemRef.AdministratorViewStatistics;
+        & PermissionFlags.AdministratorViewStatistics)
+        == PermissionFlags.AdministratorViewStatistics;
 
 
     public bool IsInstaller =>
-        (PositivePermissionMask & ItemRef.Installer) > 0;
+        (PositivePermissionMask & PermissionFlags.Installer) > 0;
 
 
     public bool IsRemoteDesktop =>
-        (PositivePermissionMask & (ItemRef.RemoteAccessFileRead | ItemRef.RemoteAccessFileWrite
-            | ItemRef.RemoteAccessDesktopRead | ItemRef.RemoteAccessDesktopWrite
-            | ItemRef.RemoteAccessVPN | ItemRef.RemoteAccessSerial
-            | ItemRef.RemoteAccessChat | ItemRef.RemoteAccessSystem)) > 0;
+        (PositivePermissionMask & (PermissionFlags.RemoteAccessFileRead | PermissionFlags.RemoteAccessFileWrite
+            | PermissionFlags.RemoteAccessDesktopRead | PermissionFlags.RemoteAccessDesktopWrite
+            | PermissionFlags.RemoteAccessVPN | PermissionFlags.RemoteAccessSerial
+            | PermissionFlags.RemoteAccessChat | PermissionFlags.RemoteAccessSystem)) > 0;
 
 
     public bool IsRemoteAccessDesktopRead =>
-        (PositivePermissionMask & ItemRef.RemoteAccessDesktopRead) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessDesktopRead) > 0;
 
 
     public bool IsRemoteAccessDesktopWrite =>
-        (PositivePermissionMask & ItemRef.RemoteAccessDesktopWrite) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessDesktopWrite) > 0;
 
 
     public bool IsRemoteAccessFileRead =>
-        (PositivePermissionMask & ItemRef.RemoteAccessFileRead) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessFileRead) > 0;
 
 
     public bool IsRemoteAccessFileWrite =>
-        (PositivePermissionMask & ItemRef.RemoteAccessFileWrite) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessFileWrite) > 0;
 
 
     public bool IsRemoteAccessVPN =>
-        (PositivePermissionMask & ItemRef.RemoteAccessVPN) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessVPN) > 0;
 
 
     public bool IsRemoteAccessSerial =>
-        (PositivePermissionMask & ItemRef.RemoteAccessSerial) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessSerial) > 0;
 
 
     public bool IsRemoteAccessChat =>
-        (PositivePermissionMask & ItemRef.RemoteAccessChat) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessChat) > 0;
 
 
     public bool IsRemoteAccessSystem =>
-        (PositivePermissionMask & ItemRef.RemoteAccessSystem) > 0;
+        (PositivePermissionMask & PermissionFlags.RemoteAccessSystem) > 0;
 
 
     public bool IsNetworkSecurity =>
-        (PositivePermissionMask & ItemRef.NetworkSecurity) > 0;
+        (PositivePermissionMask & PermissionFlags.NetworkSecurity) > 0;
 
 
 
