@@ -100,12 +100,12 @@ internal sealed partial class DeviceAgent
         {
             try
             {
-                await SendTransferAsync(OnDisk(Path.Join(request.Header, request.Signature)) ?? throw new FileNotFoundException("outside the device folder"), request.Signature, request.Payload);
+                await SendTransferAsync(OnDisk(Path.Join(request.SourceFolder, request.Name)) ?? throw new FileNotFoundException("outside the device folder"), request.Name, request.TargetFolder);
             }
             catch (Exception ex)
             {
-                Console.WriteLine($"{device.Name}: cannot send {request.Signature}: {ex.Message}");
-                await Reply(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Signature, Folder = request.Header, Result = CopyResult.CannotReadFile });
+                Console.WriteLine($"{device.Name}: cannot send {request.Name}: {ex.Message}");
+                await Reply(DeviceMessageKind.FileTransferAck, new ShareEntry { Name = request.Name, Folder = request.SourceFolder, Result = CopyResult.CannotReadFile });
             }
             await Reply(DeviceMessageKind.FileTransfer, new MediaItem { Flags = TransferFlags.End });
         });

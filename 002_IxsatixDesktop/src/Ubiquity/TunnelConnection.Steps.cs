@@ -44,7 +44,7 @@ internal sealed partial class TunnelConnection
         }
         if (started && session.IsDeviceConnected)
         {
-            eventSource.Subscribe(false, sessionSeed);
+            eventSource.SwitchTunnel(false, sessionSeed);
         }
         SetState(ConnectionState.CS0_Stopped);
     }
@@ -175,7 +175,7 @@ internal sealed partial class TunnelConnection
                 }
                 if (!isStarted && session.IsDeviceConnected)
                 {
-                    eventSource.Subscribe(false, sessionSeed); // Stop came while the device's end switched on
+                    eventSource.SwitchTunnel(false, sessionSeed); // Stop came while the device's end switched on
                 }
                 return Advance(current, ConnectionState.CS4_Connected);
             default:

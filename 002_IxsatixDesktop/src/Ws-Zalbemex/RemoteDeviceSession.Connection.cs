@@ -101,7 +101,7 @@ internal sealed partial class RemoteDeviceSession : IStream
     }
 
     /// <summary>Sends <paramref name="state"/> to the device as a message of kind <paramref name="source"/>.</summary>
-    public void Dispatch(DeviceMessageKind source, object state, DispatchMode connectionState)
+    public void Dispatch(DeviceMessageKind source, object state, DispatchMode mode)
     {
         if (IsDeviceDisconnected)
         {

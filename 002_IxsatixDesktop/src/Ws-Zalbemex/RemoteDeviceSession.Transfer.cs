@@ -34,10 +34,10 @@ internal sealed partial class RemoteDeviceSession
         {
             new ProtocolMessage
             {
-                IsCompressed = Directory.Exists(fullPath),
-                Header = Path.GetDirectoryName(fullPath),
-                Signature = Path.GetFileName(fullPath),
-                Payload = remoteFolder
+                IsDirectory = Directory.Exists(fullPath),
+                SourceFolder = Path.GetDirectoryName(fullPath),
+                Name = Path.GetFileName(fullPath),
+                TargetFolder = remoteFolder
             }
         };
         IsTransferingFiles = true;
@@ -62,10 +62,10 @@ internal sealed partial class RemoteDeviceSession
         IsTransferingFiles = true;
         Dispatch(DeviceMessageKind.FileTransferRequest, new ProtocolMessage
         {
-            IsCompressed = false,
-            Header = split > 0 ? remotePath.Substring(0, split) : remotePath.Substring(0, split + 1),
-            Signature = remotePath.TrimEnd('/', '\\').Substring(split + 1),
-            Payload = localFolder
+            IsDirectory = false,
+            SourceFolder = split > 0 ? remotePath.Substring(0, split) : remotePath.Substring(0, split + 1),
+            Name = remotePath.TrimEnd('/', '\\').Substring(split + 1),
+            TargetFolder = localFolder
         }, DispatchMode.Default);
         try
         {

@@ -991,7 +991,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 break;
             }
-            bool proceed = message.IsCompressed
+            bool proceed = message.IsDirectory
                 ? SendQueuedDirectory(message)
                 : await SendQueuedFileAsync(message, chunkSize);
             if (!proceed)
@@ -1016,13 +1016,13 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             Flags = TransferFlags.First,
             IsDirectory = true,
             ChunkLength = 0,
-            Name = message.Signature,
-            Folder = message.Payload,
+            Name = message.Name,
+            Folder = message.TargetFolder,
             Sequence = ++transferSequence,
             CompressedData = null
         };
         SendTransferItem(directoryItem);
-        ReportTransfer(TransferReportKind.DirectoryCreated, CopyResult.None, message.Signature, message.Payload);
+        ReportTransfer(TransferReportKind.DirectoryCreated, CopyResult.None, message.Name, message.TargetFolder);
         if (ProtocolVersion >= 1007u)
         {
             if (!WaitForAcknowledge(0))
@@ -1031,19 +1031,19 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             }
             if (lastCopyResult == CopyResult.CannotCreateDirectory)
             {
-                ReportTransfer(TransferReportKind.Failed, CopyResult.CannotCreateDirectory, message.Signature, message.Payload);
+                ReportTransfer(TransferReportKind.Failed, CopyResult.CannotCreateDirectory, message.Name, message.TargetFolder);
                 return true;
             }
             if (lastCopyResult == CopyResult.CannotCreateDirectoryForUnauthorizedAccess)
             {
-                ReportTransfer(TransferReportKind.Failed, CopyResult.CannotCreateDirectoryForUnauthorizedAccess, message.Signature, message.Payload);
+                ReportTransfer(TransferReportKind.Failed, CopyResult.CannotCreateDirectoryForUnauthorizedAccess, message.Name, message.TargetFolder);
                 return true;
             }
             if (lastCopyResult == CopyResult.DirectoryAlreadyExists)
             {
                 if (overwriteDecision == OverwriteDecision.Ask)
                 {
-                    AskOverwrite(message.Payload + TextLookup.Get(-380259890) + message.Signature, true, ClientVersion);
+                    AskOverwrite(message.TargetFolder + TextLookup.Get(-380259890) + message.Name, true, ClientVersion);
                 }
                 if (overwriteDecision == OverwriteDecision.Overwrite)
                 {
@@ -1063,7 +1063,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 }
             }
         }
-        DirectoryInfo directory = new DirectoryInfo(Path.Combine(TransferPaths.ResolvePath(message.Header), message.Signature));
+        DirectoryInfo directory = new DirectoryInfo(Path.Combine(TransferPaths.ResolvePath(message.SourceFolder), message.Name));
         try
         {
             FileInfo[] files = directory.GetFiles();
@@ -1071,17 +1071,17 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 ProtocolMessage fileMessage = new ProtocolMessage
                 {
-                    IsCompressed = false,
-                    Header = message.Header + TextLookup.Get(-380259890) + message.Signature,
-                    Signature = files[i].Name,
-                    Payload = (message.Payload != TextLookup.Get(-380259890) ? message.Payload : string.Empty) + TextLookup.Get(-380259890) + message.Signature
+                    IsDirectory = false,
+                    SourceFolder = message.SourceFolder + TextLookup.Get(-380259890) + message.Name,
+                    Name = files[i].Name,
+                    TargetFolder = (message.TargetFolder != TextLookup.Get(-380259890) ? message.TargetFolder : string.Empty) + TextLookup.Get(-380259890) + message.Name
                 };
                 transferQueue.Insert(0, fileMessage);
             }
         }
         catch
         {
-            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotAccessDirectory, message.Signature, message.Header);
+            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotAccessDirectory, message.Name, message.SourceFolder);
             return true;
         }
         try
@@ -1090,10 +1090,10 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             for (int i = subDirectories.Length - 1; i >= 0; i--)
             {
                 ProtocolMessage directoryMessage = new ProtocolMessage();
-                directoryMessage.IsCompressed = true;
-                directoryMessage.Header = message.Header + TextLookup.Get(-380259890) + message.Signature;
-                directoryMessage.Signature = subDirectories[i].Name;
-                directoryMessage.Payload = (message.Payload != TextLookup.Get(-380259890) ? message.Payload : string.Empty) + TextLookup.Get(-380259890) + message.Signature;
+                directoryMessage.IsDirectory = true;
+                directoryMessage.SourceFolder = message.SourceFolder + TextLookup.Get(-380259890) + message.Name;
+                directoryMessage.Name = subDirectories[i].Name;
+                directoryMessage.TargetFolder = (message.TargetFolder != TextLookup.Get(-380259890) ? message.TargetFolder : string.Empty) + TextLookup.Get(-380259890) + message.Name;
                 transferQueue.Insert(0, directoryMessage);
             }
         }
@@ -1110,7 +1110,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         {
             TimestampSet timestamps = new TimestampSet
             {
-                Name = TransferPaths.CombinePath(new string[] { message.Payload, message.Signature }),
+                Name = TransferPaths.CombinePath(new string[] { message.TargetFolder, message.Name }),
                 Accessed = directory.LastAccessTime,
                 Created = directory.CreationTime,
                 Modified = directory.LastWriteTime
@@ -1119,7 +1119,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
         }
         catch (Exception ex)
         {
-            Log.Logger.Error(ex, TextLookup.Get(-380247932) + (message != null ? TextLookup.Get(-380247829) + message.Signature : string.Empty));
+            Log.Logger.Error(ex, TextLookup.Get(-380247932) + (message != null ? TextLookup.Get(-380247829) + message.Name : string.Empty));
         }
         return true;
     }
@@ -1128,14 +1128,14 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
     {
         try
         {
-            ReportTransfer(TransferReportKind.Started, CopyResult.None, message.Signature, message.Payload);
+            ReportTransfer(TransferReportKind.Started, CopyResult.None, message.Name, message.TargetFolder);
             TransferFlags mode = TransferFlags.None;
             long resumeFrom = 0L;
             MediaItem query = new MediaItem
             {
                 Flags = TransferFlags.Query,
-                Name = message.Signature,
-                Folder = message.Payload,
+                Name = message.Name,
+                Folder = message.TargetFolder,
                 Sequence = ++transferSequence
             };
             SendTransferItem(query);
@@ -1183,10 +1183,10 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 case CopyResult.FileDoesntExist:
                     break;
                 default:
-                    ReportTransfer(TransferReportKind.Failed, CopyResult.CannotWrite, message.Signature, message.Payload);
+                    ReportTransfer(TransferReportKind.Failed, CopyResult.CannotWrite, message.Name, message.TargetFolder);
                     return true;
             }
-            using (BinaryReader reader = new BinaryReader(File.Open(Path.Combine(TransferPaths.ResolvePath(message.Header), message.Signature), FileMode.Open, FileAccess.Read, FileShare.Read)))
+            using (BinaryReader reader = new BinaryReader(File.Open(Path.Combine(TransferPaths.ResolvePath(message.SourceFolder), message.Name), FileMode.Open, FileAccess.Read, FileShare.Read)))
             {
                 long total = reader.BaseStream.Length;
                 if (resumeFrom != 0L)
@@ -1209,8 +1209,8 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                         {
                             Flags = (sent == 0L ? TransferFlags.First : TransferFlags.None) | (sent + chunk.Length == total ? TransferFlags.Last : TransferFlags.None) | TransferFlags.Data | mode,
                             ChunkLength = chunk.Length,
-                            Name = message.Signature,
-                            Folder = message.Payload,
+                            Name = message.Name,
+                            Folder = message.TargetFolder,
                             Sequence = ++transferSequence,
                             CompressedData = compressed
                         };
@@ -1228,13 +1228,13 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                                 case CopyResult.CannotWriteForUnauthorizedAccess:
                                 case CopyResult.CannotOverwrite:
                                 case CopyResult.CannotOverwriteForUnauthorizedAccess:
-                                    ReportTransfer(TransferReportKind.Failed, lastCopyResult, message.Signature, message.Payload);
+                                    ReportTransfer(TransferReportKind.Failed, lastCopyResult, message.Name, message.TargetFolder);
                                     return true;
                             }
                         }
                         if (!platformContext.IsHeadless())
                         {
-                            CurrentFileTransferName = message.Signature;
+                            CurrentFileTransferName = message.Name;
                             CurrentFileTransferProgress = (int)((double)sent / total * 100d);
                         }
                     }
@@ -1245,10 +1245,10 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             {
                 try
                 {
-                    FileInfo fileInfo = new FileInfo(Path.Combine(TransferPaths.ResolvePath(message.Header), message.Signature));
+                    FileInfo fileInfo = new FileInfo(Path.Combine(TransferPaths.ResolvePath(message.SourceFolder), message.Name));
                     TimestampSet timestamps = new TimestampSet
                     {
-                        Name = TransferPaths.CombinePath(new string[] { message.Payload, message.Signature }),
+                        Name = TransferPaths.CombinePath(new string[] { message.TargetFolder, message.Name }),
                         Accessed = fileInfo.LastAccessTime,
                         Created = fileInfo.CreationTime,
                         Modified = fileInfo.LastWriteTime
@@ -1257,13 +1257,13 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
                 }
                 catch (Exception ex)
                 {
-                    Log.Logger.Error(ex, TextLookup.Get(-380247852) + (message != null ? TextLookup.Get(-380247829) + message.Signature : string.Empty));
+                    Log.Logger.Error(ex, TextLookup.Get(-380247852) + (message != null ? TextLookup.Get(-380247829) + message.Name : string.Empty));
                 }
             }
         }
         catch
         {
-            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotReadFile, message.Signature, message.Header);
+            ReportTransfer(TransferReportKind.Failed, CopyResult.CannotReadFile, message.Name, message.SourceFolder);
         }
         return true;
     }

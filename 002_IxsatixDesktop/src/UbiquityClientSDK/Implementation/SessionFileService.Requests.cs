@@ -35,9 +35,9 @@ internal sealed partial class SessionFileService
 		}
 	}
 
-	void IDocumentService2.Handle(IReadOnlyCollection<FolderItem> licenses)
+	void IDocumentService2.Handle(IReadOnlyCollection<FolderItem> items)
 	{
-		records = licenses?.ToList();
+		records = items?.ToList();
 		folderContentCompletion.TrySetResult(true);
 	}
 

@@ -10,7 +10,7 @@ internal interface IEventSource
 
 	void Unsubscribe(EventHandler<SessionEventArgs> handler);
 
-	void Subscribe(DeviceMessageKind source, object state);
+	void Send(DeviceMessageKind source, object state);
 
-	void Subscribe(bool enabled, int value);
+	void SwitchTunnel(bool enabled, int sessionSeed);
 }

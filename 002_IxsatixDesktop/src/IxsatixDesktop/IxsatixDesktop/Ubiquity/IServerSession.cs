@@ -6,7 +6,7 @@ internal interface IServerSession
 
 	IDeviceInfo DeviceInfo { get; }
 
-	void Dispatch(DeviceMessageKind source, object state, DispatchMode connectionState);
+	void Dispatch(DeviceMessageKind source, object state, DispatchMode mode);
 
 	bool Dispatch();
 

@@ -39,7 +39,7 @@ internal sealed partial class NoopHandler : IUIFeatures, ITransferService, IMess
         return null;
     }
 
-    public void RefreshDirectory(string text)
+    public void RefreshDirectory(string directory)
     {
     }
 

@@ -42,16 +42,16 @@ internal abstract class RequestHandlerBase : IEventSource
     /// <summary>
     /// Sends a message of the tunnel to the device through the session.
     /// </summary>
-    public void Subscribe(DeviceMessageKind source, object state)
+    public void Send(DeviceMessageKind source, object state)
     {
         session.Dispatch(source, state, DispatchMode.Default);
     }
 
     /// <summary>
-    /// Switches the device's end of the VPN tunnel <paramref name="value"/> on or off.
+    /// Switches the device's end of the VPN tunnel <paramref name="sessionSeed"/> on or off.
     /// </summary>
-    public void Subscribe(bool enabled, int value)
+    public void SwitchTunnel(bool enabled, int sessionSeed)
     {
-        session.Dispatch(DeviceMessageKind.VpnTunnel, new Switch { Enabled = enabled, SessionSeed = value }, DispatchMode.Default);
+        session.Dispatch(DeviceMessageKind.VpnTunnel, new Switch { Enabled = enabled, SessionSeed = sessionSeed }, DispatchMode.Default);
     }
 }

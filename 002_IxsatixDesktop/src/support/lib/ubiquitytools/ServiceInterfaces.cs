@@ -308,13 +308,13 @@ internal sealed partial class TunnelClient : System.ComponentModel.INotifyProper
 [InternalUse]
 internal sealed class ProtocolMessage {
     [Order(0)]
-    public string Header;
+    public string SourceFolder;
     [Order(1)]
-    public string Payload;
+    public string TargetFolder;
     [Order(2)]
-    public string Signature;
+    public string Name;
     [Order(3)]
-    public bool IsCompressed;
+    public bool IsDirectory;
     public ProtocolMessage() {
     }
 }
