@@ -683,7 +683,7 @@ internal sealed partial class RemoteDeviceSession : IServerSession, IDisposable,
             if (deviceConnectionStatus == ConnectionStatus.Disconnected)
             {
                 OnDisconnected();
-                if (CanVPN && VpnInitiator.vpnStatus != VpnStatus.Stopped)
+                if (CanVPN && VpnInitiator.Status != VpnStatus.Stopped)
                 {
                     VpnInitiator.Stop(true);
                 }

@@ -6,7 +6,7 @@ using System.ComponentModel;
 /// </summary>
 internal interface IVpnInitiator : INotifyPropertyChanged, IDisposable
 {
-    VpnStatus vpnStatus { get; }
+    VpnStatus Status { get; }
 
     string CurrentTapIP { get; }
 

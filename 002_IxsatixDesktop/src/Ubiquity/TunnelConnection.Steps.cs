@@ -9,7 +9,7 @@ internal sealed partial class TunnelConnection
     private const int StepWaitMilliseconds = 500;
     private const int MaxP2PAttempts = 60;
 
-    public override VpnStatus vpnStatus => status;
+    public override VpnStatus Status => status;
 
     // The answer the device agent owes to the current step's request.
     private Task pendingAnswer;
@@ -276,7 +276,7 @@ internal sealed partial class TunnelConnection
             status = GetVpnStatus();
             Monitor.PulseAll(syncRoot);
         }
-        OnPropertyChanged(nameof(vpnStatus));
+        OnPropertyChanged(nameof(Status));
         OnPropertyChanged(nameof(ConnectionProgress));
     }
 

@@ -24,7 +24,7 @@ internal abstract class VpnConnectionBase : IVpnInitiator
 
     public event PropertyChangedEventHandler PropertyChanged;
 
-    public abstract VpnStatus vpnStatus { get; }
+    public abstract VpnStatus Status { get; }
 
     public abstract int ConnectionProgress { get; set; }
 

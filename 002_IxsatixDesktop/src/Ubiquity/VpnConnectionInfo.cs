@@ -5,7 +5,7 @@ using System.Net.Sockets;
 
 internal sealed class VpnConnectionInfo : IVpnInitiator, IDisposable, INotifyPropertyChanged
 {
-    public VpnStatus vpnStatus => default;
+    public VpnStatus Status => default;
 
     public bool IsVPNConnected => false;
 

@@ -98,12 +98,12 @@ internal sealed partial class VpnClient
 
 	void ConnectionInitiatorPropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
-		if (e.PropertyName != nameof(IVpnInitiator.vpnStatus))
+		if (e.PropertyName != nameof(IVpnInitiator.Status))
 		{
 			return;
 		}
 
-		VpnStatus status = vpnAdapter.vpnStatus;
+		VpnStatus status = vpnAdapter.Status;
 		if (state == ConnectionState.Connected && status == VpnStatus.Stopped)
 		{
 			_ = DisconnectRequestAsync();
