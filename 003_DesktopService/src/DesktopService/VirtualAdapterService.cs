@@ -375,7 +375,7 @@ public sealed class DefaultService : CacheBase
     public DefaultService() { }
 }
 
-public sealed class VirtualAdapterHandler : LoaderBase<ConnectionSettings>
+public sealed class VirtualAdapterHandler : VirtualAdapterGrpc.VirtualAdapterServiceBase
 {
     private AdapterSettings _settings;
     private readonly global::Microsoft.Extensions.Logging.ILogger<VirtualAdapterHandler> _logger;
